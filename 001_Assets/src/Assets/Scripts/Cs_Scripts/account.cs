@@ -1,0 +1,10 @@
+[System.Serializable]
+public class account
+{
+  public byte[] LevelAv;
+  public bool[] RewardAv;
+
+  public account()
+  {
+  }
+}

@@ -1,0 +1,9 @@
+[System.Serializable]
+public class tripple
+{
+  public int[] tri;
+
+  public tripple()
+  {
+  }
+}

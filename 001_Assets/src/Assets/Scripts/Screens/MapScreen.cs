@@ -1,0 +1,2382 @@
+using UnityEngine;
+using Boo.Lang.Runtime;
+using System.Collections;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class MapScreen : MonoBehaviour
+{
+	public int LvBtSz = 100;
+	public int LvBtSt = 20;
+	public GUISkin gSkin ;
+	public DNAInd dnaInd ;
+	public float aspect ;
+	public GUIText Gadjetstxt ;
+	public Transform tGadjet ;
+	public int[] GadjetPrice ;
+	public Texture2D[] GadjetTx ;
+	public Array ItemArr  = new Array();
+	private int itemcount  = (int)0;
+	public int startcount  = (int)0;
+	public Transform TItem ;
+	private Transform tmpItem ;
+	public bool ischk  = (bool)false;
+	public Transform TSatel ;
+	private Transform CSatel ;
+	public Texture2D[] GCmpTx ;
+	public string[] GHintTx ;
+	public Transform GTableBy ;
+	public Transform GTableBytxt ;
+	public bool isTblby  = (bool)false;
+	public GItem GI  = null;
+	public Transform[] GJArrowRoll ;
+	public bool GJRoll  = (bool)false;
+	public AudioClip[] GJSnd ;
+	public Transform BtPos ;
+	public Vector3 btpos  = Vector3.zero;
+	public bool ldwnd  = (bool)false;
+	public Texture2D btbktx ;
+	public Texture2D ldtx2 ;
+	public Texture2D ldtx ;
+	public GameObject Star ;
+	public GameObject StarClone ;
+	public Transform LeavesSalut ;
+	public Transform LeavesSalut2 ;
+	public Transform[] planets ;
+	public Material tempmat = null;
+	public Material[] matstwo ;
+	public Transform[] tformcld0 = null;
+	public Transform[] tformcld1 = null;
+	public Transform[] tformcld2 = null;
+	public Transform[] tformcld3 = null;
+	public Transform[] tformcld4 = null;
+	public Transform[] tformcld5 = null;
+	public Transform[] tformcld6 = null;
+	public Transform[] tformcld7 = null;
+	public Transform[] tformcld8 = null;
+	public Transform[] tformcld9 = null;
+	public Transform[] tformcld10 = null;
+	public Transform[] tformcld11 = null;
+	public Transform[] islands ;
+	private GameObject starssp ;
+	private GameObject starssp1 ;
+	private GameObject starsst1 ;
+	private GameObject starsst2 ;
+	private GameObject starsst3 ;
+	private float scrollspeed  = (float)100;
+	public bool isfocus  = (bool)false;
+	private Vector3 oldpos  = Vector3.zero;
+	private float rcornerpos  = (float)382;
+	private float lcornerpos  = (float)0;
+	public Transform[] pins ;
+	public Transform[] clouds ;
+	public Transform[] csttns ;
+	public Transform sel ;
+	public float[] lcloudpos ;
+	public float[] rcloudpos ;
+	private Vector3[] cloudspos  = new Vector3[5];
+	public float lstarsx  = (float)0;
+	public float[] rstarsx ;
+	private Vector3[] starspos ;
+	private Vector3 startpos  = Vector3.zero;
+	private Vector3 startposshop  = Vector3.zero;
+	private Vector3 jointpos ;
+	private float flyspeed  = (float)300;
+	public bool isfly  = (bool)false;
+	public bool isstore  = (bool)false;
+	private bool isgrouped  = (bool)false;
+	public Texture2D backdrop ;
+	private Color mncolor  = new Color(1f, 1f, 1f, 1f);
+	private bool isReady  = (bool)false;
+	public Transform GTableBy2 ;
+	private string[] messages1 ;
+	private string[] messages2 ;
+	public bool ishelp  = (bool)false;
+	public bool ismessagehelp  = (bool)false;
+	private bool ishpbtrdy  = (bool)false;
+	public Transform arrHint ;
+	public ArrUnlock[] arrlvls ;
+	public int[] prices ;
+	public Transform ShopTable ;
+	public Transform ShopTableTxt ;
+	public Transform ArrowTable ;
+	public Transform ArrowTableTxt ;
+	public Transform LevelTable ;
+	public Transform[] LevelTableTxt ;
+	public string[] LevelTableStr ;
+	public Awatars[] awatars ;
+	public string[] awatx  = new string[3];
+	public Transform AwdWnd ;
+	public Transform TmpAward ;
+	public Transform SalutLevel ;
+	public Transform Comet ;
+	public Transform FlyDna ;
+	public AudioClip DnaStartSnd ;
+	public AudioClip DnaDestSnd ;
+	private Color asyncclr  = new Color(1, 1, 1, 0);
+	public string[] tmpstr ;
+	public TTrdg accinfo ;
+	public SharedWindows shrdwnd ;
+	public LevelsInfo lvlnfo ;
+	
+	public virtual IEnumerator DNABind()
+	{
+		float wdt = 0;
+		float hdt = 0;
+		Vector3 tmpvc;
+		aspect = Camera.main.aspect;
+		if (accinfo.tglfullscr == (bool)false)
+		{
+			tmpvc = dnaInd.transform.position;
+			tmpvc.x = Camera.main.transform.position.x - 114;
+			dnaInd.transform.position = tmpvc;
+		}
+		else
+		{
+			wdt = (float)accinfo.curres.width;
+			hdt = (float)accinfo.curres.height;
+			aspect = (wdt) / (hdt);
+			tmpvc = dnaInd.transform.position;
+			tmpvc.x = Camera.main.transform.position.x - (84 + ((aspect - 1) * 90));
+			dnaInd.transform.position = tmpvc;
+		}
+		while (true)
+		{
+			if (accinfo.tglfullscr == (bool)true && accinfo.curres.width == Screen.width)
+			{
+				break;
+			}
+			if (accinfo.tglfullscr == (bool)false && Camera.main.pixelWidth == 800)
+			{
+				break;
+			}
+			yield return null;
+		}
+		btpos = Camera.main.WorldToScreenPoint(BtPos.position);
+		if (accinfo.tglfullscr == (bool)true)
+		{
+			btpos.y = (float)accinfo.curres.height - btpos.y;
+		}
+		else
+		{
+			btpos.y = (float)600 - btpos.y;
+		}
+	}
+	
+	public virtual void Start()
+	{
+		shrdwnd.ResetCursor();
+		StartCoroutine("AppearScene");
+		SetUpPins();
+		SetupPlanets();
+		RuntimeServices.SetProperty(((Pins)pins[(int)0].GetComponent(typeof(Pins))), "lastsel", accinfo.lastlevel);
+		UnityRuntimeServices.Invoke(((Pins)pins[(int)accinfo.lastlevel].GetComponent(typeof(Pins))), "Select", new object[]{(bool)true}, typeof(MonoBehaviour));
+		starsst1 = (GameObject)GameObject.FindWithTag("MpScrSt1");
+		starsst2 = (GameObject)GameObject.FindWithTag("MpScrSt2");
+		starsst3 = (GameObject)GameObject.FindWithTag("MpScrSt3");
+		starssp = (GameObject)GameObject.FindWithTag("StScrSt");
+		starssp1 = (GameObject)GameObject.FindWithTag("StScrSt1");
+		if (starssp != null)
+		{
+			UnityRuntimeServices.Invoke(((CombineChildren)starssp.GetComponent(typeof(CombineChildren))), "Visibility", new object[]{(bool)false}, typeof(MonoBehaviour));
+		}
+		if (starssp1 != null)
+		{
+			UnityRuntimeServices.Invoke(((CombineChildren)starssp1.GetComponent(typeof(CombineChildren))), "Visibility", new object[]{(bool)false}, typeof(MonoBehaviour));
+		}
+		if (starsst1 != null)
+		{
+			UnityRuntimeServices.Invoke(((CombineChildren)starsst1.GetComponent(typeof(CombineChildren))), "Visibility", new object[]{(bool)true}, typeof(MonoBehaviour));
+		}
+		if (starsst2 != null)
+		{
+			UnityRuntimeServices.Invoke(((CombineChildren)starsst2.GetComponent(typeof(CombineChildren))), "Visibility", new object[]{(bool)true}, typeof(MonoBehaviour));
+		}
+		if (starsst3 != null)
+		{
+			UnityRuntimeServices.Invoke(((CombineChildren)starsst3.GetComponent(typeof(CombineChildren))), "Visibility", new object[]{(bool)true}, typeof(MonoBehaviour));
+		}
+		FocusMoment(pins[(int)accinfo.lastlevel].position.x);
+		StartCoroutine(BlendPlanet());
+		if (accinfo.pass == (bool)true)
+		{
+			StartCoroutine("RollTheCounter");
+		}
+		StartCoroutine(CometCircle());
+	}
+	
+	public virtual IEnumerator CometCircle()
+	{
+		Transform TmpObj = null;
+		Vector3 TmpVc = new Vector3();
+		Vector3 DestVc = new Vector3();
+		TmpVc.y = -9;
+		DestVc.y = -9;
+		while (true)
+		{
+			yield return new WaitForSeconds(Random.Range(13f, 20f));
+			if (Random.Range(0, 3) == 0)
+			{
+				if (Random.Range(0, 2) == 0)
+				{
+					TmpVc.x = -171;
+					DestVc.x = 700;
+				}
+				else
+				{
+					TmpVc.x = 534;
+					DestVc.x = -300;
+				}
+				if (Random.Range(0, 2) == 0)
+				{
+					TmpVc.z = Random.Range(60f, 105f);
+					DestVc.z = Random.Range(-80f, -182f);
+				}
+				else
+				{
+					TmpVc.z = Random.Range(-80f, -182f);
+					DestVc.z = Random.Range(60f, 105f);
+				}
+				TmpObj = (Transform)Instantiate(Comet, TmpVc, Comet.rotation);
+				StartCoroutine(CometFly(TmpObj, DestVc));
+			}
+			yield return null;
+		}
+	}
+	
+	public virtual IEnumerator CometFly(Transform tr, Vector3 dst)
+	{
+		Vector3 vx = new Vector3();
+		vx = dst - tr.position;
+		vx.Normalize();
+		while (true)
+		{
+			if (!(Vector3.Distance(dst, tr.position) > (float)16))
+			{
+				Destroy(tr.gameObject);
+				yield break;
+			}
+			tr.position = tr.position + (((vx * 120) * Time.deltaTime));
+			yield return null;
+		}
+	}
+	
+	public virtual IEnumerator RollTheCounter()
+	{
+		int tmpBonus = 0;
+		StartCoroutine(RollDna((bool)true));
+		tmpBonus = (int)(accinfo.Bonus - accinfo.passcount);
+		accinfo.pass = (bool)false;
+		while (true)
+		{
+			if (tmpBonus >= accinfo.Bonus)
+			{
+				((GUIText)dnaInd.gtxt.guiText).text = (RuntimeServices.op_Addition(((string)""), accinfo.Bonus));
+				yield break;
+			}
+			tmpBonus = (int)((tmpBonus) + ((int)1));
+			((GUIText)dnaInd.gtxt.guiText).text = (RuntimeServices.op_Addition(((string)""), tmpBonus));
+			yield return new WaitForSeconds(0.016f);
+		}
+	}
+	
+	public virtual IEnumerator RollDna(bool to)
+	{
+		Vector3 stvc = new Vector3();
+		float interval = 0;
+		audio.PlayOneShot(DnaStartSnd);
+		if (to)
+		{
+			stvc = pins[(int)((accinfo.lastlevel) - ((int)1))].position + ((new Vector3((float)0, (float)70, (float)0)));
+			RuntimeServices.SetProperty(((FlyingDNA)FlyDna.GetComponent(typeof(FlyingDNA))), "tmpObj", dnaInd.transform);
+			RuntimeServices.SetProperty(((FlyingDNA)FlyDna.GetComponent(typeof(FlyingDNA))), "spdtp", (int)0);
+			interval = 0.25f;
+		}
+		else
+		{
+			stvc = dnaInd.transform.position - ((new Vector3((float)0, (float)5, (float)0)));
+			RuntimeServices.SetProperty(((FlyingDNA)FlyDna.GetComponent(typeof(FlyingDNA))), "tmpObj", clouds[(int)5].transform);
+			RuntimeServices.SetProperty(((FlyingDNA)FlyDna.GetComponent(typeof(FlyingDNA))), "spdtp", (int)1);
+			interval = 0.1f;
+		}
+		Instantiate(FlyDna, stvc, FlyDna.rotation);
+		yield return new WaitForSeconds(interval);
+		Instantiate(FlyDna, stvc, FlyDna.rotation);
+		yield return new WaitForSeconds(interval);
+		Instantiate(FlyDna, stvc, FlyDna.rotation);
+		yield return new WaitForSeconds(interval);
+		Instantiate(FlyDna, stvc, FlyDna.rotation);
+		yield return new WaitForSeconds(interval);
+		Instantiate(FlyDna, stvc, FlyDna.rotation);
+		audio.PlayOneShot(DnaDestSnd);
+	}
+	
+	public virtual void ShowAward(byte ida)
+	{
+		RuntimeServices.SetProperty(((AwdWndMg)AwdWnd.GetComponent(typeof(AwdWndMg))), "id", ida);
+		AwdWnd.position = new Vector3(transform.position.x, (float)84, transform.position.z);
+		AwdWnd.localScale = new Vector3((float)(-150), (float)1, (float)(-75));
+		Vector3 tmpvc = AwdWnd.eulerAngles;
+		tmpvc.y = ((float)0);
+		AwdWnd.eulerAngles = tmpvc;
+		if (TmpAward != null)
+		{
+			UnityRuntimeServices.Invoke(((AwdWndMg)TmpAward.GetComponent(typeof(AwdWndMg))), "Kill", new object[0], typeof(MonoBehaviour));
+		}
+		TmpAward = (Transform)Instantiate(AwdWnd, AwdWnd.position, AwdWnd.rotation);
+		TmpAward.parent = transform;
+		StartCoroutine(EndSalut(TmpAward));
+	}
+	
+	public virtual IEnumerator EndSalut(Transform tr)
+	{
+		float randsz = 0;
+		byte zdir = 0;
+		for (int i = (int)0; i < (int)((1 * 30)); ++i)
+		{
+			if (null == tr)
+			{
+				yield break;
+			}
+			zdir = (byte)Random.Range(0, 2);
+			if (zdir == 0)
+			{
+				randsz = Random.Range(30f, 50f);
+			}
+			else
+			{
+				randsz = Random.Range(-50f, -30f);
+			}
+			Instantiate(SalutLevel, tr.position + ((new Vector3(Random.Range(-50f, 50f), 8, randsz))), SalutLevel.transform.rotation);
+			yield return new WaitForSeconds(Random.Range(0.2f, 0.7f));
+		}
+	}
+	
+	public virtual IEnumerator SetHelp(byte t)
+	{
+		if (t == (byte)0)
+		{
+			ishelp = (bool)true;
+			ismessagehelp = (bool)true;
+			Vector3 tmpvc = GTableBy2.position;
+			tmpvc.x = transform.position.x;
+			GTableBy2.position = tmpvc;
+			tmpvc = GTableBy2.position;
+			tmpvc.z = transform.position.z + 35;
+			GTableBy2.position = tmpvc;
+			((GUIText)GTableBytxt.guiText).text = ((string)messages1[(int)0]);
+			GTableBy2.renderer.enabled = (bool)true;
+			((GUIText)GTableBytxt.guiText).enabled = (bool)true;
+			ishpbtrdy = (bool)true;
+			StartCoroutine("ArrowHint", (int)0);
+			while (true)
+			{
+				if (!(ishpbtrdy == (bool)true))
+				{
+					break;
+				}
+				if (isfly == (bool)true)
+				{
+					((GUIText)GTableBytxt.guiText).enabled = (bool)false;
+					GTableBy2.renderer.enabled = (bool)false;
+					ishpbtrdy = (bool)false;
+					ismessagehelp = (bool)false;
+					ResetArrow();
+					yield break;
+				}
+				yield return null;
+			}
+			ResetArrow();
+			((GUIText)GTableBytxt.guiText).text = ((string)messages1[(int)1]);
+			ishpbtrdy = (bool)true;
+			StartCoroutine("ArrowHint", (int)1);
+			while (true)
+			{
+				if (!(ishpbtrdy == (bool)true))
+				{
+					break;
+				}
+				if (isfly == (bool)true)
+				{
+					break;
+				}
+				yield return null;
+			}
+			ResetArrow();
+			ismessagehelp = (bool)false;
+			((GUIText)GTableBytxt.guiText).enabled = (bool)false;
+			GTableBy2.renderer.enabled = (bool)false;
+			if (isfly == (bool)false)
+			{
+				ShopTable.renderer.enabled = (bool)false;
+				ShopTableTxt.renderer.enabled = (bool)false;
+				clouds[(int)5].renderer.material.mainTexture = (Texture)((Texture)RuntimeServices.Coerce(((MapShop)clouds[(int)5].GetComponent(typeof(MapShop))).Tx[(int)1], typeof(Texture)));
+				StartCoroutine(FlyToShop());
+			}
+		}
+	}
+	
+	public virtual IEnumerator ArrowHint(int id)
+	{
+		int i = 0;
+		Vector3 tmpvc;
+		Color tmpclr;
+		if (id == 0)
+		{
+			tmpvc = arrHint.eulerAngles;
+			tmpvc.y = ((int)0);
+			arrHint.eulerAngles = tmpvc;
+			tmpvc = arrHint.position;
+			tmpvc.x = dnaInd.transform.position.x + 10;
+			tmpvc.z = dnaInd.transform.position.z - 10;
+			arrHint.position = tmpvc;
+		}
+		else if (id == 1)
+		{
+			tmpvc = arrHint.eulerAngles;
+			tmpvc.y = ((int)100);
+			arrHint.eulerAngles = tmpvc;
+			tmpvc = arrHint.position;
+			tmpvc.x = (float)80;
+			tmpvc.z = (float)45;
+			arrHint.position = tmpvc;
+		}
+		else if (id == 2)
+		{
+			tmpvc = arrHint.eulerAngles;
+			tmpvc.y = ((int)0);
+			arrHint.eulerAngles = tmpvc;
+			tmpvc = arrHint.position;
+			tmpvc.x = transform.position.x + 7;
+			tmpvc.z = transform.position.z + 2;
+			arrHint.position = tmpvc;
+		}
+		arrHint.renderer.enabled = (bool)true;
+		tmpclr = arrHint.renderer.material.color;
+		tmpclr.a = 0.5f;
+		arrHint.renderer.material.color = tmpclr;
+		while (true)
+		{
+			if (!(i < 10))
+			{
+				i = (int)0;
+				while (true)
+				{
+					if (!(i < 10))
+					{
+						break;
+					}
+					tmpclr = arrHint.renderer.material.color;
+					tmpclr.a -= 0.05f;
+					tmpclr.r -= 0.02f;
+					tmpclr.g -= 0.02f;
+					tmpclr.b -= 0.02f;
+					arrHint.renderer.material.color = tmpclr;
+					yield return new WaitForSeconds(0.02f);
+					(i)++;
+				}
+				yield return null;
+				i = (int)0;
+			}
+			tmpclr = arrHint.renderer.material.color;
+			tmpclr.a += 0.05f;
+			tmpclr.r += 0.02f;
+			tmpclr.g += 0.02f;
+			tmpclr.b += 0.02f;
+			arrHint.renderer.material.color = tmpclr;
+			yield return new WaitForSeconds(0.02f);
+			(i)++;
+		}
+	}
+	
+	public virtual void ResetArrow()
+	{
+		StopCoroutine("ArrowHint");
+		arrHint.renderer.enabled = (bool)false;
+		arrHint.renderer.material.color = new Color(1f, 1f, 1f, 1f);
+	}
+	
+	public virtual IEnumerator StartSalut(Transform tr)
+	{
+		LeavesSalut.position = tr.position + ((new Vector3((float)0, (float)5, (float)0)));
+		LeavesSalut.parent = tr;
+		LeavesSalut.particleEmitter.emit = (bool)true;
+		yield return new WaitForSeconds(1f);
+		LeavesSalut.particleEmitter.emit = (bool)false;
+	}
+	
+	public virtual IEnumerator AppearScene()
+	{
+		Time.timeScale = (float)1;
+		for (int i = (int)0; i < (int)((40 * 1)); ++i)
+		{
+			mncolor.a -= 0.025f;
+			yield return new WaitForSeconds(0.01f);
+		}
+		isReady = (bool)true;
+	}
+	
+	public virtual IEnumerator DissapearScene()
+	{
+		isReady = (bool)false;
+		for (int i = (int)0; i < (int)((40 * 1)); ++i)
+		{
+			mncolor.a += 0.025f;
+			yield return new WaitForSeconds(0.01f);
+		}
+		Time.timeScale = (float)0;
+	}
+	
+	public virtual IEnumerator BlinkLoading()
+	{
+		while (true)
+		{
+			while (true)
+			{
+				if (!(asyncclr.a < 1f))
+				{
+					asyncclr.a = (float)1;
+					break;
+				}
+				asyncclr.a += (Time.deltaTime * 2f);
+				yield return null;
+			}
+			while (true)
+			{
+				if (!(asyncclr.a > 0))
+				{
+					asyncclr.a = (int)0;
+					break;
+				}
+				asyncclr.a -= (Time.deltaTime * 2f);
+				yield return null;
+			}
+		}
+	}
+	
+	public virtual void LevelFadeOut(int id)
+	{
+		StopCoroutine("AppearScene");
+		accinfo.SaveAccount(accinfo.lastaccount, accinfo.accountsel);
+		if (id == 0)
+		{
+			Application.LoadLevel("StartScreen");
+		}
+		else
+		{
+			audio.PlayOneShot(shrdwnd.ClkSnd);
+			StartCoroutine(BlinkLoading());
+			isfly = (bool)true;
+			if (lvlnfo.LevelId == 15 || lvlnfo.LevelId == 49 || lvlnfo.LevelId == 53 || lvlnfo.LevelId == 56 || lvlnfo.LevelId == 59 || lvlnfo.LevelId == 60)
+			{
+				Application.LoadLevelAsync("SorterMG");
+			}
+			else
+			{
+				Application.LoadLevelAsync("Level1");
+			}
+		}
+	}
+	
+	public virtual void UpdateAwards()
+	{
+		if (accinfo.Acc1.RewardAv[(int)6] == (bool)false && accinfo.Acc1.LevelAv[(int)66] >= 2)
+		{
+			accinfo.Acc1.RewardAv[(int)6] = (bool)true;
+			ShowAward((byte)6);
+		}
+		if (accinfo.Acc1.RewardAv[(int)11] == (bool)false && accinfo.Acc1.LevelAv[(int)46] >= 2)
+		{
+			accinfo.Acc1.RewardAv[(int)11] = (bool)true;
+			ShowAward((byte)11);
+		}
+		if (accinfo.Acc1.RewardAv[(int)5] == (bool)false && accinfo.Acc1.LevelAv[(int)49] >= 2)
+		{
+			accinfo.Acc1.RewardAv[(int)5] = (bool)true;
+			ShowAward((byte)5);
+		}
+		if (accinfo.Acc1.RewardAv[(int)3] == (bool)false && accinfo.Acc1.LevelAv[(int)10] >= 2)
+		{
+			accinfo.Acc1.RewardAv[(int)3] = (bool)true;
+			ShowAward((byte)3);
+		}
+		if (accinfo.Acc1.RewardAv[(int)4] == (bool)false && accinfo.Acc1.LevelAv[(int)36] >= 2)
+		{
+			accinfo.Acc1.RewardAv[(int)4] = (bool)true;
+			ShowAward((byte)4);
+		}
+		accinfo.SaveAccount(accinfo.lastaccount, accinfo.accountsel);
+	}
+	
+	public virtual void SetUpPins()
+	{
+		for (int i = (int)0; i < accinfo.Acc1.LevelAv.Length; ++i)
+		{
+			if (accinfo.Acc1.LevelAv[i] == (int)0)
+			{
+				continue;
+			}
+			if (accinfo.Acc1.LevelAv[i] == (int)1)
+			{
+				RuntimeServices.SetProperty(((Pins)pins[i].GetComponent(typeof(Pins))), "isenabled", (bool)true);
+				pins[i].renderer.material.mainTextureOffset = new Vector2(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(pins[i].GetComponent(typeof(Pins)), "avloff")), (float)0);
+			}
+			else if (accinfo.Acc1.LevelAv[i] == (int)2)
+			{
+				RuntimeServices.SetProperty(((Pins)pins[i].GetComponent(typeof(Pins))), "isenabled", (bool)true);
+				pins[i].renderer.material.mainTextureOffset = new Vector2(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(pins[i].GetComponent(typeof(Pins)), "avloff")), (float)0);
+			}
+			else if (accinfo.Acc1.LevelAv[i] == (int)3)
+			{
+				RuntimeServices.SetProperty(((Pins)pins[i].GetComponent(typeof(Pins))), "isenabled", (bool)true);
+				pins[i].renderer.material.mainTextureOffset = new Vector2(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(pins[i].GetComponent(typeof(Pins)), "slvoff")), (float)0);
+			}
+			else if (accinfo.Acc1.LevelAv[i] == (int)4)
+			{
+				RuntimeServices.SetProperty(((Pins)pins[i].GetComponent(typeof(Pins))), "isenabled", (bool)true);
+				pins[i].renderer.material.mainTextureOffset = new Vector2(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(pins[i].GetComponent(typeof(Pins)), "gldoff")), (float)0);
+			}
+		}
+	}
+	
+	public virtual void SetupPlanets()
+	{
+		if (accinfo.Acc1.LevelAv[(int)13] >= 2 && accinfo.Acc1.LevelAv[(int)52] == 0)
+		{
+			arrlvls[(int)0].SetUp();
+		}
+		if (accinfo.Acc1.LevelAv[(int)24] >= 2 && accinfo.Acc1.LevelAv[(int)56] == 0)
+		{
+			arrlvls[(int)1].SetUp();
+		}
+		if (accinfo.Acc1.LevelAv[(int)37] >= 2 && accinfo.Acc1.LevelAv[(int)59] == 0)
+		{
+			arrlvls[(int)2].SetUp();
+		}
+		if (accinfo.Acc1.LevelAv[(int)47] >= 2 && accinfo.Acc1.LevelAv[(int)63] == 0)
+		{
+			arrlvls[(int)3].SetUp();
+		}
+		if (accinfo.Acc1.LevelAv[(int)18] >= 2)
+		{
+			awatars[(int)0].StartCoroutine(awatars[(int)0].SetUp());
+		}
+		if (accinfo.Acc1.LevelAv[(int)34] >= 2)
+		{
+			awatars[(int)1].StartCoroutine(awatars[(int)1].SetUp());
+		}
+		if (accinfo.Acc1.LevelAv[(int)42] >= 2)
+		{
+			awatars[(int)2].StartCoroutine(awatars[(int)2].SetUp());
+		}
+		if (accinfo.Acc1.LevelAv[(int)1] >= 2)
+		{
+			planets[(int)0].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			CloudsSetUp(0, (bool)false);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)0] >= 2)
+		{
+			planets[(int)0].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+		}
+		if (accinfo.Acc1.LevelAv[(int)5] >= 2)
+		{
+			planets[(int)1].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			CloudsSetUp(1, (bool)false);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)4] >= 2)
+		{
+			planets[(int)1].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)3] >= 2)
+		{
+			planets[(int)1].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)2] >= 2)
+		{
+			planets[(int)1].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+		}
+		else
+		{
+			return;
+		}
+		if (accinfo.Acc1.LevelAv[(int)9] >= 2)
+		{
+			planets[(int)2].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			CloudsSetUp(2, (bool)false);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)8] >= 2)
+		{
+			planets[(int)2].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)7] >= 2)
+		{
+			planets[(int)2].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)6] >= 2)
+		{
+			planets[(int)2].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+		}
+		else
+		{
+			return;
+		}
+		if (accinfo.Acc1.LevelAv[(int)12] >= 2)
+		{
+			planets[(int)3].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			CloudsSetUp(3, (bool)false);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)11] >= 2)
+		{
+			planets[(int)3].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)10] >= 2)
+		{
+			planets[(int)3].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+		}
+		else
+		{
+			return;
+		}
+		if (accinfo.Acc1.LevelAv[(int)52] >= 2)
+		{
+			islands[(int)0].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+		}
+		if (accinfo.Acc1.LevelAv[(int)53] >= 2)
+		{
+			islands[(int)1].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
+		}
+		if (accinfo.Acc1.LevelAv[(int)54] >= 2)
+		{
+			islands[(int)2].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+		}
+		if (accinfo.Acc1.LevelAv[(int)55] >= 2)
+		{
+			islands[(int)3].renderer.material.mainTextureOffset = new Vector2(0, 0.5f);
+		}
+		if (accinfo.Acc1.LevelAv[(int)16] >= 2)
+		{
+			planets[(int)4].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			CloudsSetUp(4, (bool)false);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)15] >= 2)
+		{
+			planets[(int)4].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)14] >= 2)
+		{
+			planets[(int)4].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)13] >= 2)
+		{
+			planets[(int)4].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+		}
+		else
+		{
+			return;
+		}
+		if (accinfo.Acc1.LevelAv[(int)25] >= 2)
+		{
+			planets[(int)5].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			CloudsSetUp(5, (bool)false);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)24] >= 2)
+		{
+			planets[(int)5].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)23] >= 2)
+		{
+			planets[(int)5].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)22] >= 2)
+		{
+			planets[(int)5].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+		}
+		else
+		{
+			return;
+		}
+		if (accinfo.Acc1.LevelAv[(int)29] >= 2)
+		{
+			planets[(int)6].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			CloudsSetUp(6, (bool)false);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)28] >= 2)
+		{
+			planets[(int)6].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)27] >= 2)
+		{
+			planets[(int)6].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)26] >= 2)
+		{
+			planets[(int)6].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+		}
+		else
+		{
+			return;
+		}
+		if (accinfo.Acc1.LevelAv[(int)33] >= 2)
+		{
+			planets[(int)7].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			CloudsSetUp(7, (bool)false);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)32] >= 2)
+		{
+			planets[(int)7].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)31] >= 2)
+		{
+			planets[(int)7].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)30] >= 2)
+		{
+			planets[(int)7].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+		}
+		else
+		{
+			return;
+		}
+		if (accinfo.Acc1.LevelAv[(int)37] >= 2)
+		{
+			planets[(int)8].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			CloudsSetUp(8, (bool)false);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)36] >= 2)
+		{
+			planets[(int)8].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)35] >= 2)
+		{
+			planets[(int)8].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)34] >= 2)
+		{
+			planets[(int)8].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+		}
+		else
+		{
+			return;
+		}
+		if (accinfo.Acc1.LevelAv[(int)41] >= 2)
+		{
+			planets[(int)9].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			CloudsSetUp(9, (bool)false);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)40] >= 2)
+		{
+			planets[(int)9].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)39] >= 2)
+		{
+			planets[(int)9].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)38] >= 2)
+		{
+			planets[(int)9].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+		}
+		else
+		{
+			return;
+		}
+		if (accinfo.Acc1.LevelAv[(int)45] >= 2)
+		{
+			planets[(int)10].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			CloudsSetUp(10, (bool)false);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)44] >= 2)
+		{
+			planets[(int)10].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)43] >= 2)
+		{
+			planets[(int)10].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)42] >= 2)
+		{
+			planets[(int)10].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+		}
+		else
+		{
+			return;
+		}
+		if (accinfo.Acc1.LevelAv[(int)51] >= 2)
+		{
+			planets[(int)11].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			CloudsSetUp(11, (bool)false);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)50] >= 2)
+		{
+			planets[(int)11].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)49] >= 2)
+		{
+			planets[(int)11].renderer.material.mainTextureOffset = new Vector2(0.25f, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)48] >= 2)
+		{
+			planets[(int)11].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)47] >= 2)
+		{
+			planets[(int)11].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+		}
+		else if (accinfo.Acc1.LevelAv[(int)46] >= 2)
+		{
+			planets[(int)11].renderer.material.mainTextureOffset = new Vector2(0.25f, 0.5f);
+		}
+	}
+	
+	public virtual IEnumerator BlendPlanet()
+	{
+		if (accinfo.ischange == (bool)true)
+		{
+			if ((accinfo.lastlevel - ((int)1)) == (int)0)
+			{
+				StartCoroutine(StartSalut(planets[(int)0]));
+				StartCoroutine(SetHelp((byte)0));
+				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
+				yield return StartCoroutine(ChangeTx(planets[(int)0].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)1)
+			{
+				StartCoroutine(StartSalut(planets[(int)0]));
+				CloudsSetUp(0, (bool)true);
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)2)
+			{
+				StartCoroutine(StartSalut(planets[(int)1]));
+				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)1].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)3)
+			{
+				StartCoroutine(StartSalut(planets[(int)1]));
+				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)1].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)4)
+			{
+				StartCoroutine(StartSalut(planets[(int)1]));
+				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
+				yield return StartCoroutine(ChangeTx(planets[(int)1].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)5)
+			{
+				StartCoroutine(StartSalut(planets[(int)1]));
+				CloudsSetUp(1, (bool)true);
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)6)
+			{
+				StartCoroutine(StartSalut(planets[(int)2]));
+				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)2].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)7)
+			{
+				StartCoroutine(StartSalut(planets[(int)2]));
+				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)2].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)8)
+			{
+				StartCoroutine(StartSalut(planets[(int)2]));
+				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
+				yield return StartCoroutine(ChangeTx(planets[(int)2].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)9)
+			{
+				StartCoroutine(StartSalut(planets[(int)2]));
+				CloudsSetUp(2, (bool)true);
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)10)
+			{
+				StartCoroutine(StartSalut(planets[(int)3]));
+				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)3].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)11)
+			{
+				StartCoroutine(StartSalut(planets[(int)3]));
+				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)3].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)12)
+			{
+				StartCoroutine(StartSalut(planets[(int)3]));
+				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
+				yield return StartCoroutine(ChangeTx(planets[(int)3].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)13)
+			{
+				StartCoroutine(StartSalut(planets[(int)3]));
+				CloudsSetUp(3, (bool)true);
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)13)
+			{
+				StartCoroutine(StartSalut(planets[(int)4]));
+				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)4].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)14)
+			{
+				StartCoroutine(StartSalut(planets[(int)4]));
+				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)4].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)15)
+			{
+				StartCoroutine(StartSalut(planets[(int)4]));
+				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
+				yield return StartCoroutine(ChangeTx(planets[(int)4].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)16)
+			{
+				StartCoroutine(StartSalut(planets[(int)4]));
+				CloudsSetUp(4, (bool)true);
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)22)
+			{
+				StartCoroutine(StartSalut(planets[(int)5]));
+				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)5].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)23)
+			{
+				StartCoroutine(StartSalut(planets[(int)5]));
+				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)5].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)24)
+			{
+				StartCoroutine(StartSalut(planets[(int)5]));
+				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
+				yield return StartCoroutine(ChangeTx(planets[(int)5].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)25)
+			{
+				StartCoroutine(StartSalut(planets[(int)5]));
+				CloudsSetUp(5, (bool)true);
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)26)
+			{
+				StartCoroutine(StartSalut(planets[(int)6]));
+				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)6].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)27)
+			{
+				StartCoroutine(StartSalut(planets[(int)6]));
+				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)6].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)28)
+			{
+				StartCoroutine(StartSalut(planets[(int)6]));
+				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
+				yield return StartCoroutine(ChangeTx(planets[(int)6].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)29)
+			{
+				StartCoroutine(StartSalut(planets[(int)6]));
+				CloudsSetUp(6, (bool)true);
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)30)
+			{
+				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
+				StartCoroutine(StartSalut(planets[(int)7]));
+				yield return StartCoroutine(ChangeTx(planets[(int)7].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)31)
+			{
+				StartCoroutine(StartSalut(planets[(int)7]));
+				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)7].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)32)
+			{
+				StartCoroutine(StartSalut(planets[(int)7]));
+				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
+				yield return StartCoroutine(ChangeTx(planets[(int)7].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)33)
+			{
+				StartCoroutine(StartSalut(planets[(int)7]));
+				CloudsSetUp(7, (bool)true);
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)34)
+			{
+				StartCoroutine(StartSalut(planets[(int)8]));
+				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)8].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)35)
+			{
+				StartCoroutine(StartSalut(planets[(int)8]));
+				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)8].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)36)
+			{
+				StartCoroutine(StartSalut(planets[(int)8]));
+				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
+				yield return StartCoroutine(ChangeTx(planets[(int)8].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)37)
+			{
+				StartCoroutine(StartSalut(planets[(int)8]));
+				CloudsSetUp(8, (bool)true);
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)38)
+			{
+				StartCoroutine(StartSalut(planets[(int)9]));
+				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)9].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)39)
+			{
+				StartCoroutine(StartSalut(planets[(int)9]));
+				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)9].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)40)
+			{
+				StartCoroutine(StartSalut(planets[(int)9]));
+				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
+				yield return StartCoroutine(ChangeTx(planets[(int)9].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)41)
+			{
+				StartCoroutine(StartSalut(planets[(int)9]));
+				CloudsSetUp(9, (bool)true);
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)42)
+			{
+				StartCoroutine(StartSalut(planets[(int)10]));
+				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)10].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)43)
+			{
+				StartCoroutine(StartSalut(planets[(int)10]));
+				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)10].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)44)
+			{
+				StartCoroutine(StartSalut(planets[(int)10]));
+				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
+				yield return StartCoroutine(ChangeTx(planets[(int)10].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)45)
+			{
+				StartCoroutine(StartSalut(planets[(int)10]));
+				CloudsSetUp(10, (bool)true);
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)46)
+			{
+				StartCoroutine(StartSalut(planets[(int)11]));
+				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)11].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)47)
+			{
+				StartCoroutine(StartSalut(planets[(int)11]));
+				tempmat.mainTextureOffset = new Vector2(0.25f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)11].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)48)
+			{
+				StartCoroutine(StartSalut(planets[(int)11]));
+				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[(int)11].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)49)
+			{
+				StartCoroutine(StartSalut(planets[(int)11]));
+				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
+				yield return StartCoroutine(ChangeTx(planets[(int)11].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)50 && accinfo.deadlock == (bool)false)
+			{
+				StartCoroutine(StartSalut(planets[(int)11]));
+				tempmat.mainTextureOffset = new Vector2(0.25f, (float)0);
+				yield return StartCoroutine(ChangeTx(planets[(int)11].renderer));
+			}
+			else if (accinfo.lastlevel == (int)51)
+			{
+				StartCoroutine(StartSalut(planets[(int)11]));
+				CloudsSetUp(11, (bool)true);
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)52)
+			{
+				StartCoroutine(StartSalut(islands[(int)0]));
+				tempmat.mainTextureOffset = new Vector2(0.75f, (float)0);
+				yield return StartCoroutine(ChangeTx(islands[(int)0].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)53)
+			{
+				StartCoroutine(StartSalut(islands[(int)1]));
+				tempmat.mainTextureOffset = new Vector2(0.25f, (float)0);
+				yield return StartCoroutine(ChangeTx(islands[(int)1].renderer));
+			}
+			else if ((accinfo.lastlevel - ((int)1)) == (int)54 && accinfo.deadlock == (bool)false)
+			{
+				StartCoroutine(StartSalut(islands[(int)2]));
+				tempmat.mainTextureOffset = new Vector2(0.75f, 0.5f);
+				yield return StartCoroutine(ChangeTx(islands[(int)2].renderer));
+			}
+			else if (accinfo.lastlevel == (int)55)
+			{
+				StartCoroutine(StartSalut(islands[(int)3]));
+				tempmat.mainTextureOffset = new Vector2(0.25f, 0.5f);
+				yield return StartCoroutine(ChangeTx(islands[(int)3].renderer));
+			}
+			if (accinfo.lastlevel == 19)
+			{
+				awatars[(int)0].StartCoroutine(awatars[(int)0].Appear());
+			}
+			else if (accinfo.lastlevel == 35)
+			{
+				awatars[(int)1].StartCoroutine(awatars[(int)1].Appear());
+			}
+			else if (accinfo.lastlevel == 43)
+			{
+				awatars[(int)2].StartCoroutine(awatars[(int)2].Appear());
+			}
+			accinfo.deadlock = (bool)false;
+			UpdateAwards();
+			accinfo.ischange = (bool)false;
+		}
+		bool cflag = true;
+		if (!accinfo.Acc1.RewardAv[2])
+		{
+			for (int i = (int)0; i < accinfo.Acc1.LevelAv.Length; ++i)
+			{
+				if (accinfo.Acc1.LevelAv[i] != 4)
+				{
+					cflag = false;
+					break;
+				}
+			}
+			if (cflag == (bool)true)
+			{
+				accinfo.Acc1.RewardAv[2] = (bool)true;
+				ShowAward((byte)2);
+			}
+		}
+	}
+	
+	public virtual IEnumerator ChangeTx(Renderer Mr)
+	{
+		tempmat.mainTexture = (Texture)((Texture)RuntimeServices.Coerce(Mr.material.mainTexture, typeof(Texture)));
+		tempmat.mainTextureScale = Mr.material.mainTextureScale;
+		matstwo[(int)0] = tempmat;
+		matstwo[(int)1] = Mr.material;
+		Mr.materials = matstwo;
+		Mr.materials[(int)0].renderQueue = (int)((Mr.materials[(int)1].renderQueue) + ((int)1));
+		Mr.materials[(int)1].renderQueue = (int)Mr.materials[(int)1].renderQueue;
+		Color tmpclr = Mr.materials[(int)1].color;
+		tmpclr.a = ((float)0);
+		Mr.materials[(int)1].color = tmpclr;
+		for (int i = (int)0; i < (int)(100); ++i)
+		{
+			tmpclr = Mr.materials[(int)0].color;
+			tmpclr.a -= 0.01f;
+			Mr.materials[(int)0].color = tmpclr;
+			tmpclr = Mr.materials[(int)1].color;
+			tmpclr.a += 0.01f;
+			Mr.materials[(int)1].color = tmpclr;
+			yield return new WaitForSeconds(0.01f);
+		}
+		Material mat = new Material(Mr.materials[(int)1]);
+		Mr.materials = new Material[1];
+		Mr.material = mat;
+	}
+	
+	public virtual void CloudsSetUp(int id, bool app)
+	{
+		Transform tmp = null;
+		Transform[] tmp1 = null;
+		float tmpy = 0;
+		bool tmpbl = false;
+		if (id == 0)
+		{
+			tmp1 = tformcld0;
+			tmp = planets[(int)0];
+		}
+		else if (id == 1)
+		{
+			tmp1 = tformcld1;
+			tmp = planets[(int)1];
+		}
+		else if (id == 2)
+		{
+			tmp1 = tformcld2;
+			tmp = planets[(int)2];
+		}
+		else if (id == 3)
+		{
+			tmp1 = tformcld3;
+			tmp = planets[(int)3];
+		}
+		else if (id == 4)
+		{
+			tmp1 = tformcld4;
+			tmp = planets[(int)4];
+		}
+		else if (id == 5)
+		{
+			tmp1 = tformcld5;
+			tmp = planets[(int)5];
+		}
+		else if (id == 6)
+		{
+			tmp1 = tformcld6;
+			tmp = planets[(int)6];
+		}
+		else if (id == 7)
+		{
+			tmp1 = tformcld7;
+			tmp = planets[(int)7];
+		}
+		else if (id == 8)
+		{
+			tmp1 = tformcld8;
+			tmp = planets[(int)8];
+		}
+		else if (id == 9)
+		{
+			tmp1 = tformcld9;
+			tmp = planets[(int)9];
+		}
+		else if (id == 10)
+		{
+			tmp1 = tformcld10;
+			tmp = planets[(int)10];
+		}
+		else if (id == 11)
+		{
+			tmp1 = tformcld11;
+			tmp = planets[(int)11];
+		}
+		for (int i = (int)0; i < tmp1.Length; ++i)
+		{
+			tmp1[i].renderer.enabled = (bool)true;
+			if (app == (bool)true)
+			{
+				StartCoroutine(CloudsAppear(tmp1[i].renderer));
+			}
+			else
+			{
+				tmpy = Random.Range(0.5f, 1);
+				byte tmp2 = (byte)Random.Range(0, 2);
+				if (tmp2 == 0)
+				{
+					tmpbl = (bool)false;
+				}
+				else
+				{
+					tmpbl = (bool)true;
+				}
+				UnityRuntimeServices.Invoke(((TformClouds)tmp1[i].GetComponent(typeof(TformClouds))), "Circle", new object[]{Random.Range(0, 360), tmpy, ((0.015f) / (tmpy)), tmpbl, Random.Range(0.01f, 0.02f), tmp}, typeof(MonoBehaviour));
+			}
+		}
+	}
+	
+	public virtual IEnumerator CloudsAppear(Renderer rd)
+	{
+		Color tmpclr = rd.material.color;
+		tmpclr.a = ((float)0);
+		rd.material.color = tmpclr;
+		for (int i = (int)0; i < (int)(100); ++i)
+		{
+			tmpclr = rd.material.color;
+			tmpclr.a += 0.01f;
+			rd.material.color = tmpclr;
+			yield return new WaitForSeconds(0.02f);
+		}
+	}
+	
+	public virtual void Update()
+	{
+		if (isfly == (bool)false && isstore == (bool)false && isfocus == (bool)false && ismessagehelp == (bool)false && shrdwnd.exwnd == (bool)false)
+		{
+			Vector3 tmp = new Vector3();
+			Vector3 tmpvc;
+			tmp = Input.mousePosition;
+			if (!(((tmp.x) + ((int)40)) < Screen.width))
+			{
+				if (!(transform.position.x >= rcornerpos))
+				{
+					tmpvc = transform.position;
+					tmpvc.x = transform.position.x + ((scrollspeed * Time.deltaTime));
+					transform.position = tmpvc;
+					CloudsScroll((byte)0);
+				}
+				else
+				{
+					for (int i = (int)0; i < (int)clouds.Length; ++i)
+					{
+						float tmpr = rcloudpos[i];
+						tmpvc = clouds[i].position;
+						tmpvc.x = tmpr;
+						clouds[i].position = tmpvc;
+					}
+					tmpvc = transform.position;
+					tmpvc.x = rcornerpos;
+					transform.position = tmpvc;
+					float tmpf = rstarsx[(int)0];
+					tmpvc = starsst1.transform.position;
+					tmpvc.x = tmpf;
+					starsst1.transform.position = tmpvc;
+					float tmpf1 = rstarsx[(int)1];
+					tmpvc = starsst2.transform.position;
+					tmpvc.x = tmpf1;
+					starsst2.transform.position = tmpvc;
+					float tmpf2 = rstarsx[(int)2];
+					tmpvc = starsst3.transform.position;
+					tmpvc.x = tmpf2;
+					starsst3.transform.position = tmpvc;
+				}
+			}
+			else if (!(((tmp.x) - ((int)40)) > (int)0))
+			{
+				if (!(transform.position.x <= lcornerpos))
+				{
+					tmpvc = transform.position;
+					tmpvc.x = transform.position.x - ((scrollspeed * Time.deltaTime));
+					transform.position = tmpvc;
+					CloudsScroll((byte)1);
+				}
+				else
+				{
+					for (int i = (int)0; i < (int)clouds.Length; ++i)
+					{
+						float tmpr = lcloudpos[i];
+						tmpvc = clouds[i].position;
+						tmpvc.x = tmpr;
+						clouds[i].position = tmpvc;
+					}
+					tmpvc = transform.position;
+					tmpvc.x = lcornerpos;
+					transform.position = tmpvc;
+					float tmpf = lstarsx;
+					tmpvc = starsst1.transform.position;
+					tmpvc.x = tmpf;
+					starsst1.transform.position = tmpvc;
+					float tmpf1 = lstarsx;
+					tmpvc = starsst2.transform.position;
+					tmpvc.x = tmpf1;
+					starsst2.transform.position = tmpvc;
+					float tmpf2 = lstarsx;
+					tmpvc = starsst3.transform.position;
+					tmpvc.x = tmpf2;
+					starsst3.transform.position = tmpvc;
+				}
+			}
+		}
+	}
+	
+	public virtual void CloudsScroll(byte side)
+	{
+		int i = 0;
+		Vector3 tmpvc;
+		if (side == 0)
+		{
+			for (i = (int)0; i < clouds.Length; ++i)
+			{
+				tmpvc = clouds[i].position;
+				tmpvc.x = clouds[i].position.x + ((((scrollspeed * Time.deltaTime)) / (2)));
+				clouds[i].position = tmpvc;
+			}
+			for (i = (int)0; i < csttns.Length; ++i)
+			{
+				tmpvc = csttns[i].position;
+				tmpvc.x = csttns[i].position.x + ((((scrollspeed * Time.deltaTime)) / 1.5f));
+				csttns[i].position = tmpvc;
+			}
+			tmpvc = starsst1.transform.position;
+			tmpvc.x = starsst1.transform.position.x + ((((scrollspeed * Time.deltaTime)) * 0.9f));
+			starsst1.transform.position = tmpvc;
+			tmpvc = starsst2.transform.position;
+			tmpvc.x = starsst2.transform.position.x + ((((scrollspeed * Time.deltaTime)) * 0.8f));
+			starsst2.transform.position = tmpvc;
+			tmpvc = starsst3.transform.position;
+			tmpvc.x = starsst3.transform.position.x + ((((scrollspeed * Time.deltaTime)) * 0.7f));
+			starsst3.transform.position = tmpvc;
+		}
+		else if (side == 1)
+		{
+			for (i = (int)0; i < clouds.Length; ++i)
+			{
+				tmpvc = clouds[i].position;
+				tmpvc.x = clouds[i].position.x - ((((scrollspeed * Time.deltaTime)) / (2)));
+				clouds[i].position = tmpvc;
+			}
+			for (i = (int)0; i < csttns.Length; ++i)
+			{
+				tmpvc = csttns[i].position;
+				tmpvc.x = csttns[i].position.x - ((((scrollspeed * Time.deltaTime)) / 1.5f));
+				csttns[i].position = tmpvc;
+			}
+			tmpvc = starsst1.transform.position;
+			tmpvc.x = starsst1.transform.position.x - ((((scrollspeed * Time.deltaTime)) * 0.9f));
+			starsst1.transform.position = tmpvc;
+			tmpvc = starsst2.transform.position;
+			tmpvc.x = starsst2.transform.position.x - ((((scrollspeed * Time.deltaTime)) * 0.8f));
+			starsst2.transform.position = tmpvc;
+			tmpvc = starsst3.transform.position;
+			tmpvc.x = starsst3.transform.position.x - ((((scrollspeed * Time.deltaTime)) * 0.7f));
+			starsst3.transform.position = tmpvc;
+		}
+	}
+	
+	public virtual IEnumerator ShivaTalk()
+	{
+		while (true)
+		{
+			yield return new WaitForSeconds(Random.Range(6f, 9f));
+			if (Random.Range(0, 3) == 0)
+			{
+				audio.PlayOneShot(GJSnd[(int)3]);
+			}
+			yield return null;
+		}
+	}
+	
+	public virtual IEnumerator FlyToShop()
+	{
+		Vector3 tmpvc;
+		Color tmpclr;
+		isfly = (bool)true;
+		if (TmpAward != null)
+		{
+			UnityRuntimeServices.Invoke(((AwdWndMg)TmpAward.GetComponent(typeof(AwdWndMg))), "Kill", new object[0], typeof(MonoBehaviour));
+		}
+		starsst1.transform.parent = transform;
+		starsst2.transform.parent = transform;
+		starsst3.transform.parent = transform;
+		for (int i = (int)0; i < (int)5; ++i)
+		{
+			cloudspos[i] = clouds[i].position;
+		}
+		startpos = transform.position;
+		startposshop = clouds[(int)5].position;
+		Vector3 dest = clouds[(int)5].position;
+		dest.y = transform.position.y;
+		Vector3 dir = dest - transform.position;
+		dir.Normalize();
+		while (true)
+		{
+			if (!(clouds[(int)5].localScale.x < 170))
+			{
+				if (TmpAward != null)
+				{
+					UnityRuntimeServices.Invoke(((AwdWndMg)TmpAward.GetComponent(typeof(AwdWndMg))), "Kill", new object[0], typeof(MonoBehaviour));
+				}
+				if (isgrouped == (bool)false)
+				{
+					tmpvc = clouds[(int)5].position;
+					tmpvc.z = transform.position.z;
+					clouds[(int)5].position = tmpvc;
+					tmpvc = clouds[(int)5].position;
+					tmpvc.x = transform.position.x;
+					clouds[(int)5].position = tmpvc;
+				}
+				clouds[(int)5].localScale = new Vector3((float)170, (float)1, (float)170);
+				isfly = (bool)false;
+				isstore = (bool)true;
+				tmpclr = GTableBy.renderer.material.color;
+				tmpclr.a = ((float)0);
+				GTableBy.renderer.material.color = tmpclr;
+				tmpclr = GTableBytxt.guiText.material.color;
+				tmpclr.a = ((float)0);
+				GTableBytxt.guiText.material.color = tmpclr;
+				GTableBy.position = transform.position + ((new Vector3((float)0, (float)-50, (float)40)));
+				btpos = Camera.main.WorldToScreenPoint(BtPos.position);
+				btpos.y = (float)Screen.height - btpos.y;
+				StartCoroutine("ShivaTalk");
+				UpdateGadjets();
+				if (ishelp == (bool)false)
+				{
+					tmpvc = GJArrowRoll[(int)0].position;
+					tmpvc.x = transform.position.x - 65;
+					GJArrowRoll[(int)0].position = tmpvc;
+					tmpvc = GJArrowRoll[(int)1].position;
+					tmpvc.x = transform.position.x + 65;
+					GJArrowRoll[(int)1].position = tmpvc;
+					tmpvc = GJArrowRoll[(int)0].position;
+					tmpvc.z = transform.position.z - 70;
+					GJArrowRoll[(int)0].position = tmpvc;
+					tmpvc = GJArrowRoll[(int)1].position;
+					tmpvc.z = transform.position.z - 70;
+					GJArrowRoll[(int)1].position = tmpvc;
+					GJArrowRoll[(int)0].renderer.enabled = (bool)true;
+					GJArrowRoll[(int)1].renderer.enabled = (bool)true;
+				}
+				yield break;
+			}
+			if (!(clouds[(int)5].position.z > transform.position.z) && isgrouped == (bool)false)
+			{
+				isgrouped = (bool)true;
+				jointpos = transform.position;
+				tmpvc = clouds[(int)5].position;
+				tmpvc.z = transform.position.z;
+				clouds[(int)5].position = tmpvc;
+				tmpvc = clouds[(int)5].position;
+				tmpvc.x = transform.position.x;
+				clouds[(int)5].position = tmpvc;
+				clouds[(int)5].parent = transform;
+			}
+			else if (isgrouped == (bool)false)
+			{
+				clouds[(int)5].position = ((clouds[(int)5].position) + (((dir * flyspeed) * (Time.deltaTime / 2))));
+				tmpvc = clouds[(int)5].position;
+				tmpvc.y = (float)40;
+				clouds[(int)5].position = tmpvc;
+			}
+			clouds[(int)5].localScale = clouds[(int)5].localScale + ((new Vector3((150 * Time.deltaTime), (float)0, (150 * Time.deltaTime))));
+			transform.position = ((transform.position) + (((dir * flyspeed) * Time.deltaTime)));
+			clouds[(int)0].position = ((clouds[(int)0].position) + (((dir * flyspeed) * Time.deltaTime)));
+			tmpvc = clouds[(int)0].position;
+			tmpvc.y = (float)0;
+			clouds[(int)0].position = tmpvc;
+			for (int i = (int)1; i < (int)5; ++i)
+			{
+				clouds[i].position = ((clouds[i].position) + (((((0.5f * dir) * flyspeed)) * Time.deltaTime)));
+				tmpvc = clouds[i].position;
+				tmpvc.y = (float)0;
+				clouds[i].position = tmpvc;
+			}
+			yield return null;
+		}
+	}
+	
+	public virtual IEnumerator FlyOutShop()
+	{
+		Vector3 tmpvc;
+		StopCoroutine("ShivaTalk");
+		HideGadjets();
+		GJArrowRoll[(int)0].renderer.enabled = (bool)false;
+		GJArrowRoll[(int)1].renderer.enabled = (bool)false;
+		GJRoll = (bool)false;
+		isstore = (bool)false;
+		isfly = (bool)true;
+		Vector3 dest = startpos;
+		dest.y = transform.position.y;
+		Vector3 dir = dest - transform.position;
+		dir.Normalize();
+		while (true)
+		{
+			if (isgrouped == (bool)true)
+			{
+				if (!(transform.position.z > jointpos.z))
+				{
+					isgrouped = (bool)false;
+					clouds[(int)5].parent = null;
+				}
+			}
+			else if (isgrouped == (bool)false)
+			{
+				clouds[(int)5].position = ((clouds[(int)5].position) + (((dir * flyspeed) * (Time.deltaTime / 2))));
+				tmpvc = clouds[(int)5].position;
+				tmpvc.y = (float)40;
+				clouds[(int)5].position = tmpvc;
+			}
+			if (!(clouds[(int)5].localScale.x > 50))
+			{
+				transform.position = startpos;
+				clouds[(int)5].position = startposshop;
+				clouds[(int)5].localScale = new Vector3((float)50, (float)1, (float)50);
+				clouds[(int)5].renderer.material.mainTexture = (Texture)((Texture)RuntimeServices.Coerce(((MapShop)clouds[(int)5].GetComponent(typeof(MapShop))).Tx[(int)0], typeof(Texture)));
+				isfly = (bool)false;
+				for (int i = (int)0; i < (int)5; ++i)
+				{
+					clouds[i].position = cloudspos[i];
+				}
+				starsst1.transform.parent = null;
+				starsst2.transform.parent = null;
+				starsst3.transform.parent = null;
+				yield break;
+			}
+			clouds[(int)5].localScale = clouds[(int)5].localScale - ((new Vector3((150 * Time.deltaTime), (float)0, (150 * Time.deltaTime))));
+			transform.position = ((transform.position) + (((dir * flyspeed) * Time.deltaTime)));
+			clouds[(int)0].position = ((clouds[(int)0].position) + (((dir * flyspeed) * Time.deltaTime)));
+			tmpvc = clouds[(int)0].position;
+			tmpvc.y = (float)0;
+			clouds[(int)0].position = tmpvc;
+			for (int i = (int)1; i < (int)5; ++i)
+			{
+				clouds[i].position = ((clouds[i].position) + (((((0.5f * dir) * flyspeed)) * Time.deltaTime)));
+				tmpvc = clouds[i].position;
+				tmpvc.y = (float)0;
+				clouds[i].position = tmpvc;
+			}
+			yield return null;
+		}
+	}
+	
+	public virtual IEnumerator FocusOn(float xpos, float spd)
+	{
+		float dir = 0;
+		float dstnc = 0;
+		int i = 0;
+		Vector3 tmpvc;
+		if (xpos > transform.position.x)
+		{
+			dir = (float)1;
+		}
+		else if (xpos < transform.position.x)
+		{
+			dir = -1f;
+		}
+		else
+		{
+			yield break;
+		}
+		isfocus = (bool)true;
+		while (true)
+		{
+			if (transform.position.x <= (int)0 && dir == -1)
+			{
+				tmpvc = transform.position;
+				tmpvc.x = (int)0;
+				transform.position = tmpvc;
+				for (i = (int)0; i < clouds.Length; ++i)
+				{
+					float tmpf = lcloudpos[i];
+					tmpvc = clouds[i].position;
+					tmpvc.x = tmpf;
+					clouds[i].position = tmpvc;
+				}
+				float tmpf1 = lstarsx;
+				tmpvc = starsst1.transform.position;
+				tmpvc.x = tmpf1;
+				starsst1.transform.position = tmpvc;
+				float tmpf2 = lstarsx;
+				tmpvc = starsst2.transform.position;
+				tmpvc.x = tmpf2;
+				starsst2.transform.position = tmpvc;
+				float tmpf3 = lstarsx;
+				tmpvc = starsst3.transform.position;
+				tmpvc.x = tmpf3;
+				starsst3.transform.position = tmpvc;
+				isfocus = (bool)false;
+				yield break;
+			}
+			if (transform.position.x >= 382 && dir == (float)1)
+			{
+				tmpvc = transform.position;
+				tmpvc.x = (int)382;
+				transform.position = tmpvc;
+				for (i = (int)0; i < clouds.Length; ++i)
+				{
+					float tmpr = rcloudpos[i];
+					tmpvc = clouds[i].position;
+					tmpvc.x = tmpr;
+					clouds[i].position = tmpvc;
+				}
+				float tmpr1 = rstarsx[(int)0];
+				tmpvc = starsst1.transform.position;
+				tmpvc.x = tmpr1;
+				starsst1.transform.position = tmpvc;
+				float tmpr2 = rstarsx[(int)1];
+				tmpvc = starsst2.transform.position;
+				tmpvc.x = tmpr2;
+				starsst2.transform.position = tmpvc;
+				float tmpr3 = rstarsx[(int)2];
+				tmpvc = starsst3.transform.position;
+				tmpvc.x = tmpr3;
+				starsst3.transform.position = tmpvc;
+				isfocus = (bool)false;
+				yield break;
+			}
+			if (transform.position.x >= xpos && dir == (float)1)
+			{
+				isfocus = (bool)false;
+				yield break;
+			}
+			else if (transform.position.x <= xpos && dir == -1f)
+			{
+				isfocus = (bool)false;
+				yield break;
+			}
+			for (i = (int)0; i < clouds.Length; ++i)
+			{
+				float tmpf = clouds[i].position.x + ((((dir * spd) * Time.deltaTime) / 2));
+				tmpvc = clouds[i].position;
+				tmpvc.x = tmpf;
+				clouds[i].position = tmpvc;
+			}
+			dstnc = ((dir * spd)) * Time.deltaTime;
+			tmpvc = starsst1.transform.position;
+			tmpvc.x = starsst1.transform.position.x + ((dstnc * 0.9f));
+			starsst1.transform.position = tmpvc;
+			tmpvc = starsst2.transform.position;
+			tmpvc.x = starsst2.transform.position.x + ((dstnc * 0.8f));
+			starsst2.transform.position = tmpvc;
+			tmpvc = starsst3.transform.position;
+			tmpvc.x = starsst3.transform.position.x + ((dstnc * 0.7f));
+			starsst3.transform.position = tmpvc;
+			tmpvc = transform.position;
+			tmpvc.x = transform.position.x + dstnc;
+			transform.position = tmpvc;
+			yield return null;
+		}
+	}
+	
+	public virtual void HideGadjets()
+	{
+		int i = 0;
+		Color tmpclr = GTableBy.renderer.material.color;
+		tmpclr.a = ((float)0);
+		GTableBy.renderer.material.color = tmpclr;
+		tmpclr = GTableBytxt.guiText.material.color;
+		tmpclr.a = ((float)0);
+		GTableBytxt.guiText.material.color = tmpclr;
+		((GUIText)GTableBytxt.guiText).enabled = (bool)true;
+		GTableBy.renderer.enabled = (bool)true;
+		isTblby = (bool)false;
+		if (ItemArr.length > (int)0)
+		{
+			UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[(int)0], "GetComponent", new object[]{typeof(GItem)}), "ResToDef", new object[0], typeof(MonoBehaviour));
+			Destroy(CSatel.gameObject);
+		}
+		for (i = (int)0; i < ItemArr.length; ++i)
+		{
+			Destroy(((UnityEngine.Object)RuntimeServices.Coerce(UnityRuntimeServices.GetProperty(ItemArr[i], "gameObject"), typeof(UnityEngine.Object))));
+		}
+		ItemArr.Clear();
+	}
+	
+	public virtual void UpdateGadjets()
+	{
+		StartCoroutine(StartShow());
+	}
+	
+	public virtual void FocusMoment(float xpos)
+	{
+		int i = 0;
+		Vector3 tmpvc;
+		if (xpos <= (float)0)
+		{
+			float tmpf = 0;
+			tmpvc = transform.position;
+			tmpvc.x = tmpf;
+			transform.position = tmpvc;
+			for (i = (int)0; i < clouds.Length; ++i)
+			{
+				float tmpr = lcloudpos[i];
+				tmpvc = clouds[i].position;
+				tmpvc.x = tmpr;
+				clouds[i].position = tmpvc;
+			}
+			float tmpr1 = lstarsx;
+			tmpvc = starsst1.transform.position;
+			tmpvc.x = tmpr1;
+			starsst1.transform.position = tmpvc;
+			float tmpr2 = lstarsx;
+			tmpvc = starsst2.transform.position;
+			tmpvc.x = tmpr2;
+			starsst2.transform.position = tmpvc;
+			float tmpr3 = lstarsx;
+			tmpvc = starsst3.transform.position;
+			tmpvc.x = tmpr3;
+			starsst3.transform.position = tmpvc;
+		}
+		else if (xpos >= (int)382)
+		{
+			int tmpint = 382;
+			tmpvc = transform.position;
+			tmpvc.x = tmpint;
+			transform.position = tmpvc;
+			for (i = (int)0; i < clouds.Length; ++i)
+			{
+				float tmpr = rcloudpos[i];
+				tmpvc = clouds[i].position;
+				tmpvc.x = tmpr;
+				clouds[i].position = tmpvc;
+			}
+			float tmpf = rstarsx[(int)0];
+			tmpvc = starsst1.transform.position;
+			tmpvc.x = tmpf;
+			starsst1.transform.position = tmpvc;
+			float tmpf1 = rstarsx[(int)1];
+			tmpvc = starsst2.transform.position;
+			tmpvc.x = tmpf1;
+			starsst2.transform.position = tmpvc;
+			float tmpf2 = rstarsx[(int)2];
+			tmpvc = starsst3.transform.position;
+			tmpvc.x = tmpf2;
+			starsst3.transform.position = tmpvc;
+		}
+		else if (xpos != transform.position.x)
+		{
+			if (xpos > transform.position.x)
+			{
+				for (i = (int)0; i < clouds.Length; ++i)
+				{
+					float tmpr = lcloudpos[i];
+					tmpvc = clouds[i].position;
+					tmpvc.x = tmpr;
+					clouds[i].position = tmpvc;
+					float tmp = clouds[i].position.x + ((xpos - transform.position.x) * 0.5f);
+					tmpvc = clouds[i].position;
+					tmpvc.x = tmp;
+					clouds[i].position = tmpvc;
+				}
+				float tmpr1 = lstarsx;
+				tmpvc = starsst1.transform.position;
+				tmpvc.x = tmpr1;
+				starsst1.transform.position = tmpvc;
+				float tmpr2 = lstarsx;
+				tmpvc = starsst2.transform.position;
+				tmpvc.x = tmpr2;
+				starsst2.transform.position = tmpvc;
+				float tmpr3 = lstarsx;
+				tmpvc = starsst3.transform.position;
+				tmpvc.x = tmpr3;
+				starsst3.transform.position = tmpvc;
+				float tmpf = starsst1.transform.position.x + ((xpos - transform.position.x) * 0.9f);
+				tmpvc = starsst1.transform.position;
+				tmpvc.x = tmpf;
+				starsst1.transform.position = tmpvc;
+				float tmpf1 = starsst2.transform.position.x + ((xpos - transform.position.x) * 0.8f);
+				tmpvc = starsst2.transform.position;
+				tmpvc.x = tmpf1;
+				starsst2.transform.position = tmpvc;
+				float tmpf2 = starsst3.transform.position.x + ((xpos - transform.position.x) * 0.7f);
+				tmpvc = starsst3.transform.position;
+				tmpvc.x = tmpf2;
+				starsst3.transform.position = tmpvc;
+				for (i = (int)0; i < csttns.Length; ++i)
+				{
+					float tmp = csttns[i].position.x + ((xpos - transform.position.x) / 1.5f);
+					tmpvc = csttns[i].position;
+					tmpvc.x = tmp;
+					csttns[i].position = tmpvc;
+				}
+				float tmpf3 = xpos;
+				tmpvc = transform.position;
+				tmpvc.x = tmpf3;
+				transform.position = tmpvc;
+			}
+		}
+	}
+	
+	public virtual IEnumerator StartShow()
+	{
+		itemcount = (int)12;
+		startcount = (int)itemcount;
+		CSatel = (Transform)Instantiate(TSatel, new Vector3(transform.position.x, (float)55, transform.position.z - 50), TSatel.rotation);
+		UnityRuntimeServices.Invoke(((SatelliteCril)CSatel.GetComponent(typeof(SatelliteCril))), "StartCrl", new object[0], typeof(MonoBehaviour));
+		audio.clip = GJSnd[(int)1];
+		audio.loop = (bool)true;
+		audio.Play();
+		for (int i = (int)0; i < itemcount; ++i)
+		{
+			if (i == 0)
+			{
+				RuntimeServices.SetProperty(((GItem)tGadjet.GetComponent(typeof(GItem))), "ctrl", this);
+			}
+			if (accinfo.GadjetsAv[i] == (bool)true)
+			{
+				RuntimeServices.SetProperty(((GItem)tGadjet.GetComponent(typeof(GItem))), "isByed", (bool)true);
+			}
+			else
+			{
+				RuntimeServices.SetProperty(((GItem)tGadjet.GetComponent(typeof(GItem))), "isByed", (bool)false);
+			}
+			RuntimeServices.SetProperty(((GItem)tGadjet.GetComponent(typeof(GItem))), "id", i);
+			tmpItem = (Transform)Instantiate(tGadjet, new Vector3(transform.position.x, (float)55, transform.position.z - 16), tGadjet.rotation);
+			ItemArr.Add(tmpItem);
+			RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", (int)(((int)((int)i + (int)1))));
+			UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "RdyNt", new object[]{(bool)true}, typeof(MonoBehaviour));
+		}
+		if (ItemArr.length < (int)7)
+		{
+			float tmpf = ((int)(ItemArr.length - (int)1)) / (2);
+			RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[(int)0], "GetComponent", new object[]{typeof(GItem)}), "pos", (int)((int)4 - (int)Mathf.Floor(tmpf)));
+			for (int i = (int)1; i < ItemArr.length; ++i)
+			{
+				RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[((int)i - (int)1)], "GetComponent", new object[]{typeof(GItem)}), "pos"), 1));
+			}
+		}
+		else
+		{
+			startcount = (int)7;
+		}
+		if (ItemArr.length > (int)0)
+		{
+			RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[(int)0], "GetComponent", new object[]{typeof(GItem)}), "length", ItemArr.length);
+			for (int i = (int)0; i < ItemArr.length; ++i)
+			{
+				if (i <= (int)6)
+				{
+					UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "RdyNt", new object[]{(bool)false}, typeof(MonoBehaviour));
+				}
+				UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "MoveToPos", new object[]{(bool)true}, typeof(MonoBehaviour));
+				if (startcount > (int)0)
+				{
+					while (true)
+					{
+						if (ischk == (bool)true)
+						{
+							ischk = (bool)false;
+							break;
+						}
+						if (startcount <= (int)0)
+						{
+							break;
+						}
+						yield return null;
+					}
+				}
+			}
+		}
+		if (ishelp == (bool)true)
+		{
+			StartCoroutine("ArrowHint", (int)2);
+		}
+	}
+	
+	public virtual void MoveTo(byte st)
+	{
+		bool isMinus = false;
+		int tmpint = 0;
+		audio.clip = GJSnd[(int)1];
+		audio.loop = (bool)true;
+		audio.Play();
+		if (st > (int)4)
+		{
+			isMinus = (bool)true;
+			st = (byte)((st) - ((int)4));
+		}
+		else if (st < (int)4)
+		{
+			st = (byte)((int)4 - (int)st);
+			isMinus = (bool)false;
+		}
+		else
+		{
+			return;
+		}
+		int i = 0;
+		if (isMinus == (bool)true)
+		{
+			for (i = (int)0; i < ItemArr.length; ++i)
+			{
+				RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "isActive", (bool)false);
+				if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), st), 1)))
+				{
+					RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", RuntimeServices.InvokeBinaryOperator("op_Subtraction", ItemArr.length, RuntimeServices.Invoke(typeof(Mathf), "Abs", new object[]{RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), st)})));
+				}
+				else
+				{
+					RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), st));
+				}
+				UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "MoveToPos", new object[]{(bool)true}, typeof(MonoBehaviour));
+			}
+		}
+		else
+		{
+			for (i = (int)0; i < ItemArr.length; ++i)
+			{
+				RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "isActive", (bool)false);
+				if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), st), 7)) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 7)))
+				{
+					if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), st), ItemArr.length)))
+					{
+						RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), st));
+					}
+					else
+					{
+						tmpint = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.InvokeBinaryOperator("op_Subtraction", ItemArr.length, UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos")), st));
+						RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", Mathf.Abs(tmpint));
+					}
+				}
+				else
+				{
+					if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 7)))
+					{
+						if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), st), ItemArr.length)))
+						{
+							RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), st));
+						}
+						else
+						{
+							tmpint = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.InvokeBinaryOperator("op_Subtraction", ItemArr.length, UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos")), st));
+							RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", Mathf.Abs(tmpint));
+						}
+					}
+					else
+					{
+						RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), st));
+					}
+				}
+				UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "MoveToPos", new object[]{(bool)false}, typeof(MonoBehaviour));
+			}
+		}
+	}
+	
+	public virtual void ShiftItems()
+	{
+		bool isGtToV = false;
+		bool isLtToV = false;
+		if (ItemArr.length > (int)0)
+		{
+			for (int i = (int)0; i < ItemArr.length; ++i)
+			{
+				if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 3))
+				{
+					isLtToV = (bool)true;
+					break;
+				}
+				if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 5))
+				{
+					isGtToV = (bool)true;
+					break;
+				}
+			}
+			if (isGtToV == (bool)true)
+			{
+				for (int i = (int)0; i < ItemArr.length; ++i)
+				{
+					if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 4)))
+					{
+						RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 1));
+						UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "MoveToPos", new object[]{(bool)true}, typeof(MonoBehaviour));
+					}
+				}
+			}
+			else if (isLtToV == (bool)true)
+			{
+				for (int i = (int)0; i < ItemArr.length; ++i)
+				{
+					if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 0)) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 4)))
+					{
+						RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 1));
+						UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "MoveToPos", new object[]{(bool)false}, typeof(MonoBehaviour));
+					}
+					else if (ItemArr.length > (int)7 && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 7)))
+					{
+						UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "MoveToPos", new object[]{(bool)false}, typeof(MonoBehaviour));
+					}
+				}
+			}
+			else
+			{
+				return;
+			}
+			for (int i = (int)0; i < ItemArr.length; ++i)
+			{
+				RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "id", i);
+			}
+		}
+	}
+	
+	public virtual void TableBySpwn(bool @is, byte id)
+	{
+		Color tmpclr;
+		if (@is == (bool)true)
+		{
+			isTblby = (bool)true;
+			((GUIText)GTableBytxt.guiText).enabled = (bool)true;
+			GTableBy.renderer.enabled = (bool)true;
+			((GUIText)GTableBytxt.guiText).text = ((string)GHintTx[(int)id]);
+			tmpclr = GTableBy.renderer.material.color;
+			tmpclr.a = 1;
+			GTableBy.renderer.material.color = tmpclr;
+			tmpclr = GTableBytxt.guiText.material.color;
+			tmpclr.a = 1;
+			GTableBytxt.guiText.material.color = tmpclr;
+		}
+		else
+		{
+			isTblby = (bool)false;
+			tmpclr = GTableBy.renderer.material.color;
+			tmpclr.a = ((float)0);
+			GTableBy.renderer.material.color = tmpclr;
+			tmpclr = GTableBytxt.guiText.material.color;
+			tmpclr.a = ((float)0);
+			GTableBytxt.guiText.material.color = tmpclr;
+			((GUIText)GTableBytxt.guiText).enabled = (bool)true;
+			GTableBy.renderer.enabled = (bool)true;
+		}
+	}
+	
+	public virtual IEnumerator EventStarShow()
+	{
+		float delaytime = 0;
+		Vector3 starpos = new Vector3();
+		float starscale = 0;
+		float idletime = 0;
+		while (true)
+		{
+			delaytime = Random.Range(0.01f, 0.03f);
+			yield return new WaitForSeconds(delaytime);
+			starpos = new Vector3(transform.position.x + Random.Range(-130, 120), (int)0, transform.position.z + Random.Range(-80, 70));
+			StarClone = (GameObject)((GameObject)Instantiate(Star, starpos, Star.transform.rotation));
+			starscale = Random.Range(0.6f, 1.2f);
+			StarClone.transform.localScale = new Vector3(starscale, (float)1, starscale);
+			idletime = Random.Range(1f, 2f);
+			StarClone.transform.parent = transform;
+			UnityRuntimeServices.Invoke(((StarFly)StarClone.GetComponent(typeof(StarFly))), "TimedDeath", new object[]{idletime}, typeof(MonoBehaviour));
+			yield return null;
+		}
+	}
+	
+	public virtual void OnGUI()
+	{
+		if (gSkin != null)
+		{
+			GUI.skin = gSkin;
+		}
+		if (isstore == (bool)true && isfly == (bool)false)
+		{
+			if (GUI.Button(new Rect((float)Screen.width * 0.5f - 75, (int)(Screen.height - 60), (float)150, (float)60), "") && shrdwnd.exwnd == (bool)false)
+			{
+				if (ishelp)
+				{
+					ishelp = (bool)false;
+					ResetArrow();
+				}
+				audio.Stop();
+				audio.PlayOneShot(shrdwnd.ClkSnd);
+				StartCoroutine(FlyOutShop());
+			}
+			GUI.DrawTexture(new Rect((float)Screen.width * 0.5f - 75, (int)(Screen.height - 60), (float)150, (float)60), (Texture)accinfo.makedTx[(int)4], ScaleMode.StretchToFill, (bool)true, (float)0);
+			if (isTblby == (bool)true)
+			{
+				if (ishelp == (bool)false)
+				{
+					if (!(GI == null))
+					{
+						if (accinfo.GadjetsAv[(int)GI.id] == (bool)false)
+						{
+							if (GUI.Button(new Rect((float)Screen.width * 0.5f - 150, btpos.y - 30, (float)150, (float)60), "") && shrdwnd.exwnd == (bool)false)
+							{
+								if (accinfo.Bonus >= GadjetPrice[(int)GI.id])
+								{
+									audio.PlayOneShot(GJSnd[(int)0]);
+									accinfo.GadjetsAv[(int)GI.id] = (bool)true;
+									accinfo.Bonus = (int)(accinfo.Bonus - GadjetPrice[(int)GI.id]);
+									accinfo.SaveAccount(accinfo.lastaccount, accinfo.accountsel);
+									dnaInd.UpdateTxt();
+									TableBySpwn((bool)false, (byte)0);
+									GI.StartCoroutine(GI.Hatch((bool)false));
+									GI.StartCoroutine(GI.Bying());
+									StartCoroutine(RollDna((bool)false));
+								}
+								else
+								{
+									audio.PlayOneShot(GJSnd[(int)2]);
+								}
+							}
+							GUI.DrawTexture(new Rect((float)Screen.width * 0.5f - 150, btpos.y - 30, (float)150, (float)60), (Texture)accinfo.makedTx[(int)6], ScaleMode.StretchToFill, (bool)true, (float)0);
+							if (GUI.Button(new Rect((float)Screen.width * 0.5f, btpos.y - 30, (float)150, (float)60), "") && shrdwnd.exwnd == (bool)false)
+							{
+								audio.PlayOneShot(shrdwnd.ClkSnd);
+								GI.StartCoroutine(GI.Hatch((bool)false));
+								TableBySpwn((bool)false, (byte)0);
+							}
+							GUI.DrawTexture(new Rect((float)Screen.width * 0.5f, btpos.y - 30, (float)150, (float)60), (Texture)accinfo.makedTx[(int)7], ScaleMode.StretchToFill, (bool)true, (float)0);
+						}
+						else
+						{
+							if (GUI.Button(new Rect((float)Screen.width * 0.5f - 75, btpos.y - 30, (float)150, (float)60), "") && shrdwnd.exwnd == (bool)false)
+							{
+								audio.PlayOneShot(shrdwnd.ClkSnd);
+								TableBySpwn((bool)false, (byte)0);
+							}
+							GUI.DrawTexture(new Rect((float)Screen.width * 0.5f - 75, btpos.y - 30, (float)150, (float)60), (Texture)accinfo.makedTx[(int)8], ScaleMode.StretchToFill, (bool)true, (float)0);
+						}
+					}
+					else
+					{
+						if (GUI.Button(new Rect((float)Screen.width * 0.5f - 75, btpos.y - 30, (float)150, (float)60), "") && shrdwnd.exwnd == (bool)false)
+						{
+							audio.PlayOneShot(shrdwnd.ClkSnd);
+							TableBySpwn((bool)false, (byte)0);
+						}
+						GUI.DrawTexture(new Rect((float)Screen.width * 0.5f - 75, btpos.y - 30, (float)150, (float)60), (Texture)accinfo.makedTx[(int)8], ScaleMode.StretchToFill, (bool)true, (float)0);
+					}
+				}
+				else
+				{
+					if (!(GI == null))
+					{
+						if (GUI.Button(new Rect((float)Screen.width * 0.5f - 75, btpos.y - 30, (float)150, (float)60), "") && shrdwnd.exwnd == (bool)false)
+						{
+							if (accinfo.Bonus >= GadjetPrice[(int)GI.id])
+							{
+								audio.PlayOneShot(GJSnd[(int)0]);
+								accinfo.GadjetsAv[(int)GI.id] = (bool)true;
+								accinfo.Bonus = (int)(accinfo.Bonus - GadjetPrice[(int)GI.id]);
+								accinfo.SaveAccount(accinfo.lastaccount, accinfo.accountsel);
+								dnaInd.UpdateTxt();
+								TableBySpwn((bool)false, (byte)0);
+								GI.StartCoroutine(GI.Hatch((bool)false));
+								GI.StartCoroutine(GI.Bying());
+								StartCoroutine(RollDna((bool)false));
+								if (ishelp)
+								{
+									ishelp = (bool)false;
+									ResetArrow();
+								}
+							}
+							else
+							{
+								audio.PlayOneShot(GJSnd[(int)2]);
+							}
+						}
+						GUI.DrawTexture(new Rect((float)Screen.width * 0.5f - 75, btpos.y - 30, (float)150, (float)60), (Texture)accinfo.makedTx[(int)6], ScaleMode.StretchToFill, (bool)true, (float)0);
+					}
+				}
+			}
+		}
+		if (ldwnd == (bool)false && isfly == (bool)false && isstore == (bool)false)
+		{
+			if (GUI.Button(new Rect((float)5, (int)(Screen.height - 60), (float)150, (float)60), "") && shrdwnd.exwnd == (bool)false)
+			{
+				audio.PlayOneShot(shrdwnd.ClkSnd);
+				LevelFadeOut((int)0);
+			}
+			GUI.DrawTexture(new Rect((float)5, (int)(Screen.height - 60), (float)150, (float)60), (Texture)accinfo.makedTx[(int)4], ScaleMode.StretchToFill, (bool)true, (float)0);
+			if (ishelp == (bool)false && accinfo.ischange == (bool)false)
+			{
+				if (GUI.Button(new Rect((float)Screen.width * 0.5f - 75, (int)(Screen.height - 60), (float)150, (float)60), "") && shrdwnd.exwnd == (bool)false)
+				{
+					audio.PlayOneShot(shrdwnd.ClkSnd);
+					ldwnd = (bool)true;
+					LevelFadeOut((int)1);
+					lvlnfo.LevelId = (int)accinfo.lastlevel;
+				}
+				GUI.DrawTexture(new Rect((float)Screen.width * 0.5f - 75, (int)(Screen.height - 60), (float)150, (float)60), (Texture)accinfo.makedTx[(int)5], ScaleMode.StretchToFill, (bool)true, (float)0);
+			}
+			if (ishelp == (bool)true && ishpbtrdy == (bool)true)
+			{
+				if (GUI.Button(new Rect((float)Screen.width * 0.5f - 75, (float)Screen.height * 0.5f - 80, (float)150, (float)60), "") && shrdwnd.exwnd == (bool)false)
+				{
+					audio.PlayOneShot(shrdwnd.ClkSnd);
+					ishpbtrdy = (bool)false;
+				}
+				GUI.DrawTexture(new Rect((float)Screen.width * 0.5f - 75, (float)Screen.height * 0.5f - 80, (float)150, (float)60), (Texture)accinfo.makedTx[(int)8], ScaleMode.StretchToFill, (bool)true, (float)0);
+			}
+		}
+		if (isReady == (bool)false)
+		{
+			GUI.color = mncolor;
+			GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), (Texture)backdrop, ScaleMode.StretchToFill, (bool)true, (float)0);
+		}
+		if (ldwnd == (bool)true)
+		{
+			GUI.color = asyncclr;
+			GUI.DrawTexture(new Rect((int)(Screen.width / 2 - 128), (int)(Screen.height / 2 - 20), (float)256, (float)40), (Texture)ldtx2, ScaleMode.StretchToFill, (bool)true, (float)0);
+			GUI.color = new Color(1f, 1f, 1f, 1f);
+			GUI.DrawTexture(new Rect((int)(Screen.width / 2 - 128), (int)(Screen.height / 2 - 20), (float)256, (float)40), (Texture)ldtx, ScaleMode.StretchToFill, (bool)true, (float)0);
+		}
+	}
+	
+}

@@ -1,0 +1,66 @@
+using UnityEngine;
+using System;
+
+[System.Serializable]
+public class LevelInfo { //Структура для установки параметров уровня. Можно было вообще все данные получать из файла данных LEVELSTATS, но оказалось проще задать необходимые значения в Инспекторе, чем искать соответствующей строку в файле
+
+		public int credits;
+		public float tforminglv1max;
+		public float tformingstep;
+		public int goalsCount;
+		public int[] goalsID;
+		public int[] goalsQuant;
+		public int nobonus;
+		public int	silverbonus;
+		public int	goldbonus;
+		public byte[] silvertime = new byte[2]; 
+		public byte[] goldtime = new byte[2]; 
+		public bool	isBGift;
+		public int[] BGift;
+		public int[] BAvail = new int[5];
+		public bool	isCreatAvail;
+		public int[] CreatAvail;
+		public bool	ispirates;
+		public byte piratprob;
+		public float piratesatime;
+		public int pirateslimat;
+		public float piratesintmax;
+		public float piratesintmin;
+		public bool	ismercants;
+		public float mercantintmin;
+		public float mercantintmax;
+		public float mercantdeltime;
+		public int[] mercantwishes;
+		public int[] mercantwishesprob;
+		public bool	isSCreat;
+		public byte 	SCreatCount;
+		public int[] SCreatAvail;
+		public byte SCreatLevelCountMax;
+		public bool	ismixer;
+		public bool[]	MixAvail = new bool[10];
+		public bool	isStorage;
+		public int[] StorageId;
+		public int[] StorageQuant;
+		public bool ispiratestypes;
+		public int piratestypecount;
+		public int[] piratestypes;
+		public int[] piratestypesprob;
+		public bool ispiratespacks;
+		public int piratpackmin;
+		public int piratpackmax;
+		public bool	isbltwirl;
+		public int[] bltwirl = new int[5];
+		public bool	isfltwirl;
+		public int twirlcount;
+		public int twirlprice;
+		public byte hintgrndtyp;
+		public bool iscustomer;
+		public bool iscustomerstd;
+		public float customerint;
+		public bool isgrasplaz;
+		public int grasplaziertzahlen;
+		public bool iskreatureplaz;
+		public int kreaturegs;
+		public int[] kreaturetyp;
+		public int[] kreaturezahlen; 
+}
