@@ -12,7 +12,7 @@ public class AI5 : MonoBehaviour
 	private float movespeed = 50; public static int[] movespeeds = new int[]{20,50,35};
 	private float runspeed = 70; public static int[] runspeeds = new int[]{40,70,55};
 	
-	private int flyhight = 1;
+	public int flyhight = 1;
 	private int MaxStarpoints = 5; public static int[] maxstarpointss = new int[]{12,7};
 	private int Starpoints = 5;
 	
@@ -32,7 +32,7 @@ public class AI5 : MonoBehaviour
 	//Bool
 	public bool statschanged = true;
 	public bool isDead;
-	private bool isSinging;
+	public bool isSinging;
 	private bool isEating;
 	private bool isGrounded = true;
 	public bool isCollect;
@@ -40,7 +40,7 @@ public class AI5 : MonoBehaviour
 	private bool isscream;
 	
 	//Counter Loop
-	private byte CountLoop;
+	public byte CountLoop;
 	private byte CountLoopAway;
 	
 	//Sounds	

@@ -70,7 +70,7 @@ public class AIEnemyPirates : MonoBehaviour
 
 	private Vector3 lastdir = new Vector3(0f, 0f, 0f);
 
-	private Array creatarr = new Array();
+	private UnityScript.Lang.Array creatarr = new UnityScript.Lang.Array();
 
 	public Color[] tpcolors;
 

@@ -62,22 +62,22 @@ public class ArrUnlock:MonoBehaviour {
 			ctrl.dnaInd.UpdateTxt();
 			if(id==0) {
 				ctrl.pins[52].GetComponent<Pins>().isenabled = true;
-				ctrl.pins[52].renderer.material.mainTextureOffset = new Vector2(ctrl.pins[52].GetComponent<Pins>().avloff,0);	
+				ctrl.pins[52].renderer.material.mainTextureOffset = new Vector2(Pins.avloff,0);	
 				ctrl.accinfo.Acc1.LevelAv[52] = 1;				
 			}
 			else if(id==1) {
 				ctrl.pins[56].GetComponent<Pins>().isenabled = true;
-				ctrl.pins[56].renderer.material.mainTextureOffset = new Vector2(ctrl.pins[56].GetComponent<Pins>().avloff,0);	
+				ctrl.pins[56].renderer.material.mainTextureOffset = new Vector2(Pins.avloff,0);	
 				ctrl.accinfo.Acc1.LevelAv[56] = 1;
 			}
 			else if(id==2) {
 				ctrl.pins[59].GetComponent<Pins>().isenabled = true;
-				ctrl.pins[59].renderer.material.mainTextureOffset = new Vector2(ctrl.pins[59].GetComponent<Pins>().avloff,0);
+				ctrl.pins[59].renderer.material.mainTextureOffset = new Vector2(Pins.avloff,0);
 				ctrl.accinfo.Acc1.LevelAv[59] = 1;
 			}
 			else if(id==3) {
 				ctrl.pins[63].GetComponent<Pins>().isenabled = true;
-				ctrl.pins[63].renderer.material.mainTextureOffset = new Vector2(ctrl.pins[63].GetComponent<Pins>().avloff,0);	
+				ctrl.pins[63].renderer.material.mainTextureOffset = new Vector2(Pins.avloff,0);	
 				ctrl.accinfo.Acc1.LevelAv[63] = 1;
 			}
 			ctrl.accinfo.SaveAccount(ctrl.accinfo.lastaccount,ctrl.accinfo.accountsel);

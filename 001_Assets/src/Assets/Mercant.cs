@@ -334,7 +334,7 @@ public class Mercant : MonoBehaviour
         txtfly = level.MercantPrice[wish] * level.shop1.multi[phase] * mul;
 
         level.credits = (int)(level.credits + level.MercantPrice[wish] * level.shop1.multi[phase] * mul);
-        level.shop1.GetComponent<Shop1>().TxtFly(txtfly);
+        level.shop1.StartCoroutine(level.shop1.TxtFly((int)txtfly));
         level.gui.StartCoroutine(level.gui.CreditsBlink(true));
         if (level.account.GadjetsAv[9] && Random.Range(0, 3) == 0)
             Instantiate(dna, transform.position + new Vector3(0, 10, 0), dna.rotation);

@@ -100,7 +100,7 @@ public class TerraPlant:MonoBehaviour {
 			StartCoroutine(Growth(plantarr[(int)orderarr[j]]));
 		}
 		yield return new WaitForSeconds(5.0F);
-	    plantarr[(int)orderarr[0]].GetComponent<Plant>().pnt.GetComponent<CombineChildren>().StartCombine();
+	    Plant.pnt.GetComponent<CombineChildren>().StartCombine();
 		//combine childrens in game after end grow
 	}
 	
@@ -111,7 +111,7 @@ public class TerraPlant:MonoBehaviour {
 			go.transform.localScale += ss;
 		    yield return new WaitForSeconds(0.06F);
 		}
-		go.transform.parent = go.GetComponent<Plant>().pnt;
+		go.transform.parent = Plant.pnt;
 	}
 	
 	public virtual void CloudsPlace() {

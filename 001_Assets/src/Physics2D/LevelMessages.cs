@@ -112,6 +112,26 @@ public partial class LevelMessages : MonoBehaviour
 		}
 	}
 	
+	public virtual IEnumerator MessagesLv1()
+	{
+		yield return new WaitForSeconds(1f);
+		level.tempstr = string.Empty;
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(true));
+		level.tempstr = messages1[0];
+		level.gui.StartCoroutine("Talking");
+		level.gui.nextbten = true;
+		level.gui.nxtbtrdy = false;
+		while (!level.gui.nxtbtrdy && !level.gui.clsbtrdy)
+		{
+			yield return null;
+		}
+		level.gui.StopCoroutine("Talking");
+		level.gui.istlklips = false;
+		level.gui.nextbten = false;
+		level.gui.nxtbtrdy = false;
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+	}
+	
 	public virtual IEnumerator MessagesLv2()
 	{
 		yield return new WaitForSeconds(1f);

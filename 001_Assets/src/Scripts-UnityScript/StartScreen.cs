@@ -315,8 +315,8 @@ public class StartScreen : MonoBehaviour
 		int i;
 		for (i = 0; i < itemcount; i++)
 		{
-			template.id = i;
-			template.ctrl = this;
+			template.id = (byte)i;
+			TAward.ctrl = this;
 			if (accinfo.Acc1.RewardAv[i])
 				template.Opened = true;
 			else
@@ -339,7 +339,7 @@ public class StartScreen : MonoBehaviour
 		}
 		if (ItemArr.length > 0)
 		{
-			AwardAt(0).length = ItemArr.length;
+			TAward.length = ItemArr.length;
 			for (i = 0; i < ItemArr.length; i++)
 			{
 				if (i <= 6)

@@ -2167,4 +2167,13 @@ public partial class GUIGroup : MonoBehaviour
             }
         }
     }
+
+    public virtual void Zeichnungsnummer(Rect area, string text, Vector2 glyph, Color color)
+    {
+        Color tmpclr = GUI.color;
+        GUI.color = color;
+        for (int i = 0; i < text.Length; i++)
+            GUI.DrawTexture(new Rect(area.x + i * glyph.x, area.y, glyph.x, glyph.y), level.account.dgtstx["0123456789:/%+$".IndexOf(text[i])], ScaleMode.StretchToFill, true, (float)0);
+        GUI.color = tmpclr;
+    }
 }

@@ -116,6 +116,10 @@ public partial class LogoScreen : MonoBehaviour {
 		}
 	}
 	
+	public virtual void CheckFolder () { //Создаем папку профилей, если ее нет
+		Directory.CreateDirectory(account.Folder);
+	}
+	
 	public virtual void OnApplicationQuit() {
 		
 		if (!(exitdel)) {

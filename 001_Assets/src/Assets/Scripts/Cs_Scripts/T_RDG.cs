@@ -353,6 +353,18 @@ public partial class TTrdg : MonoBehaviour
     return outln;
   }
 
+  public virtual string CryptInt(int num)
+  {
+    string digits = System.Convert.ToString(num);
+    string outln = System.Convert.ToString(digits.Length);
+    for (int i = 0; i < digits.Length; i++)
+    {
+      int d = digits[i] - '0';
+      outln = outln + System.Convert.ToString(RShifrArr[UnityEngine.Random.Range(d * 90, d == 9 ? 898 : d * 90 + 90)]);
+    }
+    return outln;
+  }
+
   public virtual bool[] EncryptBoolLine(string st)
   {
     bool[] arr = null;

@@ -797,4 +797,12 @@ public partial class SorterMgLevel : MonoBehaviour
 			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), backdrop);
 		}
 	}
+	
+	public virtual void  Zeichnungsnummer ( Rect area, string text, Vector2 glyph, Color color ){
+		Color tmpclr = GUI.color;
+		GUI.color = color;
+		for (int i = 0; i < text.Length; i++)
+			GUI.DrawTexture(new Rect(area.x + i * glyph.x, area.y, glyph.x, glyph.y), account.dgtstx["0123456789:/%+$".IndexOf(text[i])]);
+		GUI.color = tmpclr;
+	}
 }

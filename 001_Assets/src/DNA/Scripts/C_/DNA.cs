@@ -1,6 +1,7 @@
 using UnityEngine;
 
 using System.Collections;
+using ExtensionMethods;
 
 [System.Serializable]
 public class DNA : MonoBehaviour

@@ -45,7 +45,7 @@ public class Bullet : MonoBehaviour {
 	public virtual IEnumerator RetDel () {
 		while (true) {
 			if (Input.GetButtonUp("Fire1")) {
-				((Catapult)level.catapult.GetComponent(typeof(Catapult))).isLoaded = true;
+				((BuildingCatapult)level.catapult.GetComponent(typeof(BuildingCatapult))).isLoaded = true;
 				break;
 			}
 			yield return null;

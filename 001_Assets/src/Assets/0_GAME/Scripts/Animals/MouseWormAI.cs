@@ -120,7 +120,7 @@ public class MouseWormAI : MonoBehaviour
 	
 	
 	
-	IEnumerator FindFood()
+	public virtual IEnumerator FindFood()
 	{
 		yield return new WaitForSeconds(2);
 		if(level.arr.length>0)

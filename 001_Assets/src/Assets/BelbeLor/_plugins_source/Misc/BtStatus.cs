@@ -1,0 +1,1 @@
+public enum BtStatus { normal, over, active }

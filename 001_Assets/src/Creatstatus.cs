@@ -1,0 +1,1 @@
+public enum Creatstatus { Idle, Moving, Eating, Drag, Fly, Singing, Death }

@@ -1,0 +1,1 @@
+public enum CursorStatus { free, drag }

@@ -1,0 +1,55 @@
+// A start of the game as the Player starts it, in a working folder of its own that holds the shipped Data/ and
+// fsdata/ files. The engine is one per process, so the tests run one at a time.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public sealed class GameRun : IDisposable
+{
+    public readonly string Folder;
+    public readonly List<string> Log = new List<string>();
+
+    public GameRun(string folder = null)
+    {
+        Folder = folder ?? Path.Combine(Path.GetTempPath(), "terrafarmers-" + Guid.NewGuid().ToString("N"));
+        if (folder == null)
+            foreach (string sub in new[] { "Data", "fsdata" })
+            {
+                Directory.CreateDirectory(Path.Combine(Folder, sub));
+                foreach (string f in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, sub)))
+                    File.Copy(f, Path.Combine(Folder, sub, Path.GetFileName(f)));
+            }
+        Directory.SetCurrentDirectory(Folder);
+        // A new process holds no instance mutex: let go of the one an earlier start in this process made.
+        FieldInfo mutex = typeof(SysInter).GetField("mmut", BindingFlags.NonPublic | BindingFlags.Static);
+        ((Mutex)mutex.GetValue(null))?.Dispose();
+        mutex.SetValue(null, null);
+        Engine.Log = Log.Add;
+        Player.Start();
+    }
+
+    // Runs Player commands; returns what they printed.
+    public List<string> Do(params string[] commands) => commands.SelectMany(Player.Run).ToList();
+
+    // Boots through the logo and loading screens to the start screen.
+    public GameRun ToStartScreen()
+    {
+        Assert.Contains("scene StartScreen", Do("wait 12"));
+        return this;
+    }
+
+    public static T Find<T>() where T : UnityEngine.Object => (T)UnityEngine.Object.FindObjectOfType(typeof(T));
+
+    public void Dispose()
+    {
+        Directory.SetCurrentDirectory(AppContext.BaseDirectory);
+        try { Directory.Delete(Folder, true); } catch (IOException) { }
+    }
+}
