@@ -2,19 +2,17 @@
 // look up (by name, tag or type), the values the Inspector gave them, and blank placeholder art.
 using System;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 public static partial class Scenes
 {
+    // Scene NAME is built by the method NAMEScene.
     public static void Build(string name)
     {
-        switch (name)
-        {
-            case "LogoScreen": LogoScreenScene(); break;
-            case "LoadScreen": LoadScreenScene(); break;
-            case "StartScreen": StartScreenScene(); break;
-            default: Debug.Log("No scene " + name); break;
-        }
+        MethodInfo scene = typeof(Scenes).GetMethod(name + "Scene", BindingFlags.NonPublic | BindingFlags.Static);
+        if (scene == null) Debug.Log("No scene " + name);
+        else scene.Invoke(null, null);
     }
 
     // Helpers for placing objects.
