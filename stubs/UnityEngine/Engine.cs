@@ -254,8 +254,8 @@ namespace UnityEngine
         {
             foreach (Coroutine co in coroutines.ToArray())
             {
-                if (co.done) { coroutines.Remove(co); continue; }
-                if (!co.owner || co.waitFor != null || !co.owner.gameObject.active) continue;
+                if (co.done || !co.owner) { coroutines.Remove(co); continue; }
+                if (co.waitFor != null || !co.owner.gameObject.active) continue;
                 if (co.resumeAt < 0 || Time.time >= co.resumeAt) Step(co);
             }
         }
@@ -281,7 +281,6 @@ namespace UnityEngine
             realTime += dt;
             Time.deltaTime = dt * Time.timeScale;
             Time.time += Time.deltaTime;
-            if (Input.held.Contains("Fire1")) pressedOn ??= null;
             MouseMessages();
             foreach (MonoBehaviour mb in Live().Where(mb => !mb.started).ToArray())
             {
@@ -292,7 +291,7 @@ namespace UnityEngine
             RunCoroutines();
             foreach (MonoBehaviour mb in Live()) Send(mb, "LateUpdate");
             Gui();
-            foreach (var d in doomed.Where(d => Time.time >= d.at || Time.timeScale == 0 && d.at <= Time.time + 1e-4f).ToArray())
+            foreach (var d in doomed.Where(d => Time.time >= d.at).ToArray())
             {
                 doomed.Remove(d);
                 Kill(d.obj);
@@ -304,8 +303,7 @@ namespace UnityEngine
                 string name = pendingLevel;
                 pendingLevel = null;
                 foreach (GameObject g in scene.ToArray())
-                    if (!g.keep && g.transform.root.gameObject.keep == false) Kill(g);
-                foreach (Coroutine co in coroutines.ToArray()) if (!co.owner) coroutines.Remove(co);
+                    if (!g.transform.root.gameObject.keep) Kill(g);
                 hover = hoverLast = pressedOn = null;
                 LoadScene(name);
             }
@@ -344,11 +342,13 @@ namespace UnityEngine
             GUI.pass = pass;
             GUI.mouse = new Vector2(Input.mouse.x, Screen.height - Input.mouse.y);
             GUI.drawn.Clear();
-            foreach (MonoBehaviour mb in Live().Where(mb => Message(mb.GetType(), "OnGUI") != null).ToArray())
+            // Back to front: a script's GUI.depth (as last set) puts it behind those of lower depth.
+            foreach (MonoBehaviour mb in Live().Where(mb => Message(mb.GetType(), "OnGUI") != null).OrderByDescending(mb => mb.guiDepth).ToArray())
             {
                 GUI.BeginScript(mb);
                 Send(mb, "OnGUI");
                 GUI.EndScript();
+                mb.guiDepth = GUI.depth;
             }
         }
 

@@ -73,6 +73,7 @@ namespace UnityEngine
         internal static void BeginScript(MonoBehaviour mb)
         {
             owner = mb;
+            depth = mb.guiDepth;
             matrix = new float[] { 1, 0, 0, 1, 0, 0 };
             color = Color.white;
             _skin = defaultSkin;
