@@ -10,8 +10,36 @@ public partial class LevelMessages : MonoBehaviour
 {
 	internal sealed partial class nj : Boo.Lang.GenericGenerator<YieldInstruction>
 	{
+		internal LevelMessages self;
+
+		public nj(LevelMessages self_)
+		{
+			self = self_;
+		}
+
+		public override IEnumerator<YieldInstruction> GetEnumerator()
+		{
+			return new nk(self);
+		}
+
 		internal sealed partial class nk : Boo.Lang.GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
 		{
+			internal Customer bte;
+			internal float btf;
+			internal Vector3 btg;
+			internal float bth;
+			internal Vector3 bti;
+			internal float btj;
+			internal Vector3 btk;
+			internal float btl;
+			internal Vector3 btm;
+			internal LevelMessages btn;
+
+			public nk(LevelMessages self_)
+			{
+				btn = self_;
+			}
+
 			public override bool MoveNext()
 			{
 				const int secondMessage = 100;

@@ -6,9 +6,9 @@ using UnityEngine;
 
 public partial class LevelMessages : MonoBehaviour
 {
-    internal sealed partial class nr : GenericGenerator<YieldInstruction>
+    internal sealed partial class Messages7Routine : GenericGenerator<YieldInstruction>
     {
-        internal sealed partial class ns : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
+        internal sealed partial class Enumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
         {
             public override bool MoveNext()
             {

@@ -2,14 +2,12 @@ using UnityEngine;
 using System.Collections;
 using UnityScript.Lang;
 
-[System.Serializable]
 public partial class LevelMessages : MonoBehaviour
 {
-	[System.Serializable]
-	internal sealed partial class Messages5Routine : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
+	internal sealed partial class nn : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
 	{
 		[System.Serializable]
-		internal sealed class Enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
+		internal sealed class no : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
 		{
 			internal float snapAngle;
 
@@ -29,7 +27,7 @@ public partial class LevelMessages : MonoBehaviour
 
 			internal LevelMessages owner;
 
-			public Enumerator(LevelMessages owner)
+			public no(LevelMessages owner)
 			{
 				this.owner = owner;
 			}
@@ -664,19 +662,19 @@ public partial class LevelMessages : MonoBehaviour
 		[System.Serializable]
 		internal sealed partial class Enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
 		{
-			internal float firstAngle;
+			internal float bvh;
 
-			internal Vector3 firstEuler;
+			internal Vector3 bvi;
 
-			internal float secondAngle;
+			internal float bvj;
 
-			internal Vector3 secondEuler;
+			internal Vector3 bvk;
 
-			internal LevelMessages owner;
+			internal LevelMessages bvl;
 
 			public Enumerator(LevelMessages owner)
 			{
-				this.owner = owner;
+				bvl = owner;
 			}
 		}
 	}
