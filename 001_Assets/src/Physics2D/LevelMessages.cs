@@ -112,6 +112,18 @@ public partial class LevelMessages : MonoBehaviour
 		}
 	}
 	
+	public virtual IEnumerator SnapArrowHint(int id)
+	{
+		StartCoroutine("ArrowHint", id);
+		while (true)
+		{
+			Vector3 pos = Camera.main.ScreenPointToRay(SnapArrHintPos[crsnp]).origin;
+			pos.y = HintArrows[id].position.y;
+			HintArrows[id].position = pos;
+			yield return null;
+		}
+	}
+	
 	public virtual IEnumerator MessagesLv1()
 	{
 		yield return new WaitForSeconds(1f);
@@ -119,16 +131,174 @@ public partial class LevelMessages : MonoBehaviour
 		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(true));
 		level.tempstr = messages1[0];
 		level.gui.StartCoroutine("Talking");
+		jmp = false;
+		accum = 0;
+		yield return new WaitForSeconds(tmdel);
 		level.gui.nextbten = true;
 		level.gui.nxtbtrdy = false;
-		while (!level.gui.nxtbtrdy && !level.gui.clsbtrdy)
+		while (true)
 		{
+			if (level.gui.clsbtrdy)
+			{
+				level.gui.nextbten = false;
+				level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+				yield break;
+			}
+			if (level.gui.nxtbtrdy)
+			{
+				jmp = true;
+				level.gui.nextbten = false;
+				level.gui.nxtbtrdy = false;
+				break;
+			}
+			if (!(accum < 2f))
+			{
+				break;
+			}
+			accum += Time.deltaTime;
 			yield return null;
 		}
 		level.gui.StopCoroutine("Talking");
 		level.gui.istlklips = false;
-		level.gui.nextbten = false;
+		if (!jmp)
+		{
+			while (true)
+			{
+				if (level.gui.clsbtrdy)
+				{
+					level.gui.nextbten = false;
+					level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+					yield break;
+				}
+				if (level.gui.nxtbtrdy)
+				{
+					level.gui.nextbten = false;
+					level.gui.nxtbtrdy = false;
+					break;
+				}
+				yield return null;
+			}
+		}
+		level.tempstr = messages1[1];
+		level.gui.StartCoroutine("Talking");
+		Vector3 angles = HintArrows[0].eulerAngles;
+		angles.y = HintArrowPos[6].z;
+		HintArrows[0].eulerAngles = angles;
+		crsnp = 2;
+		StartCoroutine("SnapArrowHint", 0);
+		yield return new WaitForSeconds(2f);
+		level.gui.StopCoroutine("Talking");
+		level.gui.istlklips = false;
+		while (true)
+		{
+			if (level.gui.clsbtrdy)
+			{
+				ResetArrow(0);
+				level.gui.nextbten = false;
+				level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+				yield break;
+			}
+			if (level.ResCount[1] > 0)
+			{
+				ResetArrow(0);
+				break;
+			}
+			yield return null;
+		}
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+		while (!(level.ResCount[30] > 0))
+		{
+			yield return null;
+		}
+		level.tempstr = string.Empty;
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(true));
+		level.tempstr = messages1[2];
+		level.gui.StartCoroutine("Talking");
+		Vector3 pos = HintArrows[0].position;
+		pos.x = HintArrowPos[0].x;
+		pos.z = HintArrowPos[0].y;
+		HintArrows[0].position = pos;
+		angles = HintArrows[0].eulerAngles;
+		angles.y = HintArrowPos[0].z;
+		HintArrows[0].eulerAngles = angles;
+		StartCoroutine("ArrowHint", 0);
+		yield return new WaitForSeconds(2f);
+		level.gui.StopCoroutine("Talking");
+		level.gui.istlklips = false;
+		while (true)
+		{
+			if (level.gui.clsbtrdy)
+			{
+				ResetArrow(0);
+				level.gui.nextbten = false;
+				level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+				yield break;
+			}
+			if (level.StrArr.length > 0)
+			{
+				ResetArrow(0);
+				break;
+			}
+			yield return null;
+		}
+		level.tempstr = messages1[3];
+		level.gui.StartCoroutine("Talking");
+		angles = HintArrows[0].eulerAngles;
+		angles.y = HintArrowPos[1].z;
+		HintArrows[0].eulerAngles = angles;
+		crsnp = 1;
+		StartCoroutine("SnapArrowHint", 0);
+		jmp = false;
+		accum = 0;
+		yield return new WaitForSeconds(tmdel);
+		level.gui.nextbten = true;
 		level.gui.nxtbtrdy = false;
+		while (true)
+		{
+			if (level.gui.clsbtrdy)
+			{
+				ResetArrow(0);
+				level.gui.nextbten = false;
+				level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+				yield break;
+			}
+			if (level.gui.nxtbtrdy)
+			{
+				jmp = true;
+				level.gui.nextbten = false;
+				level.gui.nxtbtrdy = false;
+				break;
+			}
+			if (!(accum < 2f))
+			{
+				break;
+			}
+			accum += Time.deltaTime;
+			yield return null;
+		}
+		level.gui.StopCoroutine("Talking");
+		level.gui.istlklips = false;
+		if (!jmp)
+		{
+			while (true)
+			{
+				if (level.gui.clsbtrdy)
+				{
+					ResetArrow(0);
+					level.gui.nextbten = false;
+					level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+					yield break;
+				}
+				if (level.gui.nxtbtrdy)
+				{
+					level.gui.nextbten = false;
+					level.gui.nxtbtrdy = false;
+					break;
+				}
+				yield return null;
+			}
+		}
+		ResetArrow(0);
 		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
 	}
 	
