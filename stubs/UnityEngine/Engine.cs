@@ -34,7 +34,7 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (GameObject g in scene.ToArray()) g.destroyed = true;
+            foreach (GameObject g in scene.ToArray()) Kill(g);
             scene.Clear();
             coroutines.Clear();
             doomed.Clear();
@@ -134,7 +134,7 @@ namespace UnityEngine
         internal static GameObject Clone(GameObject src, Transform parent, Dictionary<Object, Object> map)
         {
             var copy = new GameObject(src.name) { tag = src.tag };
-            copy.active = src.active;
+            if (!src.active) copy.active = false;  // an active copy wakes once it is whole (Instantiate)
             map[src] = copy;
             map[src.transform] = copy.transform;
             if (parent != null) copy.transform.parent = parent;
@@ -387,7 +387,7 @@ namespace UnityEngine
             }
             foreach (GameObject g in scene.Where(g => g.active).ToArray())
             {
-                if (g.GetComponent<GUIText>() is GUIText gt && gt.enabled && gt.text != "") yield return $"text \"{gt.text}\" ({g.name})";
+                if (g.GetComponent<GUIText>() is GUIText gt && gt.enabled && gt.text != "" && gt.material.color.a > 0.01f) yield return $"text \"{gt.text}\" ({g.name})";
                 if (g.GetComponent<TextMesh>() is TextMesh tm && tm.text != "" && (!g.renderer || g.renderer.enabled)) yield return $"text \"{tm.text}\" ({g.name})";
                 if (g.components.OfType<MonoBehaviour>().Any(mb => mb.enabled && new[] { "OnMouseOver", "OnMouseDown", "OnMouseEnter" }.Any(m => Message(mb.GetType(), m) != null)))
                     yield return $"object {g.name}";
