@@ -61,7 +61,7 @@ public static partial class Scenes
     // The textures that every window draws (TTrdg.makedTx), named after what they show.
     static readonly string[] made =
     {
-        "New", "OK", "Delete", "No", "Back", "Play", "Shop", "Buy", "Close", "Sell", "ToStart", "Next", "Fullscreen",
+        "New", "OK", "Delete", "No", "Back", "Play", "Buy", "Cancel", "Close", "Sell", "ToStart", "Next", "Fullscreen",
         "ToMap", "Options", "Restart", "Help", "Profiles", "Exit", "makedTx19", "Goals", "Recipes", "Result",
         "NotEnoughMoney", "TerraformingDone", "StorageFull", "makedTx26", "ToStartQuestion", "RestartQuestion",
         "AreYouSure", "MusicVolume", "SoundVolume", "BestTime", "Credits", "Time", "Bonus", "Menu", "makedTx37", "Cursor"

@@ -53,7 +53,7 @@ public class Pins : MonoBehaviour
             if (Input.GetButtonDown("Fire1"))
             {
                 if (map.TmpAward)
-                    map.TmpAward.GetComponent<AwdWndMg>().Kill();
+                    map.TmpAward.GetComponent<AwdWndMg>().StartCoroutine_Auto(map.TmpAward.GetComponent<AwdWndMg>().Kill());
 
                 if (!isselected)
                 {

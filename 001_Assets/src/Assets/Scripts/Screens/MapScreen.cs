@@ -119,6 +119,17 @@ public class MapScreen : MonoBehaviour
 	public SharedWindows shrdwnd ;
 	public LevelsInfo lvlnfo ;
 	
+	public virtual void Awake()
+	{
+		accinfo = (TTrdg)FindObjectOfType(typeof(TTrdg));
+		shrdwnd = accinfo.sharedWnd;
+		lvlnfo = (LevelsInfo)FindObjectOfType(typeof(LevelsInfo));
+		ArrUnlock.ctrl = this;
+		Awatars.str = awatx;
+		AwdWndMg.txts = accinfo.LL.Awdtxt;
+		messages1 = accinfo.LL.Hinttable;
+	}
+	
 	public virtual IEnumerator DNABind()
 	{
 		float wdt = 0;
