@@ -134,7 +134,7 @@ namespace UnityEngine
         internal static GameObject Clone(GameObject src, Transform parent, Dictionary<Object, Object> map)
         {
             var copy = new GameObject(src.name) { tag = src.tag };
-            copy.active = src.active;
+            copy._active = src.active;  // woken by Instantiate once its components and fields are copied
             map[src] = copy;
             map[src.transform] = copy.transform;
             if (parent != null) copy.transform.parent = parent;

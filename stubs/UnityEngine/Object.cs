@@ -61,7 +61,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool keep, inScene, awake;
-        bool _active = true;
+        internal bool _active = true;
         public string tag { get; set; } = "Untagged";
         public Transform transform { get; }
 
