@@ -99,7 +99,15 @@ public static class Player
 
     static float Num(string s) => float.Parse(s, CultureInfo.InvariantCulture);
 
-    static GameObject Find(string name) => GameObject.Find(name) ?? throw new ArgumentException("no object " + name);
+    // NAME, or NAME#k: the k-th object of that name, as `screen` tells apart objects that share a name.
+    public static GameObject Find(string name)
+    {
+        int k = name.LastIndexOf('#');
+        GameObject go = k > 0 && int.TryParse(name.Substring(k + 1), out int n)
+            ? Engine.scene.Where(g => g && g.active && g.name == name.Substring(0, k)).ElementAtOrDefault(n - 1)
+            : GameObject.Find(name);
+        return go ?? throw new ArgumentException("no object " + name);
+    }
 
     // The mouse moves onto an object: it is what the mouse is over, at its point on the screen.
     static void Point(GameObject go)

@@ -374,7 +374,9 @@ namespace UnityEngine
             OnGuiPass(GUI.Pass.Repaint);
         }
 
-        // What the last frame showed: its GUI in draw order, then the 3-D texts that are on.
+        // What the last frame showed: its GUI in draw order, then the 3-D texts that are on and the objects that answer
+        // the mouse. Objects that share a name are told apart: NAME#k (the k-th of that name, as the Player finds it), the
+        // texture they show and their place on the screen; those that only show a texture are listed too.
         public static IEnumerable<string> ScreenText()
         {
             yield return $"{Application.loadedLevelName} {Screen.width}x{Screen.height} {(Screen.fullScreen ? "fullscreen" : "window")}";
@@ -385,12 +387,25 @@ namespace UnityEngine
                 GUIDraw over = d.kind == "button" && d.text == "" ? GUI.drawn.FirstOrDefault(t => t.kind == "texture" && t.order > d.order && t.rect.ToString() == d.rect.ToString()) : null;
                 yield return over != null ? $"button [{over.texture}] {d.rect}" : d.ToString();
             }
-            foreach (GameObject g in scene.Where(g => g.active).ToArray())
+            GameObject[] live = scene.Where(g => g.active).ToArray();
+            var named = live.GroupBy(g => g.name).ToDictionary(n => n.Key, n => n.Count() > 1 ? 0 : -1);
+            Camera cam = Camera.main;
+            foreach (GameObject g in live)
             {
-                if (g.GetComponent<GUIText>() is GUIText gt && gt.enabled && gt.text != "") yield return $"text \"{gt.text}\" ({g.name})";
-                if (g.GetComponent<TextMesh>() is TextMesh tm && tm.text != "" && (!g.renderer || g.renderer.enabled)) yield return $"text \"{tm.text}\" ({g.name})";
+                string name = g.name, seen = "";
+                if (named[g.name] >= 0)
+                {
+                    name += "#" + ++named[g.name];
+                    if (g.renderer && g.renderer.enabled && g.renderer.material.mainTexture) seen += $" [{g.renderer.material.mainTexture.name}]";
+                    Vector3 p = cam ? cam.WorldToScreenPoint(g.transform.position) : default;
+                    if (cam) seen += $" ({p.x:0}, {Screen.height - p.y:0})";
+                }
+                bool listed = false;
+                if (g.GetComponent<GUIText>() is GUIText gt && gt.enabled && gt.text != "") { listed = true; yield return $"text \"{gt.text}\" ({name}){seen}"; }
+                if (g.GetComponent<TextMesh>() is TextMesh tm && tm.text != "" && (!g.renderer || g.renderer.enabled)) { listed = true; yield return $"text \"{tm.text}\" ({name}){seen}"; }
                 if (g.components.OfType<MonoBehaviour>().Any(mb => mb.enabled && new[] { "OnMouseOver", "OnMouseDown", "OnMouseEnter" }.Any(m => Message(mb.GetType(), m) != null)))
-                    yield return $"object {g.name}";
+                    yield return $"object {name}{seen}";
+                else if (!listed && seen.Contains('[')) yield return $"shown {name}{seen}";
             }
         }
     }
