@@ -293,7 +293,7 @@ public partial class SorterMgLevel : MonoBehaviour
 			}
 		}
 		((SorterPckUp) go.GetComponent(typeof(SorterPckUp))).isBlocked = true;
-		((SorterPckUp) go.GetComponent(typeof(SorterPckUp))).Dissapear();
+		((SorterPckUp) go.GetComponent(typeof(SorterPckUp))).StartCoroutine("Dissapear");
 	}
 	
 	public virtual void  ConvairDeploy ( GameObject go  ){
