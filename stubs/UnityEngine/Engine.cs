@@ -134,7 +134,7 @@ namespace UnityEngine
         internal static GameObject Clone(GameObject src, Transform parent, Dictionary<Object, Object> map)
         {
             var copy = new GameObject(src.name) { tag = src.tag };
-            copy.active = src.active;
+            if (!src.active) copy.active = false;  // the setter would wake the copy before its components are on
             map[src] = copy;
             map[src.transform] = copy.transform;
             if (parent != null) copy.transform.parent = parent;

@@ -88,11 +88,12 @@ namespace UnityEngine
         {
             foreach (var w in windows.ToArray())
             {
+                offset = new Vector2(0, 0);
+                clip = ToScreen(w.rect);
                 Record("window", w.title == "" ? null : w.title, null, w.rect);
                 window = w.id;
                 seq = 0;
                 offset = new Vector2(w.rect.x, w.rect.y);
-                clip = ToScreen(w.rect);
                 try { w.fn(w.id); }
                 catch (Exception e) { Engine.Report(owner, "window " + w.id, e); }
             }
