@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 public static class Player
@@ -30,7 +31,7 @@ public static class Player
     // Runs one command; returns what it printed.
     public static List<string> Run(string line)
     {
-        string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        string[] w = Regex.Matches(line, "\"[^\"]*\"|\\S+").Select(m => m.Value.Trim('"')).ToArray();  // a "quoted name" is one word
         if (w.Length == 0) return Flush();
         try
         {

@@ -35,6 +35,10 @@ public static partial class Scenes
         start.gSkin = Skin("menu");
         start.GzSkin = Skin("list");
         start.VoidStyle = new GUIStyle();
+        start.AccWnd = new GUIStyle();
+        start.NAccTx = Tx("NewProfile");
+        start.EditTx = Tx("NameField");
+        start.backdrop = Tx("backdrop");
         start.layers = Enumerable.Range(0, 6).Select(i => Shown("Layer" + i, 0, -60).transform).ToArray();
         start.Chngtr = Enumerable.Range(0, 7).Select(i => Shown("Planet art " + i, 0, 40).transform).ToArray();
         start.Rangetxt = Text("Rank", 90, 80).transform;

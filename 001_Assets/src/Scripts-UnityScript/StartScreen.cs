@@ -344,7 +344,7 @@ public class StartScreen : MonoBehaviour
 			{
 				if (i <= 6)
 					AwardAt(i).RdyNt(false);
-				AwardAt(i).MoveToPos(true);
+				AwardAt(i).StartCoroutine(AwardAt(i).MoveToPos(true));
 				if (startcount > 0)
 				{
 					while (true)
@@ -391,7 +391,7 @@ public class StartScreen : MonoBehaviour
 					award.pos = ItemArr.length - Mathf.Abs(award.pos - st);
 				else
 					award.pos = award.pos - st;
-				award.MoveToPos(true);
+				award.StartCoroutine(award.MoveToPos(true));
 			}
 		}
 		else
@@ -428,7 +428,7 @@ public class StartScreen : MonoBehaviour
 				{
 					award.pos = award.pos + st;
 				}
-				award.MoveToPos(false);
+				award.StartCoroutine(award.MoveToPos(false));
 			}
 		}
 	}
@@ -580,7 +580,75 @@ public class StartScreen : MonoBehaviour
 		}
 	}
 
-	public virtual void AcWnd()
+	public virtual void OnGUI()
+	{
+		GUI.skin = gSkin;
+		if (acwnd)
+		{
+			GUI.skin.window = AccWnd;
+			GUI.Window(2, new Rect(Screen.width / 2 - acwndwidth / 2, Screen.height / 2 - acwndheight / 2, acwndwidth, acwndheight), AcWnd, string.Empty);
+		}
+		if (enteracc || isaccexist || iscrash && !acwnd)
+		{
+			GUI.skin.window = AccWnd;
+			GUI.Window(3, new Rect(Screen.width / 2 - bxwidth / 2, Screen.height / 2 - bxheight / 2, bxwidth, bxheight), NAccWnd, string.Empty);
+		}
+		if (crwnd)
+			GUI.Window(4, new Rect(Screen.width / 2 - crwndwidth / 2, Screen.height / 2 - crwndheight / 2, crwndwidth, crwndheight), CrWnd, "Credits");
+		if (isawbkbt)
+		{
+			if (GUI.Button(new Rect(Screen.width * 0.5f - 101f, Screen.height * 0.5f + 100f, 200f, 80f), string.Empty))
+			{
+				audio.PlayOneShot(ClkSnd);
+				isawbkbt = false;
+				StartCoroutine_Auto(ShowAwards(false));
+			}
+			GUI.DrawTexture(new Rect(Screen.width * 0.5f - 101f, Screen.height * 0.5f + 100f, 200f, 80f), accinfo.makedTx[4], ScaleMode.StretchToFill, true, 0f);
+		}
+		if (!isReady)
+		{
+			GUI.color = mncolor;
+			GUI.DrawTexture(new Rect(0f, 0f, Screen.width, Screen.height), backdrop, ScaleMode.StretchToFill, true, 0f);
+		}
+	}
+
+	public virtual void NAccWnd(int windowID)
+	{
+		if (isaccexist)
+			GUI.Label(new Rect(30f, 80f, 200f, 60f), "This name is already taken");
+		else
+		{
+			GUI.DrawTexture(new Rect(30f, 10f, 200f, 40f), NAccTx, ScaleMode.StretchToFill, true, 0f);
+			GUI.DrawTexture(new Rect(20f, 90f, 220f, 60f), EditTx, ScaleMode.StretchToFill, true, 0f);
+			newaccount = GUI.TextField(new Rect(30f, 100f, 200f, 40f), newaccount, 15);
+		}
+		if (GUI.Button(new Rect(40f, 200f, 180f, 80f), string.Empty))
+		{
+			audio.PlayOneShot(ClkSnd);
+			if (isaccexist)
+			{
+				isaccexist = false;
+				enteracc = true;
+			}
+			else
+			{
+				enteracc = false;
+				for (int a = 0; a < accountsarr.Length; a++)
+				{
+					if (newaccount == accountsarr[a])
+						isaccexist = true;
+				}
+				if (!isaccexist)
+				{
+					tempaccount = newaccount;
+					acwnd = true;
+				}
+			}
+		}
+		GUI.DrawTexture(new Rect(40f, 200f, 180f, 80f), accinfo.makedTx[1], ScaleMode.StretchToFill, true, 0f);
+	}
+
+	public virtual void AcWnd(int windowID)
 	{
 		GUI.DrawTexture(new Rect(104f, 10f, 200f, 40f), accinfo.makedTx[17], ScaleMode.StretchToFill, true, 0f);
 		GUI.color = new Color(0.1f, 0.1f, 0.1f, 1f);
@@ -658,6 +726,7 @@ public class StartScreen : MonoBehaviour
 						Screen.showCursor = true;
 					StartCoroutine_Auto(ResolutionFlip());
 					acwnd = false;
+					iscrash = false;
 					StartCoroutine_Auto(VisualChanges());
 				}
 				GUI.DrawTexture(new Rect(110f, 427f, 180f, 80f), accinfo.makedTx[1], ScaleMode.StretchToFill, true, 0f);
@@ -716,7 +785,7 @@ public class StartScreen : MonoBehaviour
 		}
 	}
 
-	public virtual void CrWnd()
+	public virtual void CrWnd(int windowID)
 	{
 		GUI.Label(new Rect(20f, 50f, crwndwidth - 30, crwndheight - 60), "This Game Are Made By Firma !!! ");
 		if (GUI.Button(new Rect(crwndwidth / 2 - btwidth / 2, crwndheight - (btheight + stepheight), btwidth, btheight), "Back"))

@@ -204,7 +204,7 @@ public class TAward : MonoBehaviour
 	
 	public void ActTest (){
 		for (var i=0; i<ctrl.ItemArr.length; i++)
-			if (((GameObject)ctrl.ItemArr[i]).GetComponent<TAward>().isMove) return;
+			if (((Transform)ctrl.ItemArr[i]).GetComponent<TAward>().isMove) return;
 		
 		if (!isDeployed) isDeployed = true;
 		Inactive = true;
