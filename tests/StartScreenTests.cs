@@ -1,4 +1,4 @@
-// J06-J12: the start screen (profiles, options, exit, menu, rewards).
+// J06-J13, J38: the start screen (profiles, options, exit, menu, rewards), the credits and the hidden mini-game.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -147,6 +147,36 @@ public class StartScreenTests
         Assert.False(start.rwwnd);
         Assert.Equal(0, start.ItemArr.length);
         Assert.Contains("scene MapScreen", game.Do("click Play", "wait 0.5"));  // the menu answers again
+    }
+
+    [Fact]
+    public void J13_CreditsGoBackByButtonOrEscapeAndHideTheMiniGame()
+    {
+        using var game = WithProfile();
+        Assert.Contains("scene Savoc", game.Do("click Credits", "wait 0.5"));
+        Assert.Contains("scene StartScreen", Click(game, "button [Back]"));
+        game.Do("click Credits", "wait 0.5");
+        Assert.Contains("scene StartScreen", game.Do("key Escape"));
+        game.Do("click Credits", "wait 0.5");
+        Assert.Contains("scene MiniGame1", game.Do("key X+P"));
+        Assert.Empty(Engine.errors);
+    }
+
+    [Fact]
+    public void J38_TheMiniGameIsWonByDraggingTheWantedItemsOffTheField()
+    {
+        using var game = WithProfile();
+        game.Do("click Credits", "wait 0.5", "key X+P", "wait 5.2");
+        var level = GameRun.Find<MiniGame1Status>();
+        Assert.True(level.arr.length > 100);  // Loop drops more every 5 s
+        Assert.Contains(game.Do("screen"), l => Regex.IsMatch(l, @"^label ""\d\d : \d\d"""));  // the timer
+        for (int i = 0; i < 100 && !level.isComplete; i++)
+        {
+            Object.FindObjectsOfType(typeof(MG1Resource)).Cast<MG1Resource>().First(r => r.tag == "MG1Res" && r.ResID == level.want1).name = "Wanted";
+            game.Do("drag Wanted 5 5");
+        }
+        Assert.Contains(game.Do("screen"), l => l.StartsWith("box \"Results\""));
+        Assert.Contains("scene StartScreen", Click(game, "button \"Exit\""));
     }
 
     [Fact]

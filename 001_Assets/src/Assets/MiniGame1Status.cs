@@ -38,6 +38,7 @@ public class MiniGame1Status : MonoBehaviour
 				
 				UpdateRes();
 				UpdateCount();
+				StartCoroutine(Loop());
 			}
 		
 		
