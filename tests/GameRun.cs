@@ -45,6 +45,25 @@ public sealed class GameRun : IDisposable
         return this;
     }
 
+    // A profile made on the start screen, with the progress given, then Play: the map.
+    public GameRun ToMap(Action<TTrdg> progress = null)
+    {
+        if (Application.loadedLevelName != "StartScreen") ToStartScreen();
+        StartScreenTests.MakeProfile(this, "Tester");
+        var account = Find<TTrdg>();
+        progress?.Invoke(account);
+        account.SaveAccount("Tester", 0);
+        Assert.Contains("scene MapScreen", Do("click Play", "move 512 384", "wait 1.5"));
+        return this;
+    }
+
+    // On the map, the pin of level index `level` clicked to choose it, then again to play it.
+    public GameRun ToLevel(int level, string scene)
+    {
+        Assert.Contains("scene " + scene, Do($"click Pin{level + 1}", "wait 0.5", $"click Pin{level + 1}", "wait 1.5"));
+        return this;
+    }
+
     public static T Find<T>() where T : UnityEngine.Object => (T)UnityEngine.Object.FindObjectOfType(typeof(T));
 
     public void Dispose()

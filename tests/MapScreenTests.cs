@@ -9,18 +9,8 @@ using Xunit;
 
 public class MapScreenTests
 {
-    // A profile made and saved as the start screen keeps one, then its Play (StartScreen.cs:571-574).
-    static GameRun ToMap(Action<TTrdg> profile)
-    {
-        var game = new GameRun().ToStartScreen();
-        var account = GameRun.Find<TTrdg>();
-        account.NewAccount();
-        profile(account);
-        account.SaveAccount("Tester", 0);
-        Application.LoadLevel("MapScreen");
-        Assert.Contains("scene MapScreen", game.Do("move 512 384", "wait 1.5"));
-        return game;
-    }
+    // A profile made on the start screen with the progress given, then Play.
+    static GameRun ToMap(Action<TTrdg> profile) => new GameRun().ToMap(profile);
 
     // The click on the middle of the GUI control that the screen shows as `what`.
     static string ClickOn(List<string> screen, string what)

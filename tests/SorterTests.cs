@@ -8,19 +8,12 @@ using Xunit;
 
 public class SorterTests
 {
-    // Stands in for the map's click on a sorter pin (level 15): a new profile "Tester" at that level, then SorterMG.
+    // A new profile "Tester" at the sorter level 15, played from its pin on the map.
     static GameRun ToSorter(GameRun game = null)
     {
-        game ??= new GameRun().ToStartScreen();
-        var account = GameRun.Find<TTrdg>();
-        account.NewAccount();
-        account.lastaccount = "Tester";
-        account.lastlevel = 15;
-        account.Acc1.LevelAv[15] = 1;
-        GameRun.Find<LevelsInfo>().LevelId = 15;
-        Application.LoadLevel("SorterMG");
-        Assert.Contains("scene SorterMG", game.Do("wait 1.5"));
-        return game;
+        game ??= new GameRun();
+        if (Application.loadedLevelName != "MapScreen") game.ToMap(a => { a.lastlevel = 15; a.Acc1.LevelAv[15] = 1; });
+        return game.ToLevel(15, "SorterMG");
     }
 
     // What the screen shows of the told-apart objects: Conveyor(Clone)#k, Sign#k, Item(Clone)#k with texture and place.
