@@ -34,7 +34,11 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            foreach (GameObject g in scene.ToArray()) g.destroyed = true;
+            foreach (GameObject g in scene.ToArray())
+            {
+                g.destroyed = true;
+                foreach (Component c in g.components) c.destroyed = true;  // statics that cached them see them gone
+            }
             scene.Clear();
             coroutines.Clear();
             doomed.Clear();
@@ -134,7 +138,7 @@ namespace UnityEngine
         internal static GameObject Clone(GameObject src, Transform parent, Dictionary<Object, Object> map)
         {
             var copy = new GameObject(src.name) { tag = src.tag };
-            copy.active = src.active;
+            if (!src.active) copy.active = false;  // setting it true would wake the copy before it has its components
             map[src] = copy;
             map[src.transform] = copy.transform;
             if (parent != null) copy.transform.parent = parent;

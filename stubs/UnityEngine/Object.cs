@@ -80,6 +80,12 @@ namespace UnityEngine
             set { _active = value; if (value && inScene && !Engine.loading) Engine.AwakeTree(this); }
         }
 
+        public void SetActiveRecursively(bool state)
+        {
+            active = state;
+            foreach (Transform child in transform.children.ToArray()) child.gameObject.SetActiveRecursively(state);
+        }
+
         public GameObject gameObject => this;
         public Renderer renderer => GetComponent<Renderer>();
         public AudioSource audio => GetComponent<AudioSource>();
