@@ -99,7 +99,7 @@ public class Convair : MonoBehaviour
                                 Added = true;
                                 go.tag = "Resource";
                                 level.UpdateRes();
-                                go.GetComponent<Resource>().TimedDeath2();
+                                go.GetComponent<Resource>().StartCoroutine("TimedDeath2");
                                 pos = go.transform.position;
                                 pos.x += 40;
                                 go.transform.position = pos;

@@ -118,7 +118,7 @@ public class TerraPlant:MonoBehaviour {
 		int i;
 		for(i=0;i<3;i++) {
 			clouds[i].renderer.enabled = true;
-			clouds[i].GetComponent<Clouds>().Blink();
+			clouds[i].GetComponent<Clouds>().StartCoroutine("Blink");
 			var rnd = Random.Range(320+i*150,350+i*150);
 			var ww = clouds[i].position;
 			ww.z = rnd;
@@ -127,7 +127,7 @@ public class TerraPlant:MonoBehaviour {
 		}
 		for(i=0;i<4;i++) {
 			cloudsm[i].renderer.enabled = true;
-			cloudsm[i].GetComponent<Clouds>().Blink();
+			cloudsm[i].GetComponent<Clouds>().StartCoroutine("Blink");
 			var rrnd = Random.Range(280+i*150,300+i*150);
 			var ssw = cloudsm[i].position;
 			ssw.z = rrnd;
@@ -136,7 +136,7 @@ public class TerraPlant:MonoBehaviour {
 		}
 		for(i=0;i<4;i++) {
 			cloudss[i].renderer.enabled = true;
-			cloudss[i].GetComponent<Clouds>().Blink();
+			cloudss[i].GetComponent<Clouds>().StartCoroutine("Blink");
 			var rndd = Random.Range(250+i*150,280+i*150);
 			var w = cloudss[i].position;
 			w.z = rndd;

@@ -130,22 +130,306 @@ public class LevelStatus : MonoBehaviour
     public Array resarr = new Array();
     public Array terrarr = new Array();
 
-    public virtual void StartLevel() { }
-    public virtual IEnumerator BuildBuilding(int id) { yield break; }
-    public virtual IEnumerator FlowersFly() { yield break; }
-    public virtual IEnumerator OpenDoors(bool open) { yield break; }
-    public virtual IEnumerator SalutesStart(int id) { yield break; }
-    public virtual IEnumerator HintPoupup() { yield break; }
-    public virtual int ObjectMouseOver(GameObject go) { return 255; }
-    public virtual int ObjectMouseUp(GameObject go) { return 255; }
-    public virtual void ScaleTxts() { }
-    public virtual void SortStorage() { }
-    public virtual void StorageUP(int id, int slot, bool flag) { }
+    public virtual void Awake()
+    {
+        SysWrapper.lvld = 1;
+        account = (TTrdg)FindObjectOfType(typeof(TTrdg));
+        lvinfo = (LevelsInfo)FindObjectOfType(typeof(LevelsInfo));
+        LvID = lvinfo.LevelId;
+        LevelInfo li = lvinfo.levels[LvID];
+        credits = li.credits;
+        tforminglv1max = li.tforminglv1max;
+        goalsCount = li.goalsCount;
+        goalsID = li.goalsID;
+        goalsQuant = li.goalsQuant;
+        nobonus = li.nobonus;
+        silverbonus = li.silverbonus;
+        goldbonus = li.goldbonus;
+        BAvail = li.BAvail;
+        isCreatAvail = li.isCreatAvail;
+        CreatAvail = li.CreatAvail;
+        piratesatime = li.piratesatime;
+        mercantdeltime = li.mercantdeltime;
+        mercantwishes = li.mercantwishes;
+        mercantwishesprob = li.mercantwishesprob;
+        MixAvail = li.MixAvail;
+        twirlprice = li.twirlprice;
+        hintgrndtyp = li.hintgrndtyp;
+        iscustomer = li.iscustomer;
+        iscustomerstd = li.iscustomerstd;
+        customerint = li.customerint;
+        times.Add(li.goldtime);
+        times.Add(li.silvertime);
+        besttime = new Array(new object[]{string.Empty + account.HS.BstTime[LvID].times[0], string.Empty + account.HS.BstTime[LvID].times[1], account.HS.BstTime[LvID].name});
+        for (int i = 0; i < 2; i++)
+        {
+            if (((string)besttime[i]).Length == 1)
+            {
+                besttime[i] = "0" + besttime[i];
+            }
+        }
+        goalsCmp = new bool[goalsCount];
+        ResCount = new int[res.Resourcetx.Length];
+        isBld = new bool[10];
+        gdsmax = StrTxt.Length;
+    }
+
+    public virtual void Start()
+    {
+        LevelInfo li = lvinfo.levels[LvID];
+        if (li.isStorage)
+        {
+            for (int i = 0; i < li.StorageId.Length; i++)
+            {
+                StrArr.Add(new Array(new object[]{li.StorageId[i], li.StorageQuant[i]}));
+                ResCount[li.StorageId[i]] += li.StorageQuant[i];
+                StorageUP(li.StorageId[i], i, false);
+            }
+        }
+        gui.StartCoroutine_Auto(gui.AppearWnd(0));
+    }
+
+    public virtual void StartLevel()
+    {
+        LevelInfo li = lvinfo.levels[LvID];
+        gui.istbeladen = true;
+        bank.StartCoroutine_Auto(bank.Deploy());
+        if (li.isBGift)
+        {
+            for (int i = 0; i < li.BGift.Length; i++)
+            {
+                StartCoroutine_Auto(BuildBuilding(li.BGift[i] + 4));
+            }
+        }
+    }
+
+    public virtual IEnumerator BuildBuilding(int id)
+    {
+        MonoBehaviour bld = id == 4 ? (MonoBehaviour)mixer : id == 5 ? (MonoBehaviour)cook : id == 6 ? (MonoBehaviour)shop1 : id == 7 ? (MonoBehaviour)scene : evo;
+        isBld[id] = true;
+        bld.gameObject.SetActiveRecursively(true);
+        Transform smoke = bld.transform.Find("Particle Building Smoke");
+        smoke.particleEmitter.emit = true;
+        yield return new WaitForSeconds(2f);
+        smoke.particleEmitter.emit = false;
+    }
+
+    public virtual IEnumerator SalutesStart(int id)
+    {
+        Transform smoke = id == 0 ? evo.dsmoke : id == 1 ? cook.dsmoke : id == 2 ? mixer.dsmoke : convair.dsmoke;
+        smoke.particleEmitter.emit = true;
+        yield return new WaitForSeconds(1f);
+        smoke.particleEmitter.emit = false;
+    }
+
+    public virtual IEnumerator FlowersFly()
+    {
+        yield return terraplant.StartCoroutine_Auto(terraplant.Grow());
+    }
+
+    public virtual IEnumerator OpenDoors(bool open)
+    {
+        yield return gui.StartCoroutine_Auto(open ? gui.AppearScene() : gui.DissapearScene());
+    }
+
+    public virtual IEnumerator HintPoupup()
+    {
+        BuildingSelect last = null;
+        while (cstatus == CursorStatus.drag)
+        {
+            Vector3 p = Camera.main.ScreenPointToRay(Input.mousePosition).GetPoint(0);
+            BuildingSelect over = null;
+            foreach (BuildingSelect b in FindObjectsOfType(typeof(BuildingSelect)))
+            {
+                if (Mathf.Abs(b.transform.position.x - p.x) < b.transform.localScale.x * 0.5f && Mathf.Abs(b.transform.position.z - p.z) < b.transform.localScale.z * 0.5f)
+                {
+                    over = b;
+                }
+            }
+            if (over != last)
+            {
+                if (last)
+                {
+                    last.MouseExitZone();
+                }
+                if (over)
+                {
+                    over.MouseEnterZone();
+                }
+                last = over;
+            }
+            yield return null;
+        }
+        if (last)
+        {
+            last.MouseExitZone();
+        }
+    }
+
+    public virtual int ObjectMouseOver(GameObject go)
+    {
+        Transform storage = convair.transform.Find("Storage");
+        if (Mathf.Abs(go.transform.position.x - storage.position.x) < storage.localScale.x * 0.5f && Mathf.Abs(go.transform.position.z - storage.position.z) < storage.localScale.z * 0.5f)
+        {
+            return 1;
+        }
+        return 0;
+    }
+
+    public virtual int ObjectMouseUp(GameObject go)
+    {
+        ObjectStatus os = (ObjectStatus)go.GetComponent(typeof(ObjectStatus));
+        os.isPicked = false;
+        os.MouseUpPoint = go.transform.position;
+        if (ObjectMouseOver(go) == 1 && (os.ObjectID >= 30 && os.ObjectID <= 59 || os.ObjectID >= 79))
+        {
+            for (int i = 0; i < StrArr.length; i++)
+            {
+                Array entry = (Array)StrArr[i];
+                if (System.Convert.ToInt32(entry[0]) == os.ObjectID)
+                {
+                    if (System.Convert.ToInt32(entry[1]) >= 99)
+                    {
+                        gui.StartCoroutine_Auto(gui.StrMessage(false));
+                        return 1;
+                    }
+                    entry[1] = System.Convert.ToInt32(entry[1]) + 1;
+                    StrTxt[i].text = entry[1].ToString();
+                    gui.StartCoroutine_Auto(gui.AddDelay(i));
+                    return 0;
+                }
+            }
+            if (StrArr.length >= gdsmax)
+            {
+                gui.StartCoroutine_Auto(gui.StrMessage(true));
+                return 1;
+            }
+            StrArr.Add(new Array(new object[]{os.ObjectID, 1}));
+            StorageUP(os.ObjectID, StrArr.length - 1, false);
+            return 0;
+        }
+        return 1;
+    }
+
+    public virtual void ScaleTxts()
+    {
+        for (int i = 0; i < StrTxt.Length; i++)
+        {
+            Vector3 p = Camera.main.WorldToScreenPoint(convair.transform.Find("Storage/" + i).position);
+            StrTxt[i].transform.position = new Vector3(p.x / Screen.width, p.y / Screen.height, 0);
+        }
+    }
+
+    public virtual void SortStorage()
+    {
+        for (int i = 0; i < StrTxt.Length; i++)
+        {
+            StrTxt[i].enabled = i < StrArr.length;
+        }
+        for (int i = 0; i < StrArr.length; i++)
+        {
+            GameObject go = (GameObject)StrIns[i];
+            ((ObjectStatus)go.GetComponent(typeof(ObjectStatus))).inStore = (byte)i;
+            go.transform.position = convair.transform.Find("Storage/" + i).position;
+            StrTxt[i].text = ((Array)StrArr[i])[1].ToString();
+        }
+        StrUnder.enabled = StrArr.length > 0;
+    }
+
+    public virtual void StorageUP(int id, int slot, bool flag)
+    {
+        GameObject prefab = id == 79 ? Trash : id >= 80 ? MixPrefab[id - 80] : ResPrefab[id - 30];
+        GameObject go = (GameObject)Instantiate(prefab, convair.transform.Find("Storage/" + slot).position, prefab.transform.rotation);
+        ObjectStatus os = (ObjectStatus)go.GetComponent(typeof(ObjectStatus));
+        os.inStore = (byte)slot;
+        os.isStored = true;
+        os.isDrag = true;
+        os.isBlocked = false;
+        go.tag = "Null";
+        if (flag)
+        {
+            StrIns[slot] = go;
+        }
+        else
+        {
+            StrIns.Add(go);
+        }
+        StrTxt[slot].enabled = true;
+        StrTxt[slot].text = ((Array)StrArr[slot])[1].ToString();
+        StrUnder.enabled = true;
+    }
+
+    public virtual void UpdateBank(int slot)
+    {
+        Array entry = (Array)StrArr[slot];
+        entry[1] = System.Convert.ToInt32(entry[1]) - 1;
+        if (System.Convert.ToInt32(entry[1]) > 0)
+        {
+            StorageUP(System.Convert.ToInt32(entry[0]), slot, true);
+        }
+        else
+        {
+            StrArr.RemoveAt(slot);
+            StrIns.RemoveAt(slot);
+            SortStorage();
+        }
+    }
+
     public virtual void UpdateAwards() { }
-    public virtual void UpdateBank(int slot) { }
-    public virtual void UpdateGoals() { }
-    public virtual void UpdateGrass() { }
-    public virtual void UpdateRes() { }
-    public virtual void UpdateTforming() { }
-    public virtual void UpdateTerra() { }
+
+    public virtual void UpdateGoals()
+    {
+        bool all = true;
+        for (int i = 0; i < goalsCount; i++)
+        {
+            bool cmp = goalsID[i] == 27 ? tformingGoal : goalsID[i] == 28 ? credits >= goalsQuant[i] : ResCount[goalsID[i]] >= goalsQuant[i];
+            if (cmp && !goalsCmp[i])
+            {
+                gui.StartCoroutine_Auto(gui.FlyGoals(i));
+            }
+            goalsCmp[i] = cmp;
+            all = all && cmp;
+        }
+        if (all && !gui.isresult)
+        {
+            gui.StopCoroutine("Timer");
+            gui.CalcBonus();
+            gui.StartCoroutine_Auto(gui.AppearWnd(2));
+        }
+    }
+
+    public virtual void UpdateGrass()
+    {
+        arr = GameObject.FindGameObjectsWithTag("Grass");
+    }
+
+    public virtual void UpdateRes()
+    {
+        resarr = GameObject.FindGameObjectsWithTag("Resource");
+    }
+
+    public virtual void UpdateTerra()
+    {
+        terrarr.Clear();
+        foreach (TerraPoolObject t in FindObjectsOfType(typeof(TerraPoolObject)))
+        {
+            if (t.tag != "Null")
+            {
+                terrarr.Add(t.gameObject);
+            }
+        }
+    }
+
+    public virtual void UpdateTforming()
+    {
+        if (!tformingGoal && tforminglv1 >= tforminglv1max)
+        {
+            tformingGoal = true;
+            gui.StartCoroutine_Auto(gui.TformingMessage());
+            terraplant.CloudsPlace();
+            terraplant.StartCoroutine_Auto(terraplant.EndGrowth());
+            terraplant.StartCoroutine_Auto(terraplant.WaterPond());
+        }
+        UpdateGoals();
+    }
 }
