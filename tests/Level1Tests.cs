@@ -1,4 +1,4 @@
-// J20-J22, J24, J26: a level in the Level1 scene, run through LevelStatus as the map's Play reaches it.
+// J14, J20-J22, J24, J26: a level in the Level1 scene, run through LevelStatus as the map's Play reaches it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -178,5 +178,17 @@ public class Level1Tests
         var account = GameRun.Find<TTrdg>();
         Assert.Contains("scene MapScreen", game.Do(StartButton, "wait 1", "key Escape", "click 512 376", "click 412 458", "wait 0.1"));
         Assert.Equal((0, 0, 0), (account.Bonus, account.Acc1.LevelAv[1], account.lastlevel));
+    }
+
+    [Fact]
+    public void TheFirstPassOfLevelFiveShowsItsComicThenTheMap()
+    {
+        using var game = ToLevel(4, l => l.goalsID = new[] { 28, 28 });
+        game.Do(StartButton, "wait 1");
+        Level.UpdateGoals();
+        Assert.Contains("scene Comics", game.Do("wait 1", ResultOk, "wait 2"));
+        Assert.Contains("text \"Comic 5 caption 1\" (Caption)", game.Do("wait 2", "screen"));
+        Assert.Contains("scene MapScreen", game.Do("wait 13"));
+        Assert.Empty(Engine.errors);
     }
 }

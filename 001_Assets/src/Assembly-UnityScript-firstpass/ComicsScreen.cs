@@ -44,6 +44,25 @@ public class ComicsScreen : MonoBehaviour
 		accumval = 3f;
 	}
 
+	public virtual void Awake()
+	{
+		account = (TTrdg)UnityEngine.Object.FindObjectOfType(typeof(TTrdg));
+		shrdwnd = (SharedWindows)UnityEngine.Object.FindObjectOfType(typeof(SharedWindows));
+		ComixPos();
+		if (account.lastlevel == 5)
+		{
+			StartCoroutine(Comics5());
+		}
+		else if (account.lastlevel == 6)
+		{
+			StartCoroutine(Comics6());
+		}
+		else
+		{
+			StartCoroutine(ComicsLast());
+		}
+	}
+
 	public virtual void ComixPos()
 	{
 		if (account.tglfullscr)
