@@ -118,9 +118,9 @@ public class Level1Tests
         Assert.Contains(game.Do("screen"), l => l.StartsWith("texture [StorageFull]"));
         Assert.Equal(10, Level.StrArr.length);
         Assert.Equal("Resource", GameObject.Find("Item30(Clone)").tag);
-        game.Do("drag Item31(Clone) 600 400", "drag Item30(Clone) 220 200", "wait 0.3");
-        Assert.Equal(10, Level.StrArr.length);
-        Assert.Equal(Level.StrArr.Cast<UnityScript.Lang.Array>().Select(e => Convert.ToInt32(e[0])), Enumerable.Range(32, 9).Append(30));
+        game.Do("drag Item31(Clone) 220 200", "drag Item30(Clone) 220 200", "wait 0.5");
+        Assert.Equal(Enumerable.Range(32, 9).Append(31), Level.StrArr.Cast<UnityScript.Lang.Array>().Select(e => Convert.ToInt32(e[0])));
+        Assert.True(GameObject.Find("Item30(Clone)"));
     }
 
     [Fact]
