@@ -11,34 +11,19 @@ public class Level1Tests
 {
     const string StartButton = "click 512 628", ResultOk = "click 512 550", BuyFirst = "click 976 50";
 
-    // Boots to the start screen, makes a new profile standing at level `index` and loads Level1 for it.
+    // A new profile standing at level `index` (with its values changed as given), played from its pin on the map.
     static GameRun ToLevel(int index, Action<LevelInfo> change = null)
     {
         var game = new GameRun().ToStartScreen();
-        var account = GameRun.Find<TTrdg>();
-        account.NewAccount();
-        account.lastaccount = "Tester";
-        account.lastlevel = (byte)index;
-        account.Acc1.LevelAv[index] = 1;
-        var info = GameRun.Find<LevelsInfo>();
-        info.LevelId = (byte)index;
-        change?.Invoke(info.levels[index]);
-        Application.LoadLevel("Level1");
-        Assert.Contains("scene Level1", game.Do("wait 1"));
-        return game;
+        change?.Invoke(GameRun.Find<LevelsInfo>().levels[index]);
+        return game.ToMap(a => { a.lastlevel = (byte)index; a.Acc1.LevelAv[index] = 1; }).ToLevel(index, "Level1");
     }
 
     static LevelStatus Level => GameRun.Find<LevelStatus>();
 
-    // The number GUIGroup draws glyph by glyph (Zeichnungsnummer) from the point (x, y) of the last frame.
-    static string Number(GameRun game, int x, int y)
-    {
-        var glyphs = game.Do("screen").Select(l => Regex.Match(l, @"^texture \[(.)\] \((\d+),(\d+) (\d+)x")).Where(m => m.Success).ToList();
-        string s = "";
-        for (Match g; (g = glyphs.FirstOrDefault(m => m.Groups[2].Value == x.ToString() && m.Groups[3].Value == y.ToString())) != null; x += int.Parse(g.Groups[4].Value))
-            s += g.Groups[1].Value;
-        return s;
-    }
+    // The number GUIGroup draws (Zeichnungsnummer) from the point (x, y) in the last frame.
+    static string Number(GameRun game, int x, int y) =>
+        game.Do("screen").Select(l => Regex.Match(l, $@"^number ""(.*)"" \({x},{y} ")).Where(m => m.Success).Select(m => m.Groups[1].Value).FirstOrDefault() ?? "";
 
     static int[] Stored(int slot) => ((UnityScript.Lang.Array)Level.StrArr[slot]).Cast<object>().Select(Convert.ToInt32).ToArray();
 

@@ -380,10 +380,21 @@ namespace UnityEngine
         public static IEnumerable<string> ScreenText()
         {
             yield return $"{Application.loadedLevelName} {Screen.width}x{Screen.height} {(Screen.fullScreen ? "fullscreen" : "window")}";
-            foreach (GUIDraw d in GUI.drawn.Where(d => d.alpha > 0.01f))
+            GUIDraw[] shown = GUI.drawn.Where(d => d.alpha > 0.01f).ToArray();
+            for (int i = 0; i < shown.Length; i++)
             {
+                GUIDraw d = shown[i];
                 if (d.kind == "texture" && GUI.drawn.Any(b => b.kind == "button" && b.text == "" && b.rect.ToString() == d.rect.ToString() && b.order < d.order))
                     continue;
+                // Glyphs drawn side by side (one-character texture names) read as one number.
+                if (d.kind == "texture" && d.texture?.Length == 1)
+                {
+                    string text = d.texture;
+                    for (; i + 1 < shown.Length && shown[i + 1].kind == "texture" && shown[i + 1].texture?.Length == 1 && shown[i + 1].rect.y == d.rect.y
+                        && Math.Abs(shown[i + 1].rect.x - shown[i].rect.xMax) < 0.5f; i++) text += shown[i + 1].texture;
+                    yield return $"number \"{text}\" {d.rect}";
+                    continue;
+                }
                 GUIDraw over = d.kind == "button" && d.text == "" ? GUI.drawn.FirstOrDefault(t => t.kind == "texture" && t.order > d.order && t.rect.ToString() == d.rect.ToString()) : null;
                 yield return over != null ? $"button [{over.texture}] {d.rect}" : d.ToString();
             }

@@ -375,7 +375,19 @@ public class LevelStatus : MonoBehaviour
         }
     }
 
-    public virtual void UpdateAwards() { }
+    // The counters' awards (the map gives those for levels): each counter's award at ten.
+    public virtual void UpdateAwards()
+    {
+        int[] counts = { account.customers, account.mixes, account.pirates, account.songs, account.evalcret, account.fruits };
+        int[] ids = { 0, 1, 2, 7, 8, 9 };
+        for (int i = 0; i < ids.Length; i++)
+        {
+            if (counts[i] >= 10)
+            {
+                account.Acc1.RewardAv[ids[i]] = true;
+            }
+        }
+    }
 
     public virtual void UpdateGoals()
     {
