@@ -57,15 +57,16 @@ public static partial class Scenes
         gui.zobj = new[] { Shown("Goal marker").transform, Text("Goal count").transform };
     }
 
-    // LevelMessages: the tutorials' texts (numbered placeholders) and the hint arrows.
+    // LevelMessages: the tutorials' texts (numbered placeholders) and the hint arrows, hidden until a tutorial points.
     static void Messages(LevelStatus level)
     {
         var mess = Obj("LevelMessages").Add<LevelMessages>();
         level.lvmess = mess;
         mess.level = level;
         mess.HintArrows = new[] { Shown("Hint arrow", 0, 0).transform, Shown("Hint arrow 2", 0, 0).transform };
+        foreach (Transform arrow in mess.HintArrows) arrow.renderer.enabled = false;
         mess.HintArrowPos = Enumerable.Range(0, 18).Select(i => new Vector3(-150 + 20 * i, 90, 0)).ToArray();
-        mess.messages1 = Lines("Level 1 message", 1);
+        mess.messages1 = Lines("Level 1 message", 3);
         mess.messages2 = Lines("Level 2 message", 6);
         mess.messages3 = Lines("Level 3 message", 5);
         mess.messages4 = Lines("Level 4 message", 5);

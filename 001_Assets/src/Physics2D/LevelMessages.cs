@@ -206,42 +206,13 @@ public partial class LevelMessages : MonoBehaviour
 			yield return null;
 		}
 		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
-		while (!(level.ResCount[30] > 0))
+		while (!GameObject.FindWithTag("Cret"))
 		{
 			yield return null;
 		}
 		level.tempstr = string.Empty;
 		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(true));
 		level.tempstr = messages1[2];
-		level.gui.StartCoroutine("Talking");
-		Vector3 pos = HintArrows[0].position;
-		pos.x = HintArrowPos[0].x;
-		pos.z = HintArrowPos[0].y;
-		HintArrows[0].position = pos;
-		angles = HintArrows[0].eulerAngles;
-		angles.y = HintArrowPos[0].z;
-		HintArrows[0].eulerAngles = angles;
-		StartCoroutine("ArrowHint", 0);
-		yield return new WaitForSeconds(2f);
-		level.gui.StopCoroutine("Talking");
-		level.gui.istlklips = false;
-		while (true)
-		{
-			if (level.gui.clsbtrdy)
-			{
-				ResetArrow(0);
-				level.gui.nextbten = false;
-				level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
-				yield break;
-			}
-			if (level.StrArr.length > 0)
-			{
-				ResetArrow(0);
-				break;
-			}
-			yield return null;
-		}
-		level.tempstr = messages1[3];
 		level.gui.StartCoroutine("Talking");
 		angles = HintArrows[0].eulerAngles;
 		angles.y = HintArrowPos[1].z;
