@@ -67,4 +67,16 @@ public class TutorialTests
         Assert.Equal("Level 2 message 2", Said(game));
         Assert.True(Arrow);
     }
+
+    [Fact]
+    public void TheEighthLevelsTutorialStocksTheStorageThenWaitsAtTheMixer()
+    {
+        using var game = Play(7);
+        game.Do(Next, "wait 2.5", Next, "wait 2.5", Next, "wait 2.5");
+        Assert.Equal("Level 8 message 4", Said(game));
+        var stored = GameRun.Find<LevelStatus>().StrArr.Cast<UnityScript.Lang.Array>().Select(e => e[0] + "x" + e[1]);
+        Assert.Equal(new[] { "42x15", "45x15" }, stored);
+        game.Do("wait 5");
+        Assert.Equal("Level 8 message 4", Said(game));
+    }
 }
