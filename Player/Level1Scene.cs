@@ -334,10 +334,11 @@ public static partial class Scenes
         customer.LandZ = land;
         customer.PartEngine = ship.Child("Engine").Add<ParticleEmitter>();
         customer.StarFlyes = ship.Child("Stars").Add<ParticleEmitter>();
-        customer.BParticles = new ParticleEmitter[0];
+        customer.BParticles = new[] { ship.Child("Coins").Add<ParticleEmitter>(), ship.Child("Coin stars").Add<ParticleEmitter>() };
         customer.CutomerSkin = Skin("cargo");
         customer.styles = new[] { new GUIStyle(), new GUIStyle() };
         ship.renderer.enabled = false;
+        ship.transform.localScale = new Vector3(60, 1, 60);
 
         GameObject cat = Shown("Catapult", -94, 218);
         cat.transform.localScale = new Vector3(50, 1, 50);

@@ -19,10 +19,21 @@ public static partial class Scenes
         windows.ClkSnd = Snd("click");
         windows.QuitSnd = Snd("quit", 1);
         var cust = shared.Add<InitCustomerGUI>();
-        cust.Temp = new[] { Tx("cargo", 128, 94), Tx("cargo over", 128, 94), Tx("cargo down", 128, 94) };
-        cust.Temp2 = new[] { Tx("stock", 128, 94), Tx("stock over", 128, 94), Tx("stock down", 128, 94) };
-        cust.Temp3 = new[] { Tx("cargo small", 128, 64), Tx("cargo small over", 128, 64), Tx("cargo small down", 128, 64) };
-        cust.Temp4 = new[] { Tx("stock small", 128, 64), Tx("stock small over", 128, 64), Tx("stock small down", 128, 64) };
+        // The trading ship's tiles hold two buttons each, told apart by their pictures' opaque halves (GZBitMask):
+        // the left half moves the whole stack, the right half one item.
+        Texture2D Half(string name, int w, int h, bool left)
+        {
+            var tga = new byte[18 + w * h * 4];
+            (tga[2], tga[12], tga[13], tga[14], tga[16], tga[17]) = (2, (byte)w, (byte)(w >> 8), (byte)h, 32, 8);
+            for (int i = 0; i < w * h; i++) tga[21 + 4 * i] = (byte)(i % w < w / 2 == left ? 255 : 0);
+            Texture2D t = Tx(name, w, h);
+            t.LoadImage(tga);
+            return t;
+        }
+        cust.Temp = new[] { Half("cargo", 128, 94, true), Tx("cargo over", 128, 94), Tx("cargo down", 128, 94) };
+        cust.Temp2 = new[] { Half("stock", 128, 94, false), Tx("stock over", 128, 94), Tx("stock down", 128, 94) };
+        cust.Temp3 = new[] { Half("cargo small", 128, 64, true), Tx("cargo small over", 128, 64), Tx("cargo small down", 128, 64) };
+        cust.Temp4 = new[] { Half("stock small", 128, 64, false), Tx("stock small over", 128, 64), Tx("stock small down", 128, 64) };
         windows.guicust = cust;
         Obj("SysWrapper").Add<SysWrapper>().shrdwnd = windows;
 

@@ -273,6 +273,10 @@ public class LevelStatus : MonoBehaviour
         {
             return 1;
         }
+        if (isBld[9] && customer.isLanded && Mathf.Abs(go.transform.position.x - customer.transform.position.x) < customer.transform.localScale.x * 0.5f && Mathf.Abs(go.transform.position.z - customer.transform.position.z) < customer.transform.localScale.z * 0.5f)
+        {
+            return 2;
+        }
         return 0;
     }
 
@@ -307,6 +311,12 @@ public class LevelStatus : MonoBehaviour
             StrArr.Add(new Array(new object[]{os.ObjectID, 1}));
             StorageUP(os.ObjectID, StrArr.length - 1, false);
             return 0;
+        }
+        // The landed trading ship buys what is dropped on it at its sale price (Resource/AI5 case 4).
+        if (ObjectMouseOver(go) == 2)
+        {
+            ResCount[os.ObjectID]--;
+            return 4;
         }
         return 1;
     }

@@ -1,0 +1,80 @@
+// J32-J36: the level's visitors in the Level1 scene, reached from the map's pin as a player reaches them: the trading
+// ship, the merchants with the shop and the stage, the pirates with the siren and the catapult, the flea's DNA, the
+// music and the cursor.
+using System;
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using Xunit;
+
+public class Level1VisitorsTests
+{
+    const string StartButton = "click 512 628";
+
+    // A new profile standing at level `index` (its values and the profile changed as given), played from its pin.
+    static GameRun ToLevel(int index, Action<LevelInfo> change = null, Action<TTrdg> profile = null)
+    {
+        var game = new GameRun().ToStartScreen();
+        change?.Invoke(GameRun.Find<LevelsInfo>().levels[index]);
+        return game.ToMap(a => { a.lastlevel = (byte)index; a.Acc1.LevelAv[index] = 1; profile?.Invoke(a); }).ToLevel(index, "Level1");
+    }
+
+    static LevelStatus Level => GameRun.Find<LevelStatus>();
+
+    // Where a world point (x, z) is in the GUI's pixels, for drags and clicks.
+    static string At(float x, float z)
+    {
+        Vector3 p = Camera.main.WorldToScreenPoint(new Vector3(x, 0, z));
+        return $"{p.x:0} {Screen.height - p.y:0}";
+    }
+
+    static string[] Numbers(GameRun game) =>
+        game.Do("screen").Select(l => Regex.Match(l, "^number \"(.*)\"")).Where(m => m.Success).Select(m => m.Groups[1].Value).ToArray();
+
+    static void Storage(LevelInfo l, int id, int count) => (l.isStorage, l.StorageId, l.StorageQuant) = (true, new[] { id }, new[] { count });
+
+    [Fact]
+    public void J32_TheLandedShipTakesStockIntoItsCargoAndPaysOnItsReturn()
+    {
+        using var game = ToLevel(2, l => { l.customerint = 1; Storage(l, 31, 3); });
+        game.Do(StartButton, "wait 3");
+        Assert.True(Level.customer.isLanded);
+        game.Do("click Customer", "wait 1.5", "click 336 221", "wait 0.1");
+        Assert.Equal(0, Time.timeScale);
+        Assert.Contains("39", Numbers(game));
+        game.Do("click 300 650", "wait 0.5");
+        Assert.Equal((0, 0, 200), (Level.ResCount[31], Level.StrArr.length, Level.credits));
+        game.Do("wait 8");
+        Assert.Equal(239, Level.credits);
+        Assert.True(Level.customer.isLanded);
+        Assert.Empty(Engine.errors);
+    }
+
+    [Fact]
+    public void J32_EachItemMovedIsPricedAtItsSellPriceAndAnItemDroppedOnTheShipSellsAtOnce()
+    {
+        using var game = ToLevel(2, l => { l.customerint = 1; Storage(l, 31, 3); });
+        game.Do(StartButton, "wait 3", "click Customer", "wait 1.5", "click 400 221", "wait 0.1");
+        Assert.Contains("13", Numbers(game));
+        game.Do("click 336 221", "wait 0.1", "click 868 296", "wait 0.1");
+        Assert.Contains("26", Numbers(game));
+        game.Do("click 587 654", "wait 1", $"drag Item31(Clone) {At(144, -200)}", "wait 0.5");
+        Assert.Equal((213, 2, 2), (Level.credits, Level.ResCount[31], Convert.ToInt32(((UnityScript.Lang.Array)Level.StrArr[0])[1])));
+        Assert.Empty(Engine.errors);
+    }
+
+    [Fact]
+    public void J36_TheSoundtrackLoopsAtTheProfilesVolumeAndTheCursorIsDrawnAsTheOptionsSay()
+    {
+        using var game = ToLevel(0, profile: a => (a.mskvol, a.tglcursor) = (0.4f, false));
+        var music = GameRun.Find<ResourceRes>();
+        int track = Array.IndexOf(music.Strack, music.audio.clip);
+        Assert.Equal((0.4f, true, true), (music.audio.volume, music.audio.isPlaying, Screen.showCursor));
+        game.Do(StartButton, "wait 61");
+        Assert.Equal((music.Strack[(track + 1) % 4], true), (music.audio.clip, music.audio.isPlaying));
+        Assert.DoesNotContain(game.Do("screen"), l => l.StartsWith("texture [cursor1tx]"));
+        game.Do("key Escape", "click 700 630", "click 512 440", "click 512 402", "click 598 277", "key Escape", "click 512 230");
+        Assert.Equal((0.8f, false), ((float)Math.Round(music.audio.volume, 2), Screen.showCursor));
+        Assert.Contains(game.Do("screen"), l => l.StartsWith("texture [cursor1tx]"));
+    }
+}
