@@ -321,7 +321,8 @@ public static partial class Scenes
         }).ToArray();
     }
 
-    // The trading ship (it lands at 144,-200 when the level has one), the catapult and the pirate siren.
+    // The trading ship (it lands at 144,-200 when the level has one), the catapult and the pirate siren; the merchants
+    // that LevelStatus sends, their coin and DNA drops.
     static void Visitors(LevelStatus level)
     {
         GameObject land = Obj("Landing zone", 144, -200);
@@ -356,6 +357,22 @@ public static partial class Scenes
         alarm.spawnprt = siren.Child("Spawn dust").transform;
         alarm.spawnprt.gameObject.Add<ParticleEmitter>();
         alarm.zobj = new[] { siren.Child("Alarm sign").transform, Text("Alarm count").transform };
+
+        // The DNA the flea drops (and the merchants with gadget 9) and the coin get their scripts.
+        Transform dna = level.Flea.GetComponent<FleaAI>().dna;
+        dna.gameObject.Add<AudioSource>();
+        dna.gameObject.Add<DNA>();
+        level.CoinDrop.gameObject.Add<AudioSource>();
+        GameObject merchant = Shown("Mercant", 200, 300, "Mercant1");
+        merchant.Add<AudioSource>();
+        var mercant = merchant.Add<Mercant>().Blank();
+        (mercant.Tx1, mercant.Tx2, mercant.Tx3, mercant.Tx4) = (Txs("merchant A", 3), Txs("merchant B", 3), Txs("merchant C", 3), Txs("merchant D", 3));
+        mercant.songmul = Enumerable.Repeat(2, 14).ToArray();
+        mercant.dna = dna;
+        level.MercantPrefab = Prefab(merchant);
+        GameObject reverb = Shown("Sound reverb", -200, -60);
+        reverb.Add<SoundReverb>();
+        level.scene.reverb = Prefab(reverb).transform;
     }
 
     // Terraforming decoration: winds (tag Wind), the plants that grow with it, clouds and the pond.

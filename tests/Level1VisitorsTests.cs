@@ -63,6 +63,39 @@ public class Level1VisitorsTests
         Assert.Empty(Engine.errors);
     }
 
+    static void Merchants(LevelInfo l, int wish) =>
+        (l.mercantintmin, l.mercantintmax, l.mercantdeltime, l.mercantwishes, l.mercantwishesprob) = (1, 1, 10, new[] { wish }, new[] { 100 });
+
+    [Theory]
+    [InlineData(0, 448)]
+    [InlineData(4, 438)]
+    public void J33_AMerchantPaysForHisWishInTheShopLessTheLongerHeWaits(double delay, int credits)
+    {
+        using var game = ToLevel(9, l => { Merchants(l, 37); Storage(l, 37, 1); });
+        game.Do(StartButton, "wait 5.5");
+        var merchant = GameRun.Find<Mercant>();
+        Assert.Equal((true, 37), (merchant.isWish, merchant.wish));
+        Assert.Equal("item37", Level.shop1.MercWolkeGegenStand.renderer.material.mainTexture.name);
+        game.Do($"wait {delay}", $"drag Item37(Clone) {At(145, 160)}", "wait 0.1");
+        Assert.Equal(credits, Level.credits);
+        game.Do("wait 2");
+        Assert.Equal((1, 1, 0), (Level.ResCount[26], GameRun.Find<TTrdg>().customers, Level.ResCount[37]));
+        Assert.Empty(Engine.errors);
+    }
+
+    [Fact]
+    public void J33_ASongOnTheStageAnswersTheSongWish()
+    {
+        using var game = ToLevel(42, l => Merchants(l, 29));
+        game.Do(StartButton, "wait 1", "click 976 50", "wait 5.5", $"drag Creature10(Clone) {At(-210, -50)}", "wait 1");
+        Assert.True(Level.scene.isOccupied);
+        Assert.Equal(Creatstatus.Singing, GameRun.Find<AI5>().status);
+        game.Do("wait 7");
+        Assert.Equal((1572, 1, 1), (Level.credits, GameRun.Find<TTrdg>().songs, Level.ResCount[26]));
+        Assert.False(Level.scene.isOccupied);
+        Assert.Empty(Engine.errors);
+    }
+
     [Fact]
     public void J36_TheSoundtrackLoopsAtTheProfilesVolumeAndTheCursorIsDrawnAsTheOptionsSay()
     {

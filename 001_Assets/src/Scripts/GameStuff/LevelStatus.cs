@@ -52,6 +52,7 @@ public class LevelStatus : MonoBehaviour
     public GUIText[] StrTxt;
     public GUIText StrUnder;
     public GameObject[] tables;
+    public GameObject MercantPrefab;
 
     public AudioClip BankBreak;
     public AudioClip BornCreatSnd;
@@ -201,6 +202,24 @@ public class LevelStatus : MonoBehaviour
                 StartCoroutine_Auto(BuildBuilding(li.BGift[i] + 4));
             }
         }
+        if (li.ismercants)
+        {
+            StartCoroutine_Auto(MercantsVisit());
+        }
+    }
+
+    // Merchants visit the shop once it stands, one at a time, every mercantintmin..mercantintmax seconds.
+    public virtual IEnumerator MercantsVisit()
+    {
+        LevelInfo li = lvinfo.levels[LvID];
+        while (true)
+        {
+            yield return new WaitForSeconds(Random.Range(li.mercantintmin, li.mercantintmax));
+            if (isBld[6] && !GameObject.FindWithTag("Mercant1"))
+            {
+                Instantiate(MercantPrefab, MercantPrefab.transform.position, MercantPrefab.transform.rotation);
+            }
+        }
     }
 
     public virtual IEnumerator BuildBuilding(int id)
@@ -277,6 +296,14 @@ public class LevelStatus : MonoBehaviour
         {
             return 2;
         }
+        if (isBld[6] && Mathf.Abs(go.transform.position.x - shop1.transform.position.x) < shop1.transform.localScale.x * 0.5f && Mathf.Abs(go.transform.position.z - shop1.transform.position.z) < shop1.transform.localScale.z * 0.5f)
+        {
+            return 11;
+        }
+        if (isBld[7] && Mathf.Abs(go.transform.position.x - scene.transform.position.x) < scene.transform.localScale.x * 0.5f && Mathf.Abs(go.transform.position.z - scene.transform.position.z) < scene.transform.localScale.z * 0.5f)
+        {
+            return 5;
+        }
         return 0;
     }
 
@@ -317,6 +344,44 @@ public class LevelStatus : MonoBehaviour
         {
             ResCount[os.ObjectID]--;
             return 4;
+        }
+        // The shop holds up to three goods for the merchants; a waiting merchant looks at them at once.
+        if (ObjectMouseOver(go) == 11 && !(shop1.slot && shop1.slot2 && shop1.slot3))
+        {
+            Vector3 p = shop1.transform.position + new Vector3(0, 5, -20);
+            if (!shop1.slot)
+            {
+                shop1.slot = go.transform;
+                os.isTrade1 = true;
+                p.x -= 20;
+            }
+            else if (!shop1.slot2)
+            {
+                shop1.slot2 = go.transform;
+                os.isTrade2 = true;
+            }
+            else
+            {
+                shop1.slot3 = go.transform;
+                os.isTrade3 = true;
+                p.x += 20;
+            }
+            go.transform.position = p;
+            GameObject mercant = GameObject.FindWithTag("Mercant1");
+            if (mercant)
+            {
+                Mercant m = (Mercant)mercant.GetComponent(typeof(Mercant));
+                m.StartCoroutine_Auto(m.GetGoods());
+            }
+            return 2;
+        }
+        // A creature on the free stage sings (AI5 case 0 leaves it to the song).
+        if (ObjectMouseOver(go) == 5 && os.ObjectID <= 29 && !scene.isOccupied)
+        {
+            scene.Singer = go.transform;
+            go.transform.position = scene.transform.position + new Vector3(0, 5, 0);
+            scene.StartCoroutine_Auto(scene.Sing());
+            return 0;
         }
         return 1;
     }
