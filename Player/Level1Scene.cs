@@ -321,8 +321,9 @@ public static partial class Scenes
         }).ToArray();
     }
 
-    // The trading ship (it lands at 144,-200 when the level has one), the catapult and the pirate siren; the merchants
-    // that LevelStatus sends, their coin and DNA drops.
+    // The trading ship (it lands at 144,-200 when the level has one), the catapult with its bullet and the pirate siren;
+    // the pirates and merchants that LevelStatus sends, their coin and DNA drops; the critters (a flea, the mouse worm
+    // bought as creature 9), the bomb and rain balloons and the decoration.
     static void Visitors(LevelStatus level)
     {
         GameObject land = Obj("Landing zone", 144, -200);
@@ -348,6 +349,17 @@ public static partial class Scenes
         cat.Child("ShadowC");
         level.catapult = cat.Add<BuildingCatapult>().Blank();
         level.catapult.Restx = Txs("catapult", 10);
+        level.catapult.Trail = Prefab(Obj("Shot trail"));
+        level.catapult.Trail.Add<ParticleEmitter>();
+        level.catapult.TrailRd = Prefab(Obj("Shot trail line")).transform;
+        level.catapult.TrailRd.gameObject.Add<TrailRenderer>();
+        level.catapult.CatapultShot = Prefab(Shown("Catapult shot")).transform;
+        GameObject bullet = Shown("Bullet");
+        bullet.Add<AudioSource>();
+        var shell = bullet.Add<Bullet>();
+        shell.tx = Txs("bullet", 2);
+        shell.shd = bullet.Child("ShadowC").renderer;
+        level.catapult.BulletT = Prefab(bullet).transform;
 
         GameObject siren = Shown("Siren", 250, 200);
         siren.Add<AudioSource>();
@@ -357,6 +369,17 @@ public static partial class Scenes
         alarm.spawnprt = siren.Child("Spawn dust").transform;
         alarm.spawnprt.gameObject.Add<ParticleEmitter>();
         alarm.zobj = new[] { siren.Child("Alarm sign").transform, Text("Alarm count").transform };
+        level.siren = alarm;
+
+        GameObject pirate = Shown("Pirat", 0, 0, "Pirates");
+        pirate.Add<AudioSource>();
+        var ai = pirate.Add<AIEnemyPirates>().Blank();
+        ai.tpcolors = new[] { Color.white, new Color(1, 0.6f, 0.6f), new Color(0.6f, 1, 0.6f), new Color(0.6f, 0.6f, 1) };
+        ai.Explosion = Prefab(Shown("Explosion")).transform;
+        pirate.Child("Particle Salut Stars").Add<ParticleEmitter>();
+        pirate.Child("Particle Salut Cloud").Add<ParticleEmitter>();
+        pirate.Add<AnEnemyPirates>().Blank();
+        level.PiratPrefab = Prefab(pirate);
 
         // The DNA the flea drops (and the merchants with gadget 9) and the coin get their scripts.
         Transform dna = level.Flea.GetComponent<FleaAI>().dna;
@@ -373,6 +396,41 @@ public static partial class Scenes
         GameObject reverb = Shown("Sound reverb", -200, -60);
         reverb.Add<SoundReverb>();
         level.scene.reverb = Prefab(reverb).transform;
+
+        GameObject flea = Shown("Flea");
+        flea.Add<AudioSource>();
+        var fleaAI = flea.Add<FleaAI>();
+        fleaAI.tx = Txs("flea", 3);
+        fleaAI.dna = dna;
+        fleaAI.cloud = flea.Child("Flea cloud").Add<ParticleEmitter>();
+        // Creature 9 of the buy buttons (id 13) is the mouse worm, which digs on the field instead of riding the conveyor.
+        GameObject worm = Shown("Creature13");
+        worm.Add<AudioSource>();
+        var wormStatus = worm.Add<ObjectStatus>();
+        (wormStatus.ObjectID, wormStatus.isDrag) = (13, true);
+        worm.Add<MouseWormAI>().Blank();
+        worm.Add<MouseWormAn>().Blank();
+        worm.Child("Status");
+        worm.Child("Particle Dust").Add<ParticleEmitter>();
+        worm.Child("Crater").Add<DustCrater>().renderer.enabled = false;
+        level.CreatPrefab[9] = Prefab(worm);
+
+        foreach (bool bomb in new[] { true, false })
+        {
+            GameObject b = Shown(bomb ? "Bomb balloon" : "Rain balloon", 240, bomb ? -80 : -130);
+            b.Add<AudioSource>();
+            var balloon = b.Add<BoomBaloon>().Blank();
+            balloon.typ = bomb;
+            balloon.prt = Prefab(Shown(bomb ? "Boom" : "Grass splash")).transform;
+            balloon.spawnprt = b.Child("Balloon dust").transform;
+            balloon.spawnprt.gameObject.Add<ParticleEmitter>();
+        }
+        Shown("Kid", -250, -200).Add<Kid>().Tx = Txs("kid", 3);
+        var hero = Shown("Hero", -250, 250).Add<Hero>();
+        (hero.Tx, hero.cols, hero.rows) = (Txs("hero", 2), 8, 4);
+        Shown("Dust", -30, 250).Add<Dust>();
+        // A debug aid, switched off in the Inspector: it would draw a second cursor and log the clicked points.
+        Obj("CursorPosition").Add<CursorPosition>().enabled = false;
     }
 
     // Terraforming decoration: winds (tag Wind), the plants that grow with it, clouds and the pond.

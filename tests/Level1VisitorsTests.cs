@@ -96,6 +96,69 @@ public class Level1VisitorsTests
         Assert.Empty(Engine.errors);
     }
 
+    // A raid of one pirate of the type given, called in after a second, with goods in the storage for the catapult.
+    static GameRun Raid(int type) => ToLevel(13, l =>
+    {
+        (l.piratesintmin, l.piratesintmax, l.piratprob, l.piratpackmin, l.piratpackmax) = (1, 1, 100, 1, 1);
+        (l.ispiratestypes, l.piratestypecount, l.piratestypes, l.piratestypesprob) = (true, 1, new[] { type }, new[] { 100 });
+        Storage(l, 31, 2);
+    });
+
+    // The pirate, held still over the middle of the field to be aimed at.
+    static AIEnemyPirates Pirate()
+    {
+        var pirate = GameRun.Find<AIEnemyPirates>();
+        pirate.StopLoop();
+        pirate.transform.position = new Vector3(0, 70, 0);
+        return pirate;
+    }
+
+    [Fact]
+    public void J34_ThePiratesComeWithTheAlarmAndTheLoadedCatapultShootsThemDown()
+    {
+        using var game = Raid(0);
+        Assert.Contains("text \"1\" (Alarm count)", game.Do(StartButton, "wait 1.5", "screen"));
+        game.Do("wait 5");
+        Assert.True(Level.siren.audio.isPlaying);
+        var pirate = Pirate();
+        game.Do($"drag Item31(Clone) {At(-94, 218)}");
+        Assert.True(Level.catapult.isLoaded);
+        game.Do($"click {At(0, 0)}", "wait 2");
+        Assert.False(pirate);
+        Assert.Equal((1, 1, 1), (Level.ResCount[25], GameRun.Find<TTrdg>().pirates, Level.ResCount[31]));
+        Assert.False(Level.siren.audio.isPlaying);
+        game.Do("click Coin(Clone)");
+        Assert.Equal(750, Level.credits);
+        Assert.Empty(Engine.errors);
+    }
+
+    [Fact]
+    public void J34_AStrongerPirateTakesTwoHitsAndTheBombBalloonBringsItDown()
+    {
+        using var game = Raid(1);
+        game.Do(StartButton, "wait 6.5");
+        var pirate = Pirate();
+        game.Do($"drag Item31(Clone) {At(-94, 218)}", $"click {At(0, 0)}", "wait 2");
+        Assert.False(pirate.isDead);
+        Assert.True(GameObject.Find("Pirate hit(Clone)"));
+        game.Do("click \"Bomb balloon\"", "wait 2", "click Coin(Clone)", "click \"Rain balloon\"", "wait 3.5");
+        Assert.Equal((1, 760), (Level.ResCount[25], Level.credits));
+        Assert.Equal(8, GameObject.FindGameObjectsWithTag("Grass").Count(g => g.name == "Grass(Clone)"));
+    }
+
+    [Fact]
+    public void J35_AClickedFleaDropsDnaForTheProfileAndTheBoughtMouseWormDigs()
+    {
+        using var game = ToLevel(13);
+        game.Do(StartButton, "wait 1", "click 903 50", "click Flea", "wait 0.5", "click DNA(Clone)", "wait 3");
+        Assert.Equal(1, GameRun.Find<TTrdg>().Bonus);
+        Assert.False(GameObject.Find("Flea"));
+        Assert.Equal((1, 490), (Level.ResCount[13], Level.credits));
+        Renderer crater = GameObject.Find("Creature13(Clone)").transform.Find("Crater").renderer;
+        Assert.Contains(Enumerable.Range(0, 30), _ => { game.Do("wait 0.2"); return crater.enabled; });
+        Assert.Empty(Engine.errors);
+    }
+
     [Fact]
     public void J36_TheSoundtrackLoopsAtTheProfilesVolumeAndTheCursorIsDrawnAsTheOptionsSay()
     {

@@ -87,6 +87,7 @@ public class BuildingCatapult : MonoBehaviour
 	public virtual void Start ()
 	{
 	  if (level.account.GadjetsAv[3]) isBullet = true; 
+	  StartCoroutine(SpawnBullet());
 	}
 
 	public virtual IEnumerator SpawnBullet ()

@@ -52,7 +52,9 @@ public class LevelStatus : MonoBehaviour
     public GUIText[] StrTxt;
     public GUIText StrUnder;
     public GameObject[] tables;
+    public GameObject PiratPrefab;
     public GameObject MercantPrefab;
+    public Siren siren;
 
     public AudioClip BankBreak;
     public AudioClip BornCreatSnd;
@@ -202,9 +204,57 @@ public class LevelStatus : MonoBehaviour
                 StartCoroutine_Auto(BuildBuilding(li.BGift[i] + 4));
             }
         }
+        if (li.ispirates)
+        {
+            StartCoroutine_Auto(PiratesAttack());
+        }
         if (li.ismercants)
         {
             StartCoroutine_Auto(MercantsVisit());
+        }
+    }
+
+    // Pirate raids: every piratesintmin..piratesintmax seconds a raid comes with the chance piratprob (%), a pack of
+    // piratpackmin..piratpackmax of the piratestypes; the siren counts them in, sounds while they are on the field, and
+    // the next raid waits pirateslimat seconds more.
+    public virtual IEnumerator PiratesAttack()
+    {
+        LevelInfo li = lvinfo.levels[LvID];
+        while (true)
+        {
+            yield return new WaitForSeconds(Random.Range(li.piratesintmin, li.piratesintmax));
+            if (Random.Range(0, 100) >= li.piratprob)
+            {
+                continue;
+            }
+            int cnt = li.ispiratespacks ? Random.Range(li.piratpackmin, li.piratpackmax + 1) : 1;
+            yield return siren.StartCoroutine_Auto(siren.SetAlarm(cnt));
+            siren.StartSiren();
+            for (int i = 0; i < cnt; i++)
+            {
+                int id = 0;
+                if (li.ispiratestypes)
+                {
+                    int ran = Random.Range(0, 100), last = 0;
+                    for (int k = 0; k < li.piratestypecount; k++)
+                    {
+                        last += li.piratestypesprob[k];
+                        if (ran < last)
+                        {
+                            id = li.piratestypes[k];
+                            break;
+                        }
+                    }
+                }
+                ((AIEnemyPirates)PiratPrefab.GetComponent(typeof(AIEnemyPirates))).id = id;
+                Instantiate(PiratPrefab, new Vector3(300, 70, Random.Range(-120, 120)), PiratPrefab.transform.rotation);
+            }
+            while (GameObject.FindWithTag("Pirates"))
+            {
+                yield return null;
+            }
+            siren.StopSiren();
+            yield return new WaitForSeconds(li.pirateslimat);
         }
     }
 
@@ -304,6 +354,10 @@ public class LevelStatus : MonoBehaviour
         {
             return 5;
         }
+        if (Mathf.Abs(go.transform.position.x - catapult.transform.position.x) < catapult.transform.localScale.x * 0.5f && Mathf.Abs(go.transform.position.z - catapult.transform.position.z) < catapult.transform.localScale.z * 0.5f)
+        {
+            return 3;
+        }
         return 0;
     }
 
@@ -382,6 +436,19 @@ public class LevelStatus : MonoBehaviour
             go.transform.position = scene.transform.position + new Vector3(0, 5, 0);
             scene.StartCoroutine_Auto(scene.Sing());
             return 0;
+        }
+        // Anything dropped on the empty catapult loads it: it takes aim until Fire1 shoots or Fire2 gives the load back.
+        if (ObjectMouseOver(go) == 3 && !catapult.isLoaded && !isCtpld)
+        {
+            ResCount[os.ObjectID]--;
+            go.transform.position = new Vector3(-93.8f, catapult.shothight, 217.6f);
+            catapult.cargoobject = go;
+            catapult.isBulletCargo = false;
+            catapult.isLoaded = true;
+            isCtpld = true;
+            gui.cursortx = gui.cursor5tx;
+            cursor.StartCoroutine("RotateAim");
+            return 3;
         }
         return 1;
     }

@@ -66,7 +66,7 @@ public class MouseWormAI : MonoBehaviour
 		
 		idletime = Random.Range(3,4);
 		yield return new WaitForSeconds(idletime);
-		((DustCrater)sandcrater.GetComponent(typeof(DustCrater))).Appear();
+		((DustCrater)sandcrater.GetComponent(typeof(DustCrater))).StartCoroutine("Appear");
 		dust.particleEmitter.emit = true;
 		audio.PlayOneShot(DigSnd);
 		
@@ -93,7 +93,7 @@ public class MouseWormAI : MonoBehaviour
 		incave = true;
 		status = Creatstatus.Moving;
 		statschanged = true;
-		((DustCrater)sandcrater.GetComponent(typeof(DustCrater))).Appear();
+		((DustCrater)sandcrater.GetComponent(typeof(DustCrater))).StartCoroutine("Appear");
 		StatusBar.renderer.enabled = true;
 		
 		int yprobe =  Random.Range(0, 2);
@@ -159,8 +159,8 @@ public class MouseWormAI : MonoBehaviour
 				{
 					Gradka gradka = (Gradka)target.GetComponent(typeof(Gradka));
 					if(gradka.ammount>8)
-					gradka.Upd(8);
-					else gradka.Upd(59);
+					gradka.StartCoroutine(gradka.Upd(8));
+					else gradka.StartCoroutine(gradka.Upd(59));
 					
 					Starpoints +=1;
 					float npx = StatusBar.localScale.x + statusbarstep;
