@@ -52,6 +52,9 @@ public class LevelStatus : MonoBehaviour
     public GUIText[] StrTxt;
     public GUIText StrUnder;
     public GameObject[] tables;
+    public GameObject PiratPrefab;
+    public GameObject MercantPrefab;
+    public Siren siren;
 
     public AudioClip BankBreak;
     public AudioClip BornCreatSnd;
@@ -201,6 +204,72 @@ public class LevelStatus : MonoBehaviour
                 StartCoroutine_Auto(BuildBuilding(li.BGift[i] + 4));
             }
         }
+        if (li.ispirates)
+        {
+            StartCoroutine_Auto(PiratesAttack());
+        }
+        if (li.ismercants)
+        {
+            StartCoroutine_Auto(MercantsVisit());
+        }
+    }
+
+    // Pirate raids: every piratesintmin..piratesintmax seconds a raid comes with the chance piratprob (%), a pack of
+    // piratpackmin..piratpackmax of the piratestypes; the siren counts them in, sounds while they are on the field, and
+    // the next raid waits pirateslimat seconds more.
+    public virtual IEnumerator PiratesAttack()
+    {
+        LevelInfo li = lvinfo.levels[LvID];
+        while (true)
+        {
+            yield return new WaitForSeconds(Random.Range(li.piratesintmin, li.piratesintmax));
+            if (Random.Range(0, 100) >= li.piratprob)
+            {
+                continue;
+            }
+            int cnt = li.ispiratespacks ? Random.Range(li.piratpackmin, li.piratpackmax + 1) : 1;
+            yield return siren.StartCoroutine_Auto(siren.SetAlarm(cnt));
+            siren.StartSiren();
+            for (int i = 0; i < cnt; i++)
+            {
+                int id = 0;
+                if (li.ispiratestypes)
+                {
+                    int ran = Random.Range(0, 100), last = 0;
+                    for (int k = 0; k < li.piratestypecount; k++)
+                    {
+                        last += li.piratestypesprob[k];
+                        if (ran < last)
+                        {
+                            id = li.piratestypes[k];
+                            break;
+                        }
+                    }
+                }
+                ((AIEnemyPirates)PiratPrefab.GetComponent(typeof(AIEnemyPirates))).id = id;
+                Instantiate(PiratPrefab, new Vector3(300, 70, Random.Range(-120, 120)), PiratPrefab.transform.rotation);
+            }
+            while (GameObject.FindWithTag("Pirates"))
+            {
+                yield return null;
+            }
+            siren.StopSiren();
+            yield return new WaitForSeconds(li.pirateslimat);
+        }
+    }
+
+    // Merchants visit the shop once it stands, one at a time, every mercantintmin..mercantintmax seconds.
+    public virtual IEnumerator MercantsVisit()
+    {
+        LevelInfo li = lvinfo.levels[LvID];
+        while (true)
+        {
+            yield return new WaitForSeconds(Random.Range(li.mercantintmin, li.mercantintmax));
+            if (isBld[6] && !GameObject.FindWithTag("Mercant1"))
+            {
+                Instantiate(MercantPrefab, MercantPrefab.transform.position, MercantPrefab.transform.rotation);
+            }
+        }
     }
 
     public virtual IEnumerator BuildBuilding(int id)
@@ -273,6 +342,22 @@ public class LevelStatus : MonoBehaviour
         {
             return 1;
         }
+        if (isBld[9] && customer.isLanded && Mathf.Abs(go.transform.position.x - customer.transform.position.x) < customer.transform.localScale.x * 0.5f && Mathf.Abs(go.transform.position.z - customer.transform.position.z) < customer.transform.localScale.z * 0.5f)
+        {
+            return 2;
+        }
+        if (isBld[6] && Mathf.Abs(go.transform.position.x - shop1.transform.position.x) < shop1.transform.localScale.x * 0.5f && Mathf.Abs(go.transform.position.z - shop1.transform.position.z) < shop1.transform.localScale.z * 0.5f)
+        {
+            return 11;
+        }
+        if (isBld[7] && Mathf.Abs(go.transform.position.x - scene.transform.position.x) < scene.transform.localScale.x * 0.5f && Mathf.Abs(go.transform.position.z - scene.transform.position.z) < scene.transform.localScale.z * 0.5f)
+        {
+            return 5;
+        }
+        if (Mathf.Abs(go.transform.position.x - catapult.transform.position.x) < catapult.transform.localScale.x * 0.5f && Mathf.Abs(go.transform.position.z - catapult.transform.position.z) < catapult.transform.localScale.z * 0.5f)
+        {
+            return 3;
+        }
         return 0;
     }
 
@@ -307,6 +392,63 @@ public class LevelStatus : MonoBehaviour
             StrArr.Add(new Array(new object[]{os.ObjectID, 1}));
             StorageUP(os.ObjectID, StrArr.length - 1, false);
             return 0;
+        }
+        // The landed trading ship buys what is dropped on it at its sale price (Resource/AI5 case 4).
+        if (ObjectMouseOver(go) == 2)
+        {
+            ResCount[os.ObjectID]--;
+            return 4;
+        }
+        // The shop holds up to three goods for the merchants; a waiting merchant looks at them at once.
+        if (ObjectMouseOver(go) == 11 && !(shop1.slot && shop1.slot2 && shop1.slot3))
+        {
+            Vector3 p = shop1.transform.position + new Vector3(0, 5, -20);
+            if (!shop1.slot)
+            {
+                shop1.slot = go.transform;
+                os.isTrade1 = true;
+                p.x -= 20;
+            }
+            else if (!shop1.slot2)
+            {
+                shop1.slot2 = go.transform;
+                os.isTrade2 = true;
+            }
+            else
+            {
+                shop1.slot3 = go.transform;
+                os.isTrade3 = true;
+                p.x += 20;
+            }
+            go.transform.position = p;
+            GameObject mercant = GameObject.FindWithTag("Mercant1");
+            if (mercant)
+            {
+                Mercant m = (Mercant)mercant.GetComponent(typeof(Mercant));
+                m.StartCoroutine_Auto(m.GetGoods());
+            }
+            return 2;
+        }
+        // A creature on the free stage sings (AI5 case 0 leaves it to the song).
+        if (ObjectMouseOver(go) == 5 && os.ObjectID <= 29 && !scene.isOccupied)
+        {
+            scene.Singer = go.transform;
+            go.transform.position = scene.transform.position + new Vector3(0, 5, 0);
+            scene.StartCoroutine_Auto(scene.Sing());
+            return 0;
+        }
+        // Anything dropped on the empty catapult loads it: it takes aim until Fire1 shoots or Fire2 gives the load back.
+        if (ObjectMouseOver(go) == 3 && !catapult.isLoaded && !isCtpld)
+        {
+            ResCount[os.ObjectID]--;
+            go.transform.position = new Vector3(-93.8f, catapult.shothight, 217.6f);
+            catapult.cargoobject = go;
+            catapult.isBulletCargo = false;
+            catapult.isLoaded = true;
+            isCtpld = true;
+            gui.cursortx = gui.cursor5tx;
+            cursor.StartCoroutine("RotateAim");
+            return 3;
         }
         return 1;
     }
