@@ -10,7 +10,7 @@ public class StartScreenTests
 {
     // Clicks a GUI control that the screen lists as `KIND WHAT (x,y wxh)`: "button [OK]" (a button drawn with a
     // texture), "button \"Ann\"" (with text), "slider \"0.35\"", "toggle [x] \"\""; at that share of its width.
-    public static List<string> Click(GameRun game, string what, float at = 0.5f)
+    internal static List<string> Click(GameRun game, string what, float at = 0.5f)
     {
         string line = game.Do("screen").FirstOrDefault(l => l.StartsWith(what + " ("));
         Assert.True(line != null, "not on the screen: " + what);
@@ -20,7 +20,7 @@ public class StartScreenTests
 
     // Makes a profile as a player does: the flag (unless the name entry is up already, as on a first run), New,
     // the name, OK, then OK in the profile window.
-    public static void MakeProfile(GameRun game, string name)
+    internal static void MakeProfile(GameRun game, string name)
     {
         if (!game.Do("screen").Any(l => l.StartsWith("textfield")))
         {
