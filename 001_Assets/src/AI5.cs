@@ -626,7 +626,7 @@ public class AI5 : MonoBehaviour
 			if(((Gradka)go.GetComponent(typeof(Gradka))).ammount > eatval && Starpoints < MaxStarpoints)
 			{
 				Starpoints += eatval;
-				((Gradka)go.GetComponent(typeof(Gradka))).Upd(eatval);
+				((Gradka)go.GetComponent(typeof(Gradka))).StartCoroutine("Upd", eatval);
 				float f = StatusBar.localScale.x + statusbarstep*eatval;
 				Vector3 tmpv = StatusBar.localScale;
 				tmpv.x = f;
@@ -639,7 +639,7 @@ public class AI5 : MonoBehaviour
 				Vector3 tmpv = StatusBar.localScale;
 				tmpv.x = (float)v;
 				StatusBar.localScale = tmpv;
-				((Gradka)go.GetComponent(typeof(Gradka))).Upd(59);
+				((Gradka)go.GetComponent(typeof(Gradka))).StartCoroutine("Upd", 59);
 			}
 			Starpoints = (int)(Mathf.Clamp(Starpoints, 0, MaxStarpoints));
 		}
@@ -716,7 +716,7 @@ public class AI5 : MonoBehaviour
 		status = Creatstatus.Death;
 		statschanged = true;
 		this.audio.PlayOneShot(alres.DeathSnd[(int)((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID]);
-		((ObjectStatus)GetComponent(typeof(ObjectStatus))).Dissapear(0.4f);
+		((ObjectStatus)GetComponent(typeof(ObjectStatus))).StartCoroutine("Dissapear", 0.4f);
 		yield return new WaitForSeconds(1.2f);
 		level.ResCount[((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID] -= 1;
 		Destroy(gameObject);

@@ -215,7 +215,7 @@ public class Mixer : MonoBehaviour
         ramka.renderer.enabled = false;
         status.renderer.enabled = false;
 
-        Blob1.GetComponent<Blob>().Dissapear();
+        Blob1.GetComponent<Blob>().StartCoroutine("Dissapear");
 
 		yield return new WaitForSeconds(0.2f);
 
@@ -240,7 +240,7 @@ public class Mixer : MonoBehaviour
         Toper1.GetComponent<Toper>().StartCoroutine("Roll");
 
         Blob1.renderer.enabled = true;
-        Blob1.GetComponent<Blob>().Arise();
+        Blob1.GetComponent<Blob>().StartCoroutine("Arise");
         Blob1.GetComponent<Blob>().StartCoroutine("AnimationLoop");
 
         yield return new WaitForSeconds(0.2f);

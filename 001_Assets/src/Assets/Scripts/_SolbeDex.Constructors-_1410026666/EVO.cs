@@ -125,7 +125,7 @@ public class EVO : MonoBehaviour
         StopCoroutine("SoundsPlay");
         StartCoroutine("EventLightning");
 
-		((Blob)Blob1.GetComponent(typeof(Blob))).Dissapear();
+		((Blob)Blob1.GetComponent(typeof(Blob))).StartCoroutine("Dissapear");
         yield return new WaitForSeconds(0.2f);
 		((Blob)Blob1.GetComponent(typeof(Blob))).StopCoroutine("AnimationLoop");
         Blob1.renderer.enabled = false;
@@ -140,7 +140,7 @@ public class EVO : MonoBehaviour
         audio.Play();
         Lightning2.renderer.enabled = true;
 
-		((Addon)Lightning2.GetComponent(typeof(Addon))).Blink();
+		((Addon)Lightning2.GetComponent(typeof(Addon))).StartCoroutine("Blink");
         yield return new WaitForSeconds(1f);
         audio.Stop();
         audio.loop = true;
@@ -148,7 +148,7 @@ public class EVO : MonoBehaviour
         audio.Play();
         Blob1.renderer.enabled = true;
 
-		((Blob)Blob1.GetComponent(typeof(Blob))).Arise();
+		((Blob)Blob1.GetComponent(typeof(Blob))).StartCoroutine("Arise");
 		((Blob)Blob1.GetComponent(typeof(Blob))).StartCoroutine("AnimationLoop");
 
         Lightning1.renderer.enabled = true;

@@ -33,23 +33,23 @@ public class TableBy : MonoBehaviour {
 				yield return new WaitForSeconds(1f);
 						
 				if (id == 0) while (true) {
-					if (level.mixer) {((Mixer)level.mixer.GetComponent(typeof(Mixer))).Byed();break;}
+					if (level.mixer) {((Mixer)level.mixer.GetComponent(typeof(Mixer))).StartCoroutine("Byed");break;}
 					yield return null;
 				}
 				if (id == 1) while (true) {
-					if (level.cook) {((Cook)level.cook.GetComponent(typeof(Cook))).Byed();break;}
+					if (level.cook) {((Cook)level.cook.GetComponent(typeof(Cook))).StartCoroutine("Byed");break;}
 					yield return null;
 				}
 				if (id == 2) while (true) {
-					if (level.shop1) {((Shop1)level.shop1.GetComponent(typeof(Shop1))).Byed();break;}
+					if (level.shop1) {((Shop1)level.shop1.GetComponent(typeof(Shop1))).StartCoroutine("Byed");break;}
 					yield return null;
 				}
 				if (id == 3) while (true) {
-					if (level.scene) {((Scene)level.scene.GetComponent(typeof(Scene))).Byed();break;}
+					if (level.scene) {((Scene)level.scene.GetComponent(typeof(Scene))).StartCoroutine("Byed");break;}
 					yield return null;
 				}
 				if (id == 4) while (true) {
-					if (level.evo) {((EVO)level.evo.GetComponent(typeof(EVO))).Byed();break;}
+					if (level.evo) {((EVO)level.evo.GetComponent(typeof(EVO))).StartCoroutine("Byed");break;}
 					yield return null;
 				}
 			}
