@@ -4,7 +4,8 @@
 // Layout (world x, z; the camera looks down on z up the screen): the conveyor runs up x = -100 from z = -100 to 115,
 // the storage (the drop zone "Bank", child "Storage" of the conveyor) sits left of its end with slots "0".."9",
 // the field is everything else; buildings stand at the points their scripts use (mixer -15,-175; cook 100,-185;
-// EVO 45,195; shop 145,160; catapult -94,218; the ship lands at 144,-200).
+// EVO 45,195; shop 145,160; catapult -94,218; the ship lands at 144,-200; the trash can -235,-175; the water tank
+// 260,-120).
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -99,11 +100,8 @@ public static partial class Scenes
         res.Bankbreak = Tx("box break");
         res.Bankidle = Tx("monster idle");
         res.Eggbreak = Tx("egg break");
-        res.terra = Prefab(Shown("Terra"));
-        res.grass = Prefab(Shown("Grass", 0, 0, "Grass"));
         res.tree01 = Prefab(Shown("Tree"));
         res.tree02 = Prefab(Shown("Tree 2"));
-        res.grada = Prefab(Shown("Bed", 0, 0, "Grass")).transform;
 
         var cres = Obj("CreatureRes").Add<CreatureRes>();
         level.cres = cres;
@@ -141,10 +139,11 @@ public static partial class Scenes
         return script;
     }
 
-    // An item: ids 30-59 resources, 60 box, 61 monster, 65-68 eggs, 79 trash, 80-89 mixer products.
+    // An item: ids 30-59 resources, 60 box, 61 monster, 65-68 eggs, 79 trash, 80-89 mixer products (only goods are
+    // tagged Resource: the collector takes those).
     static GameObject Item(int id)
     {
-        GameObject g = Shown("Item" + id, 0, 0, "Resource");
+        GameObject g = Shown("Item" + id, 0, 0, id < 60 || id > 78 ? "Resource" : null);
         g.Add<AudioSource>();
         g.Add<ObjectStatus>().ObjectID = id;
         g.Add<Resource>();
@@ -263,10 +262,12 @@ public static partial class Scenes
         return b;
     }
 
-    // The bank and the buildings that are bought (inactive until LevelStatus.BuildBuilding), with their sale signs.
+    // The bank and the buildings that are bought (inactive until LevelStatus.BuildBuilding), with their sale signs and
+    // the twirls that may block their plots; the trash can. BuildingSelect gives each its hints.
     static void Buildings(LevelStatus level)
     {
         GameObject bank = Building("Bank", 215, 20);
+        bank.Add<BuildingSelect>();
         bank.Child("Particle Bubles").Add<ParticleEmitter>();
         level.bank = bank.Add<Bank>().Blank();
         level.bank.prt = new ParticleEmitter[0];
@@ -276,7 +277,10 @@ public static partial class Scenes
         GameObject mixer = Building("Mixer", -15, -175);
         mixer.Child("Toper").Add<Toper>();
         mixer.Child("Blob").Add<Blob>();
-        mixer.Child("RecipesBook").Add<RecipesBook>().BookSnd = Snd("book");
+        mixer.Add<BuildingSelect>().id = 4;
+        GameObject book = mixer.Child("RecipesBook");
+        book.Add<RecipesBook>().BookSnd = Snd("book");
+        book.renderer.enabled = false;
         var button = mixer.Child("BlenderButton").Add<MixerButton>();
         button.ontx = Tx("blender on");
         button.offtx = Tx("blender off");
@@ -285,6 +289,7 @@ public static partial class Scenes
         level.mixer.zobj = new[] { mixer.Child("Count marker").transform, Text("Mixer count").transform };
         level.mixer.zobj[1].parent = mixer.transform;
         GameObject cook = Building("Cook", 100, -185);
+        cook.Add<BuildingSelect>().id = 3;
         cook.Child("Hatch").Add<Hatch>().Tx = Txs("hatch", 4);
         cook.Child("BckCook").Add<Flame>();
         cook.Child("Particle Cook Smoke").Add<ParticleEmitter>();
@@ -306,7 +311,10 @@ public static partial class Scenes
         level.scene = stage.Add<Scene>().Blank();
         GameObject evo = Building("EVO", 45, 195);
         evo.Child("LightningBolt").Add<Lightning>();
-        evo.Child("LightningBolt2").Add<Lightning>();
+        evo.Child("LightningBolt2").Add<Addon>().id = 1;
+        evo.Child("Left eye").Add<Eyes>();
+        evo.Child("Right eye").Add<Eyes>().rght = false;
+        evo.Add<BuildingSelect>().id = 6;
         evo.Child("Blob").Add<Blob>();
         level.evo = evo.Add<EVO>().Blank();
         foreach (GameObject b in new[] { mixer, cook, shop, stage, evo }) b.SetActiveRecursively(false);
@@ -317,8 +325,22 @@ public static partial class Scenes
             t.Add<AudioSource>();
             t.Add<TableBy>().id = i;
             t.renderer.enabled = false;
+            GameObject twirl = Shown("Twirl" + i, t.transform.position.x, t.transform.position.z);
+            twirl.Add<AudioSource>();
+            var tw = twirl.Add<Twirl>();
+            tw.id = i;
+            tw.isblocker = true;
+            tw.txt = twirl.Child("GUI Text", false).transform;
+            tw.txt.gameObject.Add<GUIText>().enabled = false;
+            tw.prt = new[] { twirl.Child("Dust").Add<ParticleEmitter>(), twirl.Child("Leaves").Add<ParticleEmitter>() };
             return t;
         }).ToArray();
+
+        // The trash can: creatures dropped in are sold, items thrown away.
+        GameObject can = Shown("Trash can", -235, -175);
+        can.transform.localScale = new Vector3(50, 1, 50);
+        can.Add<BuildingSelect>().id = 1;
+        level.trashcan = can.transform;
     }
 
     // The trading ship (it lands at 144,-200 when the level has one), the catapult and the pirate siren.
@@ -357,9 +379,47 @@ public static partial class Scenes
         alarm.zobj = new[] { siren.Child("Alarm sign").transform, Text("Alarm count").transform };
     }
 
-    // Terraforming decoration: winds (tag Wind), the plants that grow with it, clouds and the pond.
+    // Terraforming: the grass that a box, a monster's terra pool, a click (pool) or a right click (food) leaves, the beds,
+    // the water for sale and its gauge; winds (tag Wind), the plants that grow with it, clouds, the pond and the sky.
     static void Terraforming(LevelStatus level)
     {
+        GameObject grass = Shown("Grass", 0, 0, "Grass");
+        var g = grass.Add<Grass>();
+        g.Tx1 = Tx("grass");
+        g.Tx2 = Tx("grass 2");
+        Prefab(grass);
+        GameObject sprout = Shown("Grass sprout");
+        sprout.Add<Grass2>().Grassprefab = grass;
+        level.res.grass = Prefab(sprout);
+        GameObject terra = Shown("Terra");
+        terra.Add<TerraPoolObject>().Grassprefab = grass;
+        level.res.terra = Prefab(terra);
+        GameObject bed = Shown("Bed");
+        bed.Add<AudioSource>();
+        var gradka = bed.Add<Gradka>();
+        gradka.GrSprout = bed.Child("Sprouts").transform;
+        gradka.GrIco = bed.Child("Water sign").transform;
+        gradka.txt = bed.Child("GUI Text", false).transform;
+        gradka.txt.gameObject.Add<GUIText>().enabled = false;
+        gradka.prt = bed.Child("Ripe").Add<ParticleEmitter>();
+        level.res.grada = Prefab(bed).transform;
+        GameObject field = Obj("Field");
+        var pools = field.Add<CreateTerraPool>();
+        pools.pool = terra;
+        pools.CreateSound = Snd("pool");
+        var food = field.Add<CreateFood>();
+        food.food = sprout;
+        food.CreateSound = Snd("food");
+        GameObject tank = Shown("Water tank", 260, -120);
+        tank.transform.localScale = new Vector3(40, 1, 40);
+        tank.Add<GUIWaterBy>().sound = Snd("water");
+        var gauge = Shown("Water gauge", 260, -160).Add<WaterStatusBar>();
+        gauge.amm0 = Tx("water 0");
+        gauge.amm1 = Tx("water 1");
+        gauge.amm2 = Tx("water 2");
+        gauge.amm3 = Tx("water 3");
+        gauge.amm4 = Tx("water 4");
+
         GameObject tp = Obj("TerraPlant");
         tp.Add<AudioSource>();
         var plant = tp.Add<TerraPlant>();
@@ -368,7 +428,10 @@ public static partial class Scenes
         for (int i = 0; i < 3; i++) Shown("Wind" + i, 0, 0, "Wind");
         plant.windclr = new[] { Color.white, new Color(1, 0.9f, 0.5f) };
         plant.pond = Shown("Pond", 230, 320).transform;
-        plant.bird = Prefab(Shown("Bird")).transform;
+        plant.pond.gameObject.Add<Pond>();
+        GameObject bird = Shown("Bird");
+        bird.Add<Bird>();
+        plant.bird = Prefab(bird).transform;
         GameObject root = Obj("Plants");
         root.Add<CombineChildren>();
         plant.plantarrroot = root.transform;
@@ -388,5 +451,10 @@ public static partial class Scenes
         plant.clouds = Clouds("Cloud", 3);
         plant.cloudsm = Clouds("Cloud middle", 4);
         plant.cloudss = Clouds("Cloud small", 4);
+        GameObject sky = Shown("Background");
+        var bk = sky.Add<ChangeBk>();
+        sky.Child("Surround").Child("FMountains").Child("Line01");
+        bk.mats = new[] { new Material { name = "dry" }, new Material { name = "green" } };
+        bk.mats2 = new[] { new Material { name = "green" }, new Material { name = "green 2" } };
     }
 }

@@ -38,6 +38,7 @@ public class CreateFood : MonoBehaviour
             if (Vector3.Distance(pos, Vector3.zero) <= 175)
             {
                 Instantiate(food, pos, food.GetComponent<Transform>().rotation);
+                levelInfo.food -= 1;
 
                 AudioSource.PlayClipAtPoint(CreateSound, pos);
             }

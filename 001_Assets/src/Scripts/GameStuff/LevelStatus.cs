@@ -22,6 +22,7 @@ public class LevelStatus : MonoBehaviour
     public ResourceRes res;
     public CreatureRes cres;
     public TerraPlant terraplant;
+    public Transform trashcan;
 
     public GameObject[] CreatPrefab;
     public GameObject[] EggsPrefab;
@@ -186,6 +187,21 @@ public class LevelStatus : MonoBehaviour
                 StorageUP(li.StorageId[i], i, false);
             }
         }
+        foreach (Twirl t in FindObjectsOfType(typeof(Twirl)))
+        {
+            if (!li.isbltwirl || li.bltwirl[t.id] != 1)
+            {
+                Destroy(t.gameObject);
+            }
+        }
+        for (int i = 0; i < tables.Length; i++)
+        {
+            if (BAvail[i] == 1 && !(li.isbltwirl && li.bltwirl[i] == 1))
+            {
+                TableBy table = (TableBy)tables[i].GetComponent(typeof(TableBy));
+                table.StartCoroutine_Auto(table.Appear());
+            }
+        }
         gui.StartCoroutine_Auto(gui.AppearWnd(0));
     }
 
@@ -208,6 +224,10 @@ public class LevelStatus : MonoBehaviour
         MonoBehaviour bld = id == 4 ? (MonoBehaviour)mixer : id == 5 ? (MonoBehaviour)cook : id == 6 ? (MonoBehaviour)shop1 : id == 7 ? (MonoBehaviour)scene : evo;
         isBld[id] = true;
         bld.gameObject.SetActiveRecursively(true);
+        if (id == 4)
+        {
+            mixer.StartCoroutine_Auto(mixer.Deploy());
+        }
         Transform smoke = bld.transform.Find("Particle Building Smoke");
         smoke.particleEmitter.emit = true;
         yield return new WaitForSeconds(2f);
@@ -273,7 +293,34 @@ public class LevelStatus : MonoBehaviour
         {
             return 1;
         }
+        int oid = ((ObjectStatus)go.GetComponent(typeof(ObjectStatus))).ObjectID;
+        if (Over(go, mixer))
+        {
+            return 9;
+        }
+        if (Over(go, cook))
+        {
+            return 8;
+        }
+        if (Over(go, evo))
+        {
+            return 10;
+        }
+        if (Over(go, trashcan))
+        {
+            return oid < 30 ? 6 : 12;
+        }
+        if (oid < 30 && go.transform.position.x >= -80 && go.transform.position.x <= 100 && Mathf.Abs(go.transform.position.z) <= 100)
+        {
+            return 5;
+        }
         return 0;
+    }
+
+    // Over a building's ground (its scale, as HintPoupup reads it).
+    public virtual bool Over(GameObject go, Component b)
+    {
+        return b && b.gameObject.active && Mathf.Abs(go.transform.position.x - b.transform.position.x) < b.transform.localScale.x * 0.5f && Mathf.Abs(go.transform.position.z - b.transform.position.z) < b.transform.localScale.z * 0.5f;
     }
 
     public virtual int ObjectMouseUp(GameObject go)
@@ -307,6 +354,41 @@ public class LevelStatus : MonoBehaviour
             StrArr.Add(new Array(new object[]{os.ObjectID, 1}));
             StorageUP(os.ObjectID, StrArr.length - 1, false);
             return 0;
+        }
+        int zone = ObjectMouseOver(go);
+        if (zone == 9 && os.ObjectID >= 30 && os.ObjectID <= 61 && !mixer.isMixing && (!mixer.slot1 || !mixer.slot2))
+        {
+            if (!mixer.slot1)
+            {
+                mixer.slot1 = go.transform;
+                os.isMix1 = true;
+            }
+            else
+            {
+                mixer.slot2 = go.transform;
+                os.isMix2 = true;
+            }
+            go.transform.position = mixer.transform.position + new Vector3(os.isMix1 ? -12 : 12, 30, 20);
+            return 2;
+        }
+        if (zone == 8 && os.ObjectID >= 30 && os.ObjectID <= 36 && !cook.isOccupied)
+        {
+            ResCount[os.ObjectID]--;
+            Destroy(go);
+            cook.StartCoroutine_Auto(cook.Make(os.ObjectID));
+            return 3;
+        }
+        if (zone == 10 && os.ObjectID >= 1 && os.ObjectID <= 4 && !evo.isOccupied)
+        {
+            ResCount[os.ObjectID]--;
+            Destroy(go);
+            evo.StartCoroutine_Auto(evo.Make(os.ObjectID));
+            return 9;
+        }
+        if (zone == 6 || zone == 12)
+        {
+            ResCount[os.ObjectID]--;
+            return zone == 6 ? 4 : 5;
         }
         return 1;
     }
@@ -441,6 +523,7 @@ public class LevelStatus : MonoBehaviour
             terraplant.CloudsPlace();
             terraplant.StartCoroutine_Auto(terraplant.EndGrowth());
             terraplant.StartCoroutine_Auto(terraplant.WaterPond());
+            ((ChangeBk)FindObjectOfType(typeof(ChangeBk))).StartCoroutine("BlendBk");
         }
         UpdateGoals();
     }
