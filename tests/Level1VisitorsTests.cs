@@ -141,9 +141,10 @@ public class Level1VisitorsTests
         game.Do($"drag Item31(Clone) {At(-94, 218)}", $"click {At(0, 0)}", "wait 2");
         Assert.False(pirate.isDead);
         Assert.True(GameObject.Find("Pirate hit(Clone)"));
-        game.Do("click \"Bomb balloon\"", "wait 2", "click Coin(Clone)", "click \"Rain balloon\"", "wait 3.5");
-        Assert.Equal((1, 760), (Level.ResCount[25], Level.credits));
+        game.Do("click \"Bomb balloon\"", "wait 2", "click \"Rain balloon\"", "wait 3.5");
         Assert.Equal(8, GameObject.FindGameObjectsWithTag("Grass").Count(g => g.name == "Grass(Clone)"));
+        game.Do("click Coin(Clone)");
+        Assert.Equal((1, 760), (Level.ResCount[25], Level.credits));
     }
 
     [Fact]

@@ -22,6 +22,7 @@ public class LevelStatus : MonoBehaviour
     public ResourceRes res;
     public CreatureRes cres;
     public TerraPlant terraplant;
+    public Transform trashcan;
 
     public GameObject[] CreatPrefab;
     public GameObject[] EggsPrefab;
@@ -189,6 +190,21 @@ public class LevelStatus : MonoBehaviour
                 StorageUP(li.StorageId[i], i, false);
             }
         }
+        foreach (Twirl t in FindObjectsOfType(typeof(Twirl)))
+        {
+            if (!li.isbltwirl || li.bltwirl[t.id] != 1)
+            {
+                Destroy(t.gameObject);
+            }
+        }
+        for (int i = 0; i < tables.Length; i++)
+        {
+            if (BAvail[i] == 1 && !(li.isbltwirl && li.bltwirl[i] == 1))
+            {
+                TableBy table = (TableBy)tables[i].GetComponent(typeof(TableBy));
+                table.StartCoroutine_Auto(table.Appear());
+            }
+        }
         gui.StartCoroutine_Auto(gui.AppearWnd(0));
     }
 
@@ -277,6 +293,10 @@ public class LevelStatus : MonoBehaviour
         MonoBehaviour bld = id == 4 ? (MonoBehaviour)mixer : id == 5 ? (MonoBehaviour)cook : id == 6 ? (MonoBehaviour)shop1 : id == 7 ? (MonoBehaviour)scene : evo;
         isBld[id] = true;
         bld.gameObject.SetActiveRecursively(true);
+        if (id == 4)
+        {
+            mixer.StartCoroutine_Auto(mixer.Deploy());
+        }
         Transform smoke = bld.transform.Find("Particle Building Smoke");
         smoke.particleEmitter.emit = true;
         yield return new WaitForSeconds(2f);
@@ -342,23 +362,50 @@ public class LevelStatus : MonoBehaviour
         {
             return 1;
         }
-        if (isBld[9] && customer.isLanded && Mathf.Abs(go.transform.position.x - customer.transform.position.x) < customer.transform.localScale.x * 0.5f && Mathf.Abs(go.transform.position.z - customer.transform.position.z) < customer.transform.localScale.z * 0.5f)
+        int oid = ((ObjectStatus)go.GetComponent(typeof(ObjectStatus))).ObjectID;
+        if (isBld[9] && customer.isLanded && Over(go, customer))
         {
             return 2;
         }
-        if (isBld[6] && Mathf.Abs(go.transform.position.x - shop1.transform.position.x) < shop1.transform.localScale.x * 0.5f && Mathf.Abs(go.transform.position.z - shop1.transform.position.z) < shop1.transform.localScale.z * 0.5f)
+        if (isBld[6] && Over(go, shop1))
         {
             return 11;
         }
-        if (isBld[7] && Mathf.Abs(go.transform.position.x - scene.transform.position.x) < scene.transform.localScale.x * 0.5f && Mathf.Abs(go.transform.position.z - scene.transform.position.z) < scene.transform.localScale.z * 0.5f)
+        if (isBld[7] && Over(go, scene))
         {
             return 5;
         }
-        if (Mathf.Abs(go.transform.position.x - catapult.transform.position.x) < catapult.transform.localScale.x * 0.5f && Mathf.Abs(go.transform.position.z - catapult.transform.position.z) < catapult.transform.localScale.z * 0.5f)
+        if (Over(go, catapult))
         {
             return 3;
         }
+        if (Over(go, mixer))
+        {
+            return 9;
+        }
+        if (Over(go, cook))
+        {
+            return 8;
+        }
+        if (Over(go, evo))
+        {
+            return 10;
+        }
+        if (Over(go, trashcan))
+        {
+            return oid < 30 ? 6 : 12;
+        }
+        if (oid < 30 && go.transform.position.x >= -80 && go.transform.position.x <= 100 && Mathf.Abs(go.transform.position.z) <= 100)
+        {
+            return 5;
+        }
         return 0;
+    }
+
+    // Over a building's ground (its scale, as HintPoupup reads it).
+    public virtual bool Over(GameObject go, Component b)
+    {
+        return b && b.gameObject.active && Mathf.Abs(go.transform.position.x - b.transform.position.x) < b.transform.localScale.x * 0.5f && Mathf.Abs(go.transform.position.z - b.transform.position.z) < b.transform.localScale.z * 0.5f;
     }
 
     public virtual int ObjectMouseUp(GameObject go)
@@ -366,7 +413,8 @@ public class LevelStatus : MonoBehaviour
         ObjectStatus os = (ObjectStatus)go.GetComponent(typeof(ObjectStatus));
         os.isPicked = false;
         os.MouseUpPoint = go.transform.position;
-        if (ObjectMouseOver(go) == 1 && (os.ObjectID >= 30 && os.ObjectID <= 59 || os.ObjectID >= 79))
+        int zone = ObjectMouseOver(go);
+        if (zone == 1 && (os.ObjectID >= 30 && os.ObjectID <= 59 || os.ObjectID >= 79))
         {
             for (int i = 0; i < StrArr.length; i++)
             {
@@ -394,13 +442,13 @@ public class LevelStatus : MonoBehaviour
             return 0;
         }
         // The landed trading ship buys what is dropped on it at its sale price (Resource/AI5 case 4).
-        if (ObjectMouseOver(go) == 2)
+        if (zone == 2)
         {
             ResCount[os.ObjectID]--;
             return 4;
         }
         // The shop holds up to three goods for the merchants; a waiting merchant looks at them at once.
-        if (ObjectMouseOver(go) == 11 && !(shop1.slot && shop1.slot2 && shop1.slot3))
+        if (zone == 11 && !(shop1.slot && shop1.slot2 && shop1.slot3))
         {
             Vector3 p = shop1.transform.position + new Vector3(0, 5, -20);
             if (!shop1.slot)
@@ -430,7 +478,7 @@ public class LevelStatus : MonoBehaviour
             return 2;
         }
         // A creature on the free stage sings (AI5 case 0 leaves it to the song).
-        if (ObjectMouseOver(go) == 5 && os.ObjectID <= 29 && !scene.isOccupied)
+        if (zone == 5 && Over(go, scene) && os.ObjectID <= 29 && !scene.isOccupied)
         {
             scene.Singer = go.transform;
             go.transform.position = scene.transform.position + new Vector3(0, 5, 0);
@@ -438,7 +486,7 @@ public class LevelStatus : MonoBehaviour
             return 0;
         }
         // Anything dropped on the empty catapult loads it: it takes aim until Fire1 shoots or Fire2 gives the load back.
-        if (ObjectMouseOver(go) == 3 && !catapult.isLoaded && !isCtpld)
+        if (zone == 3 && !catapult.isLoaded && !isCtpld)
         {
             ResCount[os.ObjectID]--;
             go.transform.position = new Vector3(-93.8f, catapult.shothight, 217.6f);
@@ -449,6 +497,40 @@ public class LevelStatus : MonoBehaviour
             gui.cursortx = gui.cursor5tx;
             cursor.StartCoroutine("RotateAim");
             return 3;
+        }
+        if (zone == 9 && os.ObjectID >= 30 && os.ObjectID <= 61 && !mixer.isMixing && (!mixer.slot1 || !mixer.slot2))
+        {
+            if (!mixer.slot1)
+            {
+                mixer.slot1 = go.transform;
+                os.isMix1 = true;
+            }
+            else
+            {
+                mixer.slot2 = go.transform;
+                os.isMix2 = true;
+            }
+            go.transform.position = mixer.transform.position + new Vector3(os.isMix1 ? -12 : 12, 30, 20);
+            return 2;
+        }
+        if (zone == 8 && os.ObjectID >= 30 && os.ObjectID <= 36 && !cook.isOccupied)
+        {
+            ResCount[os.ObjectID]--;
+            Destroy(go);
+            cook.StartCoroutine_Auto(cook.Make(os.ObjectID));
+            return 3;
+        }
+        if (zone == 10 && os.ObjectID >= 1 && os.ObjectID <= 4 && !evo.isOccupied)
+        {
+            ResCount[os.ObjectID]--;
+            Destroy(go);
+            evo.StartCoroutine_Auto(evo.Make(os.ObjectID));
+            return 9;
+        }
+        if (zone == 6 || zone == 12)
+        {
+            ResCount[os.ObjectID]--;
+            return zone == 6 ? 4 : 5;
         }
         return 1;
     }
@@ -583,6 +665,7 @@ public class LevelStatus : MonoBehaviour
             terraplant.CloudsPlace();
             terraplant.StartCoroutine_Auto(terraplant.EndGrowth());
             terraplant.StartCoroutine_Auto(terraplant.WaterPond());
+            ((ChangeBk)FindObjectOfType(typeof(ChangeBk))).StartCoroutine("BlendBk");
         }
         UpdateGoals();
     }
