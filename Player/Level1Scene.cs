@@ -48,8 +48,8 @@ public static partial class Scenes
         gui.CreatBt = new GUIStyle();
         gui.CreatTxt = new GUIStyle();
         gui.VoidBt = new GUIStyle();
-        gui.ClsBtStl = new GUIStyle();
-        gui.NextBtStl = new GUIStyle();
+        gui.ClsBtStl = new GUIStyle { normal = new GUIStyleState { background = Tx("Close") } };
+        gui.NextBtStl = new GUIStyle { normal = new GUIStyleState { background = Tx("Next") } };
         gui.shdtxtStyle = new GUIStyle();
         gui.TlkHLips = Txs("lips", 17);
         gui.textshdclrs = new[] { Color.white, new Color(0, 0, 0) };

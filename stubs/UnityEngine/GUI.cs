@@ -42,7 +42,7 @@ namespace UnityEngine
         internal MonoBehaviour owner;
         internal int seq;
         public override string ToString() =>
-            $"{kind}{(text != null ? " \"" + text + "\"" : "")}{(texture != null ? " [" + texture + "]" : "")} {rect}";
+            $"{kind}{(text != null && (text != "" || texture == null) ? " \"" + text + "\"" : "")}{(texture != null ? " [" + texture + "]" : "")} {rect}";
     }
 
     public static class GUI
@@ -135,7 +135,8 @@ namespace UnityEngine
         public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) =>
             Record("texture", null, image, position);
 
-        public static bool Button(Rect position, string text) => Fires(Record("button", text, null, position));
+        // A button without text shows its style's background.
+        public static bool Button(Rect position, string text) => Fires(Record("button", text, text == "" ? skin.button.normal.background : null, position));
         public static bool Button(Rect position, Texture image) => Fires(Record("button", null, image, position));
 
         public static bool Toggle(Rect position, bool value, string text)
