@@ -64,6 +64,21 @@ public sealed class GameRun : IDisposable
         return this;
     }
 
+    // A new profile standing at Level1 level `index` (its values and the profile changed as given), played from its pin.
+    public static GameRun AtLevel(int index, Action<LevelInfo> change = null, Action<TTrdg> profile = null)
+    {
+        var game = new GameRun().ToStartScreen();
+        change?.Invoke(Find<LevelsInfo>().levels[index]);
+        return game.ToMap(a => { a.lastlevel = (byte)index; a.Acc1.LevelAv[index] = 1; profile?.Invoke(a); }).ToLevel(index, "Level1");
+    }
+
+    // The screen point (pixels from the top left, as `click` and `drag` take it) of the world point (x, z).
+    public static string At(float x, float z)
+    {
+        Vector3 p = Camera.main.WorldToScreenPoint(new Vector3(x, 0, z));
+        return $"{p.x:0} {Screen.height - p.y:0}";
+    }
+
     public static T Find<T>() where T : UnityEngine.Object => (T)UnityEngine.Object.FindObjectOfType(typeof(T));
 
     public void Dispose()

@@ -11,13 +11,7 @@ public class Level1Tests
 {
     const string StartButton = "click 512 628", ResultOk = "click 512 550", BuyFirst = "click 976 50";
 
-    // A new profile standing at level `index` (with its values changed as given), played from its pin on the map.
-    static GameRun ToLevel(int index, Action<LevelInfo> change = null)
-    {
-        var game = new GameRun().ToStartScreen();
-        change?.Invoke(GameRun.Find<LevelsInfo>().levels[index]);
-        return game.ToMap(a => { a.lastlevel = (byte)index; a.Acc1.LevelAv[index] = 1; }).ToLevel(index, "Level1");
-    }
+    static GameRun ToLevel(int index, Action<LevelInfo> change = null) => GameRun.AtLevel(index, change);
 
     static LevelStatus Level => GameRun.Find<LevelStatus>();
 

@@ -11,22 +11,11 @@ public class Level1VisitorsTests
 {
     const string StartButton = "click 512 628";
 
-    // A new profile standing at level `index` (its values and the profile changed as given), played from its pin.
-    static GameRun ToLevel(int index, Action<LevelInfo> change = null, Action<TTrdg> profile = null)
-    {
-        var game = new GameRun().ToStartScreen();
-        change?.Invoke(GameRun.Find<LevelsInfo>().levels[index]);
-        return game.ToMap(a => { a.lastlevel = (byte)index; a.Acc1.LevelAv[index] = 1; profile?.Invoke(a); }).ToLevel(index, "Level1");
-    }
+    static GameRun ToLevel(int index, Action<LevelInfo> change = null, Action<TTrdg> profile = null) => GameRun.AtLevel(index, change, profile);
 
     static LevelStatus Level => GameRun.Find<LevelStatus>();
 
-    // Where a world point (x, z) is in the GUI's pixels, for drags and clicks.
-    static string At(float x, float z)
-    {
-        Vector3 p = Camera.main.WorldToScreenPoint(new Vector3(x, 0, z));
-        return $"{p.x:0} {Screen.height - p.y:0}";
-    }
+    static string At(float x, float z) => GameRun.At(x, z);
 
     static string[] Numbers(GameRun game) =>
         game.Do("screen").Select(l => Regex.Match(l, "^number \"(.*)\"")).Where(m => m.Success).Select(m => m.Groups[1].Value).ToArray();

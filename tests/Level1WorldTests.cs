@@ -12,15 +12,14 @@ public class Level1WorldTests
     // A new profile standing at level `index`, played from its pin on the map, past the briefing.
     static GameRun ToLevel(int index)
     {
-        var game = new GameRun().ToMap(a => { a.lastlevel = (byte)index; a.Acc1.LevelAv[index] = 1; }).ToLevel(index, "Level1");
+        var game = GameRun.AtLevel(index);
         game.Do(StartButton, "wait 1");
         return game;
     }
 
     static LevelStatus Level => GameRun.Find<LevelStatus>();
 
-    // The screen point (1024x768, the camera 460 units high) of the world point (x, z), as `drag NAME X Y` takes it.
-    static string At(float x, float z) => $"{(int)(512 + x * 768 / 460)} {(int)(384 - z * 768 / 460)}";
+    static string At(float x, float z) => GameRun.At(x, z);
 
     static string[] Stored => Level.StrArr.Cast<UnityScript.Lang.Array>().Select(e => e[0] + "x" + e[1]).ToArray();
 

@@ -11,7 +11,7 @@ public class TutorialTests
     // A new profile standing at level `index`, played from its pin on the map; the briefing's Start pressed.
     static GameRun Play(int index)
     {
-        var game = new GameRun().ToMap(a => { a.lastlevel = (byte)index; a.Acc1.LevelAv[index] = 1; }).ToLevel(index, "Level1");
+        var game = GameRun.AtLevel(index);
         game.Do("click 512 628", "wait 3");
         return game;
     }
