@@ -24,6 +24,17 @@ public class BootTests
     }
 
     [Fact]
+    public void TheKeyboardHookSwallowsAltEnterToToggleFullscreenAndMutesOnAltTab()
+    {
+        using var game = new GameRun().ToStartScreen();
+        Assert.Contains("StartScreen 800x600 window", game.Do("key Alt+Return", "wait 0.1", "screen"));
+        Assert.False(GameRun.Find<TTrdg>().tglfullscr);
+        Assert.Contains("StartScreen 1024x768 fullscreen", game.Do("key Alt+Return", "wait 0.1", "screen"));
+        game.Do("key Alt+Tab");
+        Assert.Equal(0, AudioListener.volume);
+    }
+
+    [Fact]
     public void SplashPicturesAreDecodedAndSetTheBackground()
     {
         using var game = new GameRun();
