@@ -616,6 +616,7 @@ public partial class LevelMessages : MonoBehaviour
 		Elems[1] = 20;
 		level.StrArr.Add(Elems);
 		level.StorageUP(RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(level.StrArr[0], string.Empty, new object[] { 0 })), 0, false);
+		level.ResCount[31] += 20;
 		level.tempstr = messages3[1];
 		level.gui.StartCoroutine("Talking");
 		Vector3 angles = HintArrows[0].eulerAngles;
