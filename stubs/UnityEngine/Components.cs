@@ -87,11 +87,10 @@ namespace UnityEngine
         public AudioClip clip { get; set; }
         public bool loop { get; set; }
         public float volume { get; set; } = 1;
-        public AudioClip lastOneShot { get; private set; }
         public bool isPlaying => playing && clip && (loop || Engine.realTime - startedAt < clip.length);
         public void Play() { playing = true; startedAt = Engine.realTime; }
         public void Stop() { playing = false; }
-        public void PlayOneShot(AudioClip clip) { lastOneShot = clip; }
+        public void PlayOneShot(AudioClip clip) { }
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position) => PlayClipAtPoint(clip, position, 1);
         public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
     }
