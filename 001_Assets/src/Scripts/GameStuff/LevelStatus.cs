@@ -330,7 +330,7 @@ public class LevelStatus : MonoBehaviour
             BuildingSelect over = null;
             foreach (BuildingSelect b in FindObjectsOfType(typeof(BuildingSelect)))
             {
-                if (Mathf.Abs(b.transform.position.x - p.x) < b.transform.localScale.x * 0.5f && Mathf.Abs(b.transform.position.z - p.z) < b.transform.localScale.z * 0.5f)
+                if (Over(p, b))
                 {
                     over = b;
                 }
@@ -357,55 +357,55 @@ public class LevelStatus : MonoBehaviour
 
     public virtual int ObjectMouseOver(GameObject go)
     {
-        Transform storage = convair.transform.Find("Storage");
-        if (Mathf.Abs(go.transform.position.x - storage.position.x) < storage.localScale.x * 0.5f && Mathf.Abs(go.transform.position.z - storage.position.z) < storage.localScale.z * 0.5f)
+        Vector3 p = go.transform.position;
+        if (Over(p, convair.transform.Find("Storage")))
         {
             return 1;
         }
         int oid = ((ObjectStatus)go.GetComponent(typeof(ObjectStatus))).ObjectID;
-        if (isBld[9] && customer.isLanded && Over(go, customer))
+        if (isBld[9] && customer.isLanded && Over(p, customer))
         {
             return 2;
         }
-        if (isBld[6] && Over(go, shop1))
+        if (isBld[6] && Over(p, shop1))
         {
             return 11;
         }
-        if (isBld[7] && Over(go, scene))
+        if (isBld[7] && Over(p, scene))
         {
             return 5;
         }
-        if (Over(go, catapult))
+        if (Over(p, catapult))
         {
             return 3;
         }
-        if (Over(go, mixer))
+        if (Over(p, mixer))
         {
             return 9;
         }
-        if (Over(go, cook))
+        if (Over(p, cook))
         {
             return 8;
         }
-        if (Over(go, evo))
+        if (Over(p, evo))
         {
             return 10;
         }
-        if (Over(go, trashcan))
+        if (Over(p, trashcan))
         {
             return oid < 30 ? 6 : 12;
         }
-        if (oid < 30 && go.transform.position.x >= -80 && go.transform.position.x <= 100 && Mathf.Abs(go.transform.position.z) <= 100)
+        if (oid < 30 && p.x >= -80 && p.x <= 100 && Mathf.Abs(p.z) <= 100)
         {
             return 5;
         }
         return 0;
     }
 
-    // Over a building's ground (its scale, as HintPoupup reads it).
-    public virtual bool Over(GameObject go, Component b)
+    // A point over a building's ground (its scale).
+    public virtual bool Over(Vector3 p, Component b)
     {
-        return b && b.gameObject.active && Mathf.Abs(go.transform.position.x - b.transform.position.x) < b.transform.localScale.x * 0.5f && Mathf.Abs(go.transform.position.z - b.transform.position.z) < b.transform.localScale.z * 0.5f;
+        return b && b.gameObject.active && Mathf.Abs(p.x - b.transform.position.x) < b.transform.localScale.x * 0.5f && Mathf.Abs(p.z - b.transform.position.z) < b.transform.localScale.z * 0.5f;
     }
 
     public virtual int ObjectMouseUp(GameObject go)
@@ -478,7 +478,7 @@ public class LevelStatus : MonoBehaviour
             return 2;
         }
         // A creature on the free stage sings (AI5 case 0 leaves it to the song).
-        if (zone == 5 && Over(go, scene) && os.ObjectID <= 29 && !scene.isOccupied)
+        if (zone == 5 && Over(go.transform.position, scene) && os.ObjectID <= 29 && !scene.isOccupied)
         {
             scene.Singer = go.transform;
             go.transform.position = scene.transform.position + new Vector3(0, 5, 0);
