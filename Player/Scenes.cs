@@ -64,7 +64,7 @@ public static partial class Scenes
         "New", "OK", "Delete", "No", "Back", "Play", "Buy", "Cancel", "Close", "Sell", "ToStart", "Next", "Fullscreen",
         "ToMap", "Options", "Restart", "Help", "Profiles", "Exit", "makedTx19", "Goals", "Recipes", "Result",
         "NotEnoughMoney", "TerraformingDone", "StorageFull", "makedTx26", "ToStartQuestion", "RestartQuestion",
-        "AreYouSure", "MusicVolume", "SoundVolume", "BestTime", "Credits", "Time", "Bonus", "Menu", "makedTx37", "Cursor"
+        "AreYouSure", "MusicVolume", "SoundVolume", "BestTime", "Credits", "Time", "Bonus", "Menu", "Resolution", "Cursor"
     };
 
     static void LogoScreenScene()

@@ -87,6 +87,10 @@ public class StartScreenTests
         game.Do("click Options", "wait 0.5");
         Click(game, "slider \"0.35\"", 0.8f);  // sound
         Assert.InRange(GameRun.Find<StartScreen>().audio.volume, 0.79f, 0.81f);
+        Click(game, "button [Resolution]");
+        Click(game, "button \"800x600\"");
+        Assert.StartsWith("StartScreen 800x600 fullscreen", game.Do("screen")[0]);
+        Assert.Equal(800, GameRun.Find<TTrdg>().curres.width);
         Click(game, "toggle [x] \"\"");  // fullscreen
         Assert.StartsWith("StartScreen 800x600 window", game.Do("screen")[0]);
         Click(game, "button [Back]");

@@ -145,6 +145,13 @@ public class SharedWindows : MonoBehaviour
             account.tglfullscr = GUI.Toggle(new Rect(63f, 195f, 200f, 30f), account.tglfullscr, string.Empty);
             GUI.DrawTexture(new Rect(83f, 230f, 200f, 30f), account.makedTx[38], ScaleMode.StretchToFill, true, 0f);
             account.tglcursor = GUI.Toggle(new Rect(63f, 230f, 200f, 30f), account.tglcursor, string.Empty);
+            if (GUI.Button(new Rect(63f, 265f, 200f, 80f), string.Empty))
+            {
+                audio.PlayOneShot(ClkSnd);
+                stwnd = false;
+                reswnd = true;
+            }
+            GUI.DrawTexture(new Rect(63f, 265f, 200f, 80f), account.makedTx[37], ScaleMode.StretchToFill, true, 0f);
             if (account.tglfullscr != lastfs)
             {
                 if (account.tglfullscr)
