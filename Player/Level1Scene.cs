@@ -191,6 +191,9 @@ public static partial class Scenes
         level.PSPckSelect = Effect("Sparkle");
         level.water = Effect("Water");
         level.PiratHitParticle = new[] { Effect("Pirate hit").gameObject, Effect("Balloon hit").gameObject };
+        level.AwdWnd = AwardWindow();
+        level.AwdWnd.position = new Vector3(0, 150, 0);  // under the camera, as the map shows it
+        level.AwdWnd.localScale = new Vector3(-150, 1, -75);
         GameObject flea = Shown("Flea");
         flea.Add<AudioSource>();
         var fleaAI = flea.Add<FleaAI>();

@@ -157,19 +157,6 @@ public static partial class Scenes
             return avatar;
         }).ToArray();
 
-        // The award window, spawned for each award earned.
-        GameObject wnd = Shown("Award window");
-        wnd.Add<AudioSource>();
-        var award = wnd.Add<AwdWndMg>();
-        award.ico = wnd.Child("Award icon").transform;
-        award.txt = Text("Award text").transform;
-        award.txt.parent = wnd.transform;
-        award.btpos = wnd.Child("Award button point", false).transform;
-        award.btpos.localPosition = new Vector3(0, 0, 0.4f);
-        award.txs = Txs("award", 12);
-        award.txbtOk = Tx("OK");
-        award.BrefingSkin = Skin("briefing");
-        award.AppSnd = Snd("award");
-        map.AwdWnd = Prefab(wnd).transform;
+        map.AwdWnd = AwardWindow();
     }
 }

@@ -44,6 +44,24 @@ public static partial class Scenes
         return g;
     }
     static GameObject Prefab(GameObject g) => Engine.Prefab(g);
+
+    // The award window (AwdWndMg), spawned for each award earned: on the map and in a level.
+    static Transform AwardWindow()
+    {
+        GameObject wnd = Shown("Award window");
+        wnd.Add<AudioSource>();
+        var award = wnd.Add<AwdWndMg>();
+        award.ico = wnd.Child("Award icon").transform;
+        award.txt = Text("Award text").transform;
+        award.txt.parent = wnd.transform;
+        award.btpos = wnd.Child("Award button point", false).transform;
+        award.btpos.localPosition = new Vector3(0, 0, 0.4f);
+        award.txs = Txs("award", 12);
+        award.txbtOk = Tx("OK");
+        award.BrefingSkin = Skin("briefing");
+        award.AppSnd = Snd("award");
+        return Prefab(wnd).transform;
+    }
     static Texture2D Tx(string name, int width = 4, int height = 4) => new Texture2D(width, height) { name = name };
     static Texture2D[] Txs(string name, int count) => Enumerable.Range(0, count).Select(i => Tx(name + i)).ToArray();
     static AudioClip Snd(string name, float length = 0.2f) => new AudioClip { name = name, length = length };

@@ -1,6 +1,7 @@
 // J25, J27-J31: the Level1 world, played in levels whose values offer it: creatures, terraforming, beds and water,
 // the mixer, the cook, the egg machine and the bank, the buildings for sale.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -105,6 +106,33 @@ public class Level1WorldTests
         game.Do("click 512 596", "wait 1", $"drag Item42(Clone) {At(-15, -175)}", $"drag Item45(Clone) {At(-15, -175)}", "click BlenderButton", "wait 6");
         Assert.Equal((1, 1), (Level.ResCount[85], Level.account.mixes));
         Assert.True(Level.gui.isresult);
+        Assert.Empty(Engine.errors);
+    }
+
+    // The counters' awards: the tenth mix shows award 1 until its OK; each counter gives its own award once, none
+    // gives the map's award 2; the profile saved at the level's end holds them and the rewards ring shows them open.
+    [Fact]
+    public void J29_TheTenthMixShowsItsAward_EachCounterGivesItsOwnOnce_TheRingShowsThemOpen()
+    {
+        using var game = GameRun.AtLevel(7, profile: a => a.mixes = 9);
+        game.Do(StartButton, "wait 2", "click 86 404", "wait 1", $"drag Item42(Clone) {At(-15, -175)}", $"drag Item45(Clone) {At(-15, -175)}", "click BlenderButton", "wait 6");
+        Assert.Contains("text \"Award text 2\" (Award text)", game.Do("screen"));
+        StartScreenTests.Click(game, "button [OK]");
+        game.Do("wait 2");
+        Assert.Null(GameObject.Find("Award window(Clone)"));
+        TTrdg account = Level.account;
+        (account.customers, account.pirates, account.songs, account.evalcret, account.fruits) = (10, 10, 10, 10, 10);
+        Level.UpdateAwards();
+        Transform shown = Level.TmpAward;
+        Level.UpdateAwards();
+        Assert.Equal(shown, Level.TmpAward);
+        Assert.Single(game.Do("wait 2", "screen"), l => l.EndsWith("(Award text)"));
+        game.Do("click 521 552", "wait 3");  // the result's OK: to the map
+        account.LoadAccount("Tester", 0);
+        Assert.Equal(new[] { 0, 1, 7, 8, 9, 10 }, Enumerable.Range(0, 12).Where(i => account.Acc1.RewardAv[i]));
+        List<string> ring = game.Do("click 80 738", "wait 1", "click Rewards", "wait 6", "screen");
+        Assert.Contains(ring, l => l.StartsWith("object Award(Clone)#2 [award1]"));
+        Assert.Contains(ring, l => l.StartsWith("object Award(Clone)#3 [award silhouette2]"));
         Assert.Empty(Engine.errors);
     }
 

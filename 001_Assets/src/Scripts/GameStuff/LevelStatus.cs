@@ -49,6 +49,7 @@ public class LevelStatus : MonoBehaviour
     public GUIText HintTableText;
     public string[] HintTabletxt;
     public Vector2[] HintTablePositions;
+    public Transform AwdWnd;
     public Transform TmpAward;
     public GUIText[] StrTxt;
     public GUIText StrUnder;
@@ -599,18 +600,30 @@ public class LevelStatus : MonoBehaviour
         }
     }
 
-    // The counters' awards (the map gives those for levels): each counter's award at ten.
+    // The counters' awards (the map gives those for levels): each counter's award at ten, shown as the map shows its own.
     public virtual void UpdateAwards()
     {
         int[] counts = { account.customers, account.mixes, account.pirates, account.songs, account.evalcret, account.fruits };
-        int[] ids = { 0, 1, 2, 7, 8, 9 };
+        int[] ids = { 0, 1, 7, 8, 9, 10 };
         for (int i = 0; i < ids.Length; i++)
         {
-            if (counts[i] >= 10)
+            if (counts[i] >= 10 && !account.Acc1.RewardAv[ids[i]])
             {
                 account.Acc1.RewardAv[ids[i]] = true;
+                ShowAward((byte)ids[i]);
             }
         }
+    }
+
+    public virtual void ShowAward(byte ida)
+    {
+        AwdWndMg.txts = account.LL.Awdtxt;
+        AwdWnd.GetComponent<AwdWndMg>().id = ida;
+        if (TmpAward)
+        {
+            TmpAward.GetComponent<AwdWndMg>().StartCoroutine(TmpAward.GetComponent<AwdWndMg>().Kill());
+        }
+        TmpAward = (Transform)Instantiate(AwdWnd, AwdWnd.position, AwdWnd.rotation);
     }
 
     public virtual void UpdateGoals()
