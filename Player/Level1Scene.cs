@@ -365,6 +365,7 @@ public static partial class Scenes
         customer.BParticles = new[] { ship.Child("Coins").Add<ParticleEmitter>(), ship.Child("Coin stars").Add<ParticleEmitter>() };
         customer.CutomerSkin = Skin("cargo");
         customer.styles = new[] { new GUIStyle(), new GUIStyle() };
+        customer.isLanded = false;  // Start or FlyDown lands it
         ship.renderer.enabled = false;
         ship.transform.localScale = new Vector3(60, 1, 60);
 

@@ -25,8 +25,10 @@ public class Level1VisitorsTests
     [Fact]
     public void J32_TheLandedShipTakesStockIntoItsCargoAndPaysOnItsReturn()
     {
-        using var game = ToLevel(2, l => { l.customerint = 1; Storage(l, 31, 3); });
-        game.Do(StartButton, "wait 3");
+        using var game = ToLevel(2, l => { l.customerint = 2; Storage(l, 31, 3); });
+        game.Do(StartButton, "wait 1", "click Customer", "wait 0.1");
+        Assert.False(GameRun.Find<Customer>().ismenu);  // not flown in yet: the ship answers nothing
+        game.Do("wait 3");
         Assert.True(Level.customer.isLanded);
         game.Do("click Customer", "wait 1.5", "click 336 221", "wait 0.1");
         Assert.Equal(0, Time.timeScale);
@@ -37,6 +39,14 @@ public class Level1VisitorsTests
         Assert.Equal(239, Level.credits);
         Assert.True(Level.customer.isLanded);
         Assert.Empty(Engine.errors);
+    }
+
+    [Fact]
+    public void J32_AShipThatStandsFromTheStartAnswersAtOnce()
+    {
+        using var game = ToLevel(2, l => l.iscustomerstd = true);
+        game.Do(StartButton, "wait 1", "click Customer", "wait 0.1");
+        Assert.True(Level.customer.ismenu);
     }
 
     [Fact]
