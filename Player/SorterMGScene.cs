@@ -67,7 +67,7 @@ public static partial class Scenes
         foreach (Transform t in sign.tr) t.renderer.enabled = false;
 
         Obj("Cursor").Add<SorterMgCursor>().gui = level;
-        GameObject music = Obj("Music");
+        GameObject music = Obj("Music", 0, 0, "Res");  // the music: SharedWindows gives it the music volume
         music.Add<AudioSource>();
         var loop = music.Add<SorterMgMusic>();
         loop.level = level;

@@ -83,6 +83,20 @@ public class SorterTests
     }
 
     [Fact]
+    public void TheMusicPlaysAtTheMusicVolumeThatOptionsSet()
+    {
+        using var game = ToSorter();
+        var account = GameRun.Find<TTrdg>();
+        AudioSource music = GameRun.Find<SorterMgMusic>().audio;
+        Click(game, "Next");
+        game.Do("wait 1", "key Escape", "wait 0.5", "click 511 448", "wait 0.5");  // the menu's Options
+        StartScreenTests.Click(game, "slider \"0.35\"", 0.8f);  // sound
+        Assert.Equal(account.mskvol, music.volume);
+        StartScreenTests.Click(game, "slider \"0.40\"", 0.2f);  // music
+        Assert.Equal((account.mskvol, true), (music.volume, music.volume < 0.3f));
+    }
+
+    [Fact]
     public void AnItemOnAConveyorThatDoesNotWantItOrOffTheConveyorsIsLostUncounted()
     {
         using var game = ToSorter();
