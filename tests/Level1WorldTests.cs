@@ -56,7 +56,9 @@ public class Level1WorldTests
         using var game = ToLevel(6);
         game.Do("wait 2", "click Bank", "wait 5");
         Assert.Equal(350, Level.credits);
-        game.Do($"drag Item61(Clone) {At(0, 0)}", "wait 2");
+        game.Do($"drag Item61(Clone) {At(0, 0)}", "wait 0.3");
+        Assert.Single(game.Do("screen"), l => l.Contains("[box break]"));  // the other monsters keep their own texture
+        game.Do("wait 1.7");
         Assert.Equal((1, 1), (Level.tforminglv1, Level.arr.length));
         for (int i = 0; i < 11; i++) game.Do($"click {At(-50 + 10 * i, 30)}", "wait 0.5");
         game.Do("wait 5");

@@ -67,9 +67,14 @@ namespace UnityEngine
     public class Renderer : Component
     {
         Material[] _materials = { new Material() };
+        bool own = true;  // the first material is this renderer's own: one assigned is shared until it is read
         public bool enabled { get; set; } = true;
-        public Material material { get => _materials[0]; set => _materials[0] = value; }
-        public Material[] materials { get => _materials; set => _materials = value; }
+        public Material material
+        {
+            get { if (!own) (_materials[0], own) = (new Material(_materials[0]), true); return _materials[0]; }
+            set => (_materials[0], own) = (value, false);
+        }
+        public Material[] materials { get => _materials; set => (_materials, own) = (value, false); }
     }
 
     public class MeshRenderer : Renderer { }

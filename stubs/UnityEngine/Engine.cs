@@ -407,7 +407,7 @@ namespace UnityEngine
                 if (named[g.name] >= 0)
                 {
                     name += "#" + ++named[g.name];
-                    if (g.renderer && g.renderer.enabled && g.renderer.material.mainTexture) seen += $" [{g.renderer.material.mainTexture.name}]";
+                    if (g.renderer && g.renderer.enabled && g.renderer.materials[0].mainTexture) seen += $" [{g.renderer.materials[0].mainTexture.name}]";
                     Vector3 p = cam ? cam.WorldToScreenPoint(g.transform.position) : default;
                     if (cam) seen += $" ({p.x:0}, {Screen.height - p.y:0})";
                 }
