@@ -16,7 +16,7 @@ public static class Player
     [DllImport("user32.dll")]
     static extern int PlayerKey(int vk, int down);
 
-    public static void Start(string firstScene = "LogoScreen")
+    public static void Start()
     {
         Engine.Reset();
         urls = errors = 0;
@@ -25,7 +25,7 @@ public static class Player
             output.Add("scene " + name);
             Scenes.Build(name);
         };
-        Engine.LoadScene(firstScene);
+        Engine.LoadScene("LogoScreen");
     }
 
     // Runs one command; returns what it printed.

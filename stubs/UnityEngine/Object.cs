@@ -65,7 +65,6 @@ namespace UnityEngine
         public string tag { get; set; } = "Untagged";
         public Transform transform { get; }
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name)
         {
             this.name = name;
@@ -104,7 +103,6 @@ namespace UnityEngine
             if (inScene && active && awake) Engine.Awake(c);
             return c;
         }
-        public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(string className) => AddComponent(Engine.TypeByName(className));
 
         public Component GetComponent(Type type) => components.FirstOrDefault(c => !c.destroyed && type.IsInstanceOfType(c));
@@ -145,7 +143,6 @@ namespace UnityEngine
         public GUIText guiText => go.GetComponent<GUIText>();
         public Component GetComponent(Type type) => go.GetComponent(type);
         public T GetComponent<T>() => go.GetComponent<T>();
-        public Component GetComponent(string type) => go.GetComponent(type);
         public T[] GetComponentsInChildren<T>()
         {
             var found = new List<T>();

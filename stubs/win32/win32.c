@@ -11,7 +11,6 @@ typedef int (*HookProc)(int nCode, int wParam, int *lParam);
 typedef int (*EnumProc)(int hwnd, int lParam);
 static HookProc hook;
 
-int GetForegroundWindow(void) { return WINDOW; }
 int ShowWindow(int hwnd, int cmd) { fprintf(stderr, "user32: ShowWindow(%#x, %d)\n", hwnd, cmd); return 1; }
 int SetWindowsHookEx(int id, HookProc proc, int module, unsigned thread) { hook = proc; return 1; }
 int UnhookWindowsHookEx(int h) { hook = 0; return 1; }
@@ -22,8 +21,6 @@ int SetCursorPos(int x, int y) { return 1; }
 int GetWindowThreadProcessId(int hwnd, int *pid) { *pid = getpid(); return getpid(); }
 int EnumWindows(EnumProc proc, int lParam) { proc(WINDOW, lParam); return 1; }
 int SetForegroundWindow(int hwnd) { fprintf(stderr, "user32: SetForegroundWindow(%#x)\n", hwnd); return 1; }
-int GetNextWindow(int hwnd, unsigned cmd) { return 0; }
-int SendMessage(int hwnd, unsigned msg, int wParam, int lParam) { return 0; }
 int ShowCursor(int show) { return show ? 0 : -1; }
 int TakeOwnership(const char *path) { return 1; }
 
