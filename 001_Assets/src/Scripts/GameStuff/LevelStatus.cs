@@ -617,7 +617,6 @@ public class LevelStatus : MonoBehaviour
 
     public virtual void ShowAward(byte ida)
     {
-        AwdWndMg.txts = account.LL.Awdtxt;
         AwdWnd.GetComponent<AwdWndMg>().id = ida;
         if (TmpAward)
         {
