@@ -109,7 +109,9 @@ public class Level1Tests
         game.Do(StartButton, "wait 1", "key Escape");
         Assert.Equal(0, Time.timeScale);
         Assert.Contains(game.Do("screen"), l => l.StartsWith("button [ToStart]"));
-        game.Do("click 512 590", "click 622 630");
+        game.Do("click 512 590", "click 872 630", "click 872 630");  // forward, forward: the third page
+        Assert.Contains(game.Do("screen"), l => l.StartsWith("texture [Help page 2]"));
+        game.Do("click 622 630");  // back
         Assert.Contains(game.Do("screen"), l => l.StartsWith("texture [Help page 1]"));
         game.Do("click 700 630", "click 512 440");
         Assert.True(GameRun.Find<SharedWindows>().stwnd);

@@ -3,6 +3,7 @@
 // music and the cursor.
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -89,6 +90,8 @@ public class Level1VisitorsTests
         game.Do(StartButton, "wait 1", "click 976 50", "wait 5.5", $"drag Creature10(Clone) {At(-210, -50)}", "wait 1");
         Assert.True(Level.scene.isOccupied);
         Assert.Equal(Creatstatus.Singing, GameRun.Find<AI5>().status);
+        Color disco = GameObject.Find("Discolight2").GetComponent<Light>().color;
+        Assert.All(new[] { disco.r, disco.g, disco.b }, c => Assert.InRange(c, 0, 1));
         game.Do("wait 7");
         Assert.Equal((1572, 1, 1), (Level.credits, GameRun.Find<TTrdg>().songs, Level.ResCount[26]));
         Assert.False(Level.scene.isOccupied);
@@ -150,7 +153,12 @@ public class Level1VisitorsTests
     public void J35_AClickedFleaDropsDnaForTheProfileAndTheBoughtMouseWormDigs()
     {
         using var game = ToLevel(13);
-        game.Do(StartButton, "wait 1", "click 903 50", "click Flea", "wait 0.5", "click DNA(Clone)", "wait 3");
+        game.Do(StartButton, "wait 1");
+        var flea = GameRun.Find<FleaAI>();  // a flea on the ground at the left edge turns back to the field
+        typeof(FleaAI).GetField("id", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(flea, 0);
+        flea.transform.position = new Vector3(-100, 0, 0);
+        Assert.InRange(flea.RandomPoint().x, -80, -60);
+        game.Do("click 903 50", "click Flea", "wait 0.5", "click DNA(Clone)", "wait 3");
         Assert.Equal(1, GameRun.Find<TTrdg>().Bonus);
         Assert.False(GameObject.Find("Flea"));
         Assert.Equal((1, 490), (Level.ResCount[13], Level.credits));

@@ -71,6 +71,15 @@ public class Level1WorldTests
     }
 
     [Fact]
+    public void J27_ATerraformingGoalInSecondPlaceShowsAWholePercent()
+    {
+        using var game = GameRun.AtLevel(6, l => (l.goalsID, l.goalsQuant) = (new[] { 34, 27 }, new[] { 3, 12 }));
+        game.Do(StartButton, "wait 3", "click Bank", "wait 5", $"drag Item61(Clone) {At(0, 0)}", "wait 2");
+        Assert.Contains(game.Do("screen"), l => l.StartsWith("number \"8%\""));
+        Assert.Empty(Engine.errors);
+    }
+
+    [Fact]
     public void J28_ABedWateredInTimeBearsAFruitForTheStorage_WaterIsBoughtForFood()
     {
         using var game = ToLevel(16);
@@ -97,6 +106,7 @@ public class Level1WorldTests
         Assert.NotNull(GameRun.Find<Gradka>());
         game.Do("wait 3");
         Assert.Null(GameRun.Find<Gradka>());
+        Assert.Equal(0, Level.tforminglv1);  // a dead bed is no terraforming
     }
 
     [Fact]

@@ -1,7 +1,9 @@
 // J06-J13, J38: the start screen (profiles, options, exit, menu, rewards), the credits and the hidden mini-game.
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -173,6 +175,10 @@ public class StartScreenTests
         game.Do("click Credits", "wait 0.5", "key X+P", "wait 5.2");
         var level = GameRun.Find<MiniGame1Status>();
         Assert.True(level.arr.length > 100);  // Loop drops more every 5 s
+        var held = Object.FindObjectsOfType(typeof(MG1Resource)).Cast<MG1Resource>().First(r => r.tag == "MG1Res");
+        held.name = "Held";
+        game.Do("drag Held 500 400", "drag Held 520 380");  // let go on the field: it swims and patrols again, once
+        Assert.Equal(1, Running(held, "Patrol"));
         Assert.Contains(game.Do("screen"), l => Regex.IsMatch(l, @"^label ""\d\d : \d\d"""));  // the timer
         for (int i = 0; i < 100 && !level.isComplete; i++)
         {
@@ -181,6 +187,15 @@ public class StartScreenTests
         }
         Assert.Contains(game.Do("screen"), l => l.StartsWith("box \"Results\""));
         Assert.Contains("scene StartScreen", Click(game, "button \"Exit\""));
+    }
+
+    // The coroutines of that method that run for the object, read from the engine's list.
+    static int Running(MonoBehaviour owner, string method)
+    {
+        const BindingFlags Inner = BindingFlags.NonPublic | BindingFlags.Instance;
+        object Field(object c, string name) => c.GetType().GetField(name, Inner).GetValue(c);
+        var all = (IEnumerable)typeof(Engine).GetField("coroutines", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+        return all.Cast<object>().Count(c => Field(c, "owner") == owner && !(bool)Field(c, "done") && Field(c, "routine").GetType().Name.Contains($"<{method}>"));
     }
 
     [Fact]

@@ -36,7 +36,7 @@ public class MG1Resource : MonoBehaviour
 			{
 				var coeff= Random.Range(0,90);
 				
-				StartCoroutine(Patrol());
+				StartCoroutine("Patrol");
 				while (true)
 					{
 					
@@ -84,6 +84,7 @@ public class MG1Resource : MonoBehaviour
 			{				
 				gameObject.tag="Null"; 
 				StopCoroutine("Swim");
+				StopCoroutine("Patrol");
 				
 				level.UpdateRes();
 			}

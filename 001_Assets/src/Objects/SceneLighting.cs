@@ -35,7 +35,7 @@ public class SceneLighting : MonoBehaviour
 			lightPos = transform.position;
 			lightPos.z = -144;
 			transform.position = lightPos;
-			light.color = new Color(0, 255, 255);
+			light.color = new Color(0, 1, 1);
 			break;
 		case 1: 
 			lightPos = transform.position;
@@ -44,7 +44,7 @@ public class SceneLighting : MonoBehaviour
 			lightPos = transform.position;
 			lightPos.z = -140;
 			transform.position = lightPos;
-			light.color = new Color(20, 0, 255);
+			light.color = new Color(20/255f, 0, 1);
 			break;
 		case 2: 
 			lightPos = transform.position;
@@ -53,7 +53,7 @@ public class SceneLighting : MonoBehaviour
 			lightPos = transform.position;
 			lightPos.z = -135;
 			transform.position = lightPos;
-			light.color = new Color(18, 255, 19);
+			light.color = new Color(18/255f, 1, 19/255f);
 			break;
 		default: 
 			lightPos = transform.position;
@@ -62,7 +62,7 @@ public class SceneLighting : MonoBehaviour
 			lightPos = transform.position;
 			lightPos.z = -130;
 			transform.position = lightPos;
-			light.color = new Color(211, 255, 18, 1);
+			light.color = new Color(211/255f, 1, 18/255f, 1);
 			break;
 		}
 	}

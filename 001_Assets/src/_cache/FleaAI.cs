@@ -291,7 +291,7 @@ public class FleaAI : MonoBehaviour
 				else tmpz = UnityEngine.Random.Range(50,100);
 					
 				tmpx = UnityEngine.Random.Range(20,40);
-				dest = new Vector3(transform.position.x -tmpx,flyhight,tmpz);
+				dest = new Vector3(transform.position.x +tmpx,flyhight,tmpz);
 			}
 			else if(transform.position.x >= 60)
 			{

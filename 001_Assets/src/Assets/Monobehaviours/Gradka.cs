@@ -78,6 +78,7 @@ public class Gradka : MonoBehaviour
 				StopCoroutine("Blink");
 				GrIco.renderer.enabled = false;
 				Death();
+				yield break;
 			}
 			accum += Time.deltaTime;
 			yield return null;

@@ -1019,7 +1019,7 @@ public partial class GUIGroup : MonoBehaviour
                     }
                     else if (level.goalsID[1] == 27)
                     {
-                        tempstr = RuntimeServices.op_Addition((level.tforminglv1 / level.tforminglv1max * 100).ToString(), "%");
+                        tempstr = RuntimeServices.op_Addition((level.tforminglv1 / level.tforminglv1max * 100).ToString("f0"), "%");
                     }
                     else
                     {
@@ -1049,7 +1049,7 @@ public partial class GUIGroup : MonoBehaviour
                     }
                     else if (level.goalsID[2] == 27)
                     {
-                        tempstr = RuntimeServices.op_Addition((level.tforminglv1 / level.tforminglv1max * 100).ToString(), "%");
+                        tempstr = RuntimeServices.op_Addition((level.tforminglv1 / level.tforminglv1max * 100).ToString("f0"), "%");
                     }
                     else
                     {
@@ -1079,7 +1079,7 @@ public partial class GUIGroup : MonoBehaviour
                     }
                     else if (level.goalsID[3] == 27)
                     {
-                        tempstr = RuntimeServices.op_Addition((level.tforminglv1 / level.tforminglv1max * 100).ToString(), "%");
+                        tempstr = RuntimeServices.op_Addition((level.tforminglv1 / level.tforminglv1max * 100).ToString("f0"), "%");
                     }
                     else
                     {
@@ -2150,13 +2150,13 @@ public partial class GUIGroup : MonoBehaviour
                 }
                 if (hpages < HelpTx.Length - 1)
                 {
-                    if (GUI.Button(new Rect(Screen.width * 0.5f + 80, Screen.height * 0.5f + 220, (float)(int)60, (float)(int)60), string.Empty) && !shrdwnd.exwnd)
+                    if (GUI.Button(new Rect(Screen.width * 0.5f + 330, Screen.height * 0.5f + 220, (float)(int)60, (float)(int)60), string.Empty) && !shrdwnd.exwnd)
                     {
                         audio.PlayOneShot(ClkSnd);
                         hpages = (byte)(int)(hpages + 1);
                         tmpHelpTx = HelpTx[(int)hpages];
                     }
-                    GUI.DrawTexture(new Rect(Screen.width * 0.5f + 94, Screen.height * 0.5f + 234, 32, 32), HlpArrTxR, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width * 0.5f + 344, Screen.height * 0.5f + 234, 32, 32), HlpArrTxR, ScaleMode.StretchToFill, true, (float)0);
                 }
             }
             GUI.skin.button = BrefingSkin.customStyles[0];

@@ -2361,8 +2361,8 @@ public class MapScreen : MonoBehaviour
 				{
 					audio.PlayOneShot(shrdwnd.ClkSnd);
 					ldwnd = (bool)true;
-					LevelFadeOut((int)1);
 					lvlnfo.LevelId = accinfo.lastlevel;
+					LevelFadeOut((int)1);
 				}
 				GUI.DrawTexture(new Rect((float)Screen.width * 0.5f - 75, (int)(Screen.height - 60), (float)150, (float)60), (Texture)accinfo.makedTx[(int)5], ScaleMode.StretchToFill, (bool)true, (float)0);
 			}
