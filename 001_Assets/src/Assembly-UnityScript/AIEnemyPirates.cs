@@ -206,7 +206,7 @@ public class AIEnemyPirates : MonoBehaviour
 	{
 		status = Creatstatus.Moving;
 		statschanged = true;
-		int moves = UnityEngine.Random.Range(1, 2);
+		int moves = UnityEngine.Random.Range(1, 3);
 		Vector3 curWayPoint = RandomPoint();
 		bool isover = false;
 		lastdir = new Vector3(0f, 0f, 0f);

@@ -92,7 +92,7 @@ public class GUIMG : MonoBehaviour
 				
 				if (!level.isComplete)
 					{
-						seconds = (int)Mathf.Round(time%59);
+						seconds = (int)Mathf.Floor(time%60);
 						
 						if (seconds==0 && isCount)
 							{
@@ -106,7 +106,7 @@ public class GUIMG : MonoBehaviour
 						else if (minutes>=60) timestr = "60";
 						else if(minutes>=15)
 							{
-							
+								timestr = minutes.ToString();
 								level.isComplete=true;
 								ResultsCalc();
 								

@@ -118,7 +118,7 @@ public class Animation5Creature1 : UnityEngine.MonoBehaviour
 					moffset = 0;
 					if (!caracterinfo.isCollect) ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.MoveS[index]; else ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.Collect[4];
 				}
-				else if (!(anglex < 157.5) && !(anglex >= 180) && !(angley < 90))
+				else if (!(anglex < 157.5) && !(anglex > 180) && !(angley < 90))
 				{
 					((UnityEngine.Component)this).renderer.material.mainTextureScale = (new UnityEngine.Vector2((float)scale.x, (float)scale.y));
 					moffset = 0;

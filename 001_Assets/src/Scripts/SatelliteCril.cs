@@ -52,7 +52,7 @@ public class SatelliteCril : MonoBehaviour {
      float t3=(1-Mathf.Cos(angle*Mathf.Deg2Rad)); Color c=renderer.material.color; c.a=t3; renderer.material.color=c;
       
       
-      if(renderer.material.HasProperty("Color"))
+      if(renderer.material.HasProperty("_Color"))
       {
 	  float t4=(1-Mathf.Cos(angle*Mathf.Deg2Rad)); Color tc=tRd.material.color; tc.a=t4; tRd.material.color=tc;
 	  }

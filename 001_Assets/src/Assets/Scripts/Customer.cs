@@ -691,6 +691,7 @@ public class Customer : MonoBehaviour
 	public virtual System.Collections.IEnumerator FlyUp()
 	{
 		Vector3 dir = new Vector3(1f, 0f, 0f);
+		opacoeff = 1f;
 		PartEngine.emit = true;
 		while (true)
 		{

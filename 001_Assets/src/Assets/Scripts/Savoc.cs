@@ -40,7 +40,7 @@ public class Savoc : MonoBehaviour
             isint = true;
             Application.LoadLevel("StartScreen");
         }
-        if (Input.GetKeyDown(KeyCode.X) && Input.GetKeyDown(KeyCode.P))
+        if (Input.GetKey(KeyCode.X) && Input.GetKeyDown(KeyCode.P))
         {
             Application.LoadLevel("MiniGame1");
         }

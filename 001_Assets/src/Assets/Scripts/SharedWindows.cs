@@ -111,7 +111,7 @@ public class SharedWindows : MonoBehaviour
             if (exwnd && !isexit)
             {
                 GUI.skin.window = ExWndSt;
-                GUI.Window(0, new Rect((float)(Screen.width / 2 - exwndwidth / 2), (float)(Screen.height / 2 - exwndheight / 2), (float)exwndwidth, (float)exwndheight), new GUI.WindowFunction(this.ExWnd), string.Empty);
+                GUI.Window(2, new Rect((float)(Screen.width / 2 - exwndwidth / 2), (float)(Screen.height / 2 - exwndheight / 2), (float)exwndwidth, (float)exwndheight), new GUI.WindowFunction(this.ExWnd), string.Empty);
             }
             if (rwwnd)
             {

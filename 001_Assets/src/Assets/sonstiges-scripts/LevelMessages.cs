@@ -694,14 +694,14 @@ public partial class LevelMessages : MonoBehaviour
 		level.gui.nxtbtrdy=false;
 	    while(true)
 	    {
-	        if(level.gui.nxtbtrdy)
+	        if(level.gui.clsbtrdy)
 	        {
-	            if(level.gui.clsbtrdy)
-	            {
-	                level.gui.nextbten=false;
-	                level.gui.StartCoroutine(level.gui.CommunicatorDeploy(false));
-	                yield break;
-	            }
+	            level.gui.nextbten=false;
+	            level.gui.StartCoroutine(level.gui.CommunicatorDeploy(false));
+	            yield break;
+	        }
+	        else if(level.gui.nxtbtrdy)
+	        {
 	            jmp=true;
 	            level.gui.nextbten=false;
 	            level.gui.nxtbtrdy=false;

@@ -138,7 +138,7 @@ public class AnEnemyPirates : UnityEngine.MonoBehaviour
                         moffset = 0;
                         this.GetComponent<UnityEngine.Renderer>().material.mainTexture = MoveS;
                     }
-                    else if (anglex >= 157.5F && anglex < 180 && angley >= 90)
+                    else if (anglex >= 157.5F && anglex <= 180 && angley >= 90)
                     {
                         this.GetComponent<UnityEngine.Renderer>().material.mainTextureScale = scale;
                         moffset = 0;

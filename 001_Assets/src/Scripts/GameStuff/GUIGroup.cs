@@ -464,6 +464,7 @@ public partial class GUIGroup : MonoBehaviour
             else if (ismenu && !shrdwnd.reswnd && !shrdwnd.exwnd && !shrdwnd.stwnd)
             {
                 ismenu = false;
+                level.isFoodPlace = true;
                 Time.timeScale = 1;
                 isGUI = false;
             }
@@ -1106,7 +1107,7 @@ public partial class GUIGroup : MonoBehaviour
                 int r = 1;
                 for (; r < 5; r = System.Convert.ToInt32(r) + 1)
                 {
-                    GUI.DrawTexture(new Rect(Screen.width - 98 * r - aspectstep - 30, (float)rows, 128, 128), CreatAvTx, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width - 98 * r - aspectstep - 30, (float)4, 128, 128), CreatAvTx, ScaleMode.StretchToFill, true, (float)0);
                 }
                 cols = 0;
                 rows = 4;

@@ -46,7 +46,7 @@ public partial class LogoScreen : MonoBehaviour {
 				if (count != 0) {
 					CFile.BaseStream.Seek(0, SeekOrigin.Begin);
 					bytesarr = CFile.ReadBytes((int)CFile.BaseStream.Length);
-				}
+				} else iserr = true;
 			} catch (System.Exception e) {
 				print(String.Format( "{0} caught and ignored. " + "Using default values." , e.GetType().Name));
 				iserr = true;

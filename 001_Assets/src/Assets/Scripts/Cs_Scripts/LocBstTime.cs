@@ -43,7 +43,7 @@ public class LocBstTime : MonoBehaviour
     try
     {
       reader = new StreamReader(Folder + name + ".dat");
-      for (int i = 0; i < BstTime.Length; i++)
+      for (int i = 0; i < BstTime.Length && reader.Peek() >= 0; i++)
       {
         BstTime[i].times[0] = System.Convert.ToInt32(reader.ReadLine());
         BstTime[i].times[1] = System.Convert.ToInt32(reader.ReadLine());

@@ -131,7 +131,7 @@ public class Mixer : MonoBehaviour
             else if (((slot1.GetComponent<ObjectStatus>().ObjectID == 42) && (slot2.GetComponent<ObjectStatus>().ObjectID == 45)) ||
                      ((slot1.GetComponent<ObjectStatus>().ObjectID == 45) && (slot2.GetComponent<ObjectStatus>().ObjectID == 42)))
             {
-                TmpObj = (GameObject)Instantiate(level.MixPrefab[5], new Vector3(-55, 45, -189), level.MixPrefab[4].transform.rotation);
+                TmpObj = (GameObject)Instantiate(level.MixPrefab[5], new Vector3(-55, 45, -189), level.MixPrefab[5].transform.rotation);
                 TmpObj.GetComponent<ObjectStatus>().isMixProduct = true;
                 DeCounter(true);
                 level.ResCount[level.MixPrefab[5].GetComponent<ObjectStatus>().ObjectID]++;
@@ -139,7 +139,7 @@ public class Mixer : MonoBehaviour
             else if (((slot1.GetComponent<ObjectStatus>().ObjectID == 37) && (slot2.GetComponent<ObjectStatus>().ObjectID == 40)) ||
                      ((slot1.GetComponent<ObjectStatus>().ObjectID == 40) && (slot2.GetComponent<ObjectStatus>().ObjectID == 37)))
             {
-                TmpObj = (GameObject)Instantiate(level.MixPrefab[4], new Vector3(-55, 45, -189), level.MixPrefab[5].transform.rotation);
+                TmpObj = (GameObject)Instantiate(level.MixPrefab[4], new Vector3(-55, 45, -189), level.MixPrefab[4].transform.rotation);
                 TmpObj.GetComponent<ObjectStatus>().isMixProduct = true;
                 DeCounter(true);
                 level.ResCount[level.MixPrefab[4].GetComponent<ObjectStatus>().ObjectID]++;

@@ -67,7 +67,7 @@ public class EVO : MonoBehaviour
 			((Lightning)Lightning1.GetComponent(typeof(Lightning))).StartCoroutine ("Thunder");
 
             StartCoroutine("SoundsPlay");
-            idletime = UnityEngine.Random.Range(2, 3);
+            idletime = UnityEngine.Random.Range(2f, 3f);
             yield return new WaitForSeconds(idletime);
             audio.Stop();
 			((Lightning)Lightning1.GetComponent(typeof(Lightning))).StopCoroutine("Thunder");

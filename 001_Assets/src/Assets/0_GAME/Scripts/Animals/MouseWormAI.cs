@@ -64,7 +64,7 @@ public class MouseWormAI : MonoBehaviour
 		status = Creatstatus.Idle;
 		statschanged = true;
 		
-		idletime = Random.Range(3,4);
+		idletime = Random.Range(3f,4f);
 		yield return new WaitForSeconds(idletime);
 		((DustCrater)sandcrater.GetComponent(typeof(DustCrater))).StartCoroutine("Appear");
 		dust.particleEmitter.emit = true;
@@ -85,7 +85,7 @@ public class MouseWormAI : MonoBehaviour
 			ishunger = true;
 		
 		
-		idletime = Random.Range(3,4);
+		idletime = Random.Range(3f,4f);
 		yield return new WaitForSeconds(idletime);
 		dust.particleEmitter.emit = true;
 		audio.PlayOneShot(DigSnd);
@@ -125,7 +125,7 @@ public class MouseWormAI : MonoBehaviour
 		yield return new WaitForSeconds(2);
 		if(level.arr.length>0)
 		{
-			int x = Random.Range(0,level.arr.length-1);
+			int x = Random.Range(0,level.arr.length);
 			transform.position = ((GameObject)level.arr[x]).transform.position;
 			float npposy = posy;
 			Vector3 npv3 = transform.position;
@@ -186,7 +186,10 @@ public class MouseWormAI : MonoBehaviour
 		while(!isDead)
 		{
 			if (Starpoints <= 0)
-				isDead = true;		
+			{
+				isDead = true;
+				yield break;
+			}
 			yield return new WaitForSeconds(18f);
 			Starpoints -=1;
 			float npx = StatusBar.localScale.x - statusbarstep;

@@ -145,7 +145,7 @@ public class MouseWormAn : MonoBehaviour
 			}
 			this.i = checked(this.i - 1);
 		}
-		if (this.caracterinfo.isDead && !this.caracterinfo.incave)
+		if (this.caracterinfo.isDead && !this.caracterinfo.incave && !this.caracterinfo.underg)
 		{
 			this.caracterinfo.level.ResCount[RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty((ObjectStatus)this.GetComponent(typeof(ObjectStatus)), "ObjectID"))] = checked(this.caracterinfo.level.ResCount[RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty((ObjectStatus)this.GetComponent(typeof(ObjectStatus)), "ObjectID"))] - 1);
 			this.audio.PlayOneShot(this.caracterinfo.DeathSnd);
