@@ -10,10 +10,10 @@ public class Level1WorldTests
 {
     const string StartButton = "click 512 628", BuyFirst = "click 976 50", BuySecond = "click 903 50", BuyThird = "click 829 50";
 
-    // A new profile standing at level `index`, played from its pin on the map, past the briefing.
-    static GameRun ToLevel(int index)
+    // A new profile standing at level `index` (its values changed as given), played from its pin on the map, past the briefing.
+    static GameRun ToLevel(int index, Action<LevelInfo> change = null)
     {
-        var game = GameRun.AtLevel(index);
+        var game = GameRun.AtLevel(index, change);
         game.Do(StartButton, "wait 1");
         return game;
     }
@@ -73,8 +73,8 @@ public class Level1WorldTests
     [Fact]
     public void J27_ATerraformingGoalInSecondPlaceShowsAWholePercent()
     {
-        using var game = GameRun.AtLevel(6, l => (l.goalsID, l.goalsQuant) = (new[] { 34, 27 }, new[] { 3, 12 }));
-        game.Do(StartButton, "wait 3", "click Bank", "wait 5", $"drag Item61(Clone) {At(0, 0)}", "wait 2");
+        using var game = ToLevel(6, l => (l.goalsID, l.goalsQuant) = (new[] { 34, 27 }, new[] { 3, 12 }));
+        game.Do("wait 2", "click Bank", "wait 5", $"drag Item61(Clone) {At(0, 0)}", "wait 2");
         Assert.Contains(game.Do("screen"), l => l.StartsWith("number \"8%\""));
         Assert.Empty(Engine.errors);
     }
