@@ -1,4 +1,4 @@
-/* Stand-in for the Windows calls of SysInter (002_Assets/src/E/lib/SysInter.cs): user32, kernel32's
+/* Stand-in for the Windows calls of SysInter (002_Assets/src/SysInter.cs): user32, kernel32's
  * GetModuleHandle and FAU's TakeOwnership. Built by the game project with gcc into user32.dll, kernel32.dll and
  * libFAU.so, which the runtime finds beside the program. This process has one window; the keyboard hook is kept
  * so that the Player's keys reach it through PlayerKey. */
