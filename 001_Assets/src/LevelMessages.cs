@@ -1,749 +1,823 @@
 using System;
-using System.Collections;
-using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
-
-using UnityScript.Lang;
-
+using System.Collections;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+[Serializable]
 public partial class LevelMessages : MonoBehaviour
 {
-	internal sealed partial class nj : Boo.Lang.GenericGenerator<YieldInstruction>
+	
+	public LevelStatus level;
+	
+	private float tmdel = 0.1f;
+	public Transform[] HintArrows;
+	public Vector3[] HintArrowPos;
+	public Vector2[] SnapArrHintPos = new Vector2[4];
+	
+	public string[] messages1;
+	public string[] messages2;
+	public string[] messages3;
+	public string[] messages4;
+	public string[] messages5;
+	public string[] messages6;
+	public string[] messages7;
+	public string[] messages8;
+	public string[] messages9;
+	public string[] messages10;
+	public string[] messages15;
+	
+
+	private byte crsnp;
+	
+	private UnityScript.Lang.Array Elems = new UnityScript.Lang.Array(2);
+	
+	private bool jmp;
+	private float accum;
+	
+	
+	
+	
+	
+	public bool fleafrag;
+	public string[] tmpstr;
+	
+
+	public virtual void ScaleSnaps(float aspst)
 	{
-		internal LevelMessages self;
-
-		public nj(LevelMessages self_)
+		bool isFullScreen = level.account.tglfullscr;
+		if (isFullScreen)
 		{
-			self = self_;
+			SnapArrHintPos[0] = new Vector2((float)((double)level.account.curres.width * 0.5), (float)checked(checked(level.account.curres.height - 19) - 80));
+			SnapArrHintPos[1] = new Vector2((float)checked(checked(checked(level.account.curres.width - 65) - 80) - aspst), 400f);
+			SnapArrHintPos[2] = new Vector2((float)checked(checked(checked(level.account.curres.width - 65) - 40) - aspst), (float)checked(level.account.curres.height - 5 - 200));
+			SnapArrHintPos[3] = new Vector2((float)((double)level.account.curres.width * 0.5), (float)checked(checked(level.account.curres.height / 17) + 80));
 		}
-
-		public override IEnumerator<YieldInstruction> GetEnumerator()
+		else
 		{
-			return new nk(self);
-		}
-
-		internal sealed partial class nk : Boo.Lang.GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
-		{
-			internal Customer bte;
-			internal float btf;
-			internal Vector3 btg;
-			internal float bth;
-			internal Vector3 bti;
-			internal float btj;
-			internal Vector3 btk;
-			internal float btl;
-			internal Vector3 btm;
-			internal LevelMessages btn;
-
-			public nk(LevelMessages self_)
-			{
-				btn = self_;
-			}
-
-			public override bool MoveNext()
-			{
-				const int secondMessage = 100;
-				int step = _state;
-				while (true)
-				{
-					switch (step)
-					{
-						case 1:
-							return false;
-						case 2:
-							btn.level.tempstr = string.Empty;
-							return Yield(3, btn.level.gui.StartCoroutine_Auto(btn.level.gui.CommunicatorDeploy(true)));
-						case 3:
-							btn.level.tempstr = btn.messages3[0];
-							btn.level.gui.StartCoroutine("Talking");
-							btn.jmp = false;
-							btn.accum = 0;
-							return Yield(4, new WaitForSeconds(btn.tmdel));
-						case 4:
-							btn.level.gui.nxtbtrdy = false;
-							btn.level.gui.nextbten = true;
-							step = 5;
-							continue;
-						case 5:
-							if (btn.level.gui.clsbtrdy)
-							{
-								btn.Elems = new UnityScript.Lang.Array(2);
-								btn.Elems[0] = 31;
-								btn.Elems[1] = 20;
-								btn.level.StrArr.Add(btn.Elems);
-								btn.level.StorageUP(RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(btn.level.StrArr[0], string.Empty, new object[] { 0 })), 0, false);
-								bte.StartCoroutine_Auto(bte.FlyDown());
-								btn.level.gui.nextbten = false;
-								btn.level.gui.StartCoroutine_Auto(btn.level.gui.CommunicatorDeploy(false));
-								return false;
-							}
-							if (btn.level.gui.nxtbtrdy)
-							{
-								btn.jmp = true;
-								btn.level.gui.nextbten = false;
-								btn.level.gui.nxtbtrdy = false;
-							}
-							else if (btn.accum < 2f)
-							{
-								btn.accum += Time.deltaTime;
-								return YieldDefault(5);
-							}
-							btn.level.gui.StopCoroutine("Talking");
-							btn.level.gui.istlklips = false;
-							step = btn.jmp ? secondMessage : 6;
-							continue;
-						case 6:
-							if (btn.level.gui.clsbtrdy)
-							{
-								btn.Elems = new UnityScript.Lang.Array(2);
-								btn.Elems[0] = 31;
-								btn.Elems[1] = 20;
-								btn.level.StrArr.Add(btn.Elems);
-								btn.level.StorageUP(RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(btn.level.StrArr[0], string.Empty, new object[] { 0 })), 0, false);
-								bte.StartCoroutine_Auto(bte.FlyDown());
-								btn.level.gui.nextbten = false;
-								btn.level.gui.StartCoroutine_Auto(btn.level.gui.CommunicatorDeploy(false));
-								return false;
-							}
-							if (btn.level.gui.nxtbtrdy)
-							{
-								btn.level.gui.nextbten = false;
-								btn.level.gui.nxtbtrdy = false;
-								step = secondMessage;
-								continue;
-							}
-							return YieldDefault(6);
-						case secondMessage:
-							btn.Elems = new UnityScript.Lang.Array(2);
-							btn.Elems[0] = 31;
-							btn.Elems[1] = 20;
-							btn.level.StrArr.Add(btn.Elems);
-							btn.level.StorageUP(RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(btn.level.StrArr[0], string.Empty, new object[] { 0 })), 0, false);
-							btn.level.tempstr = btn.messages3[1];
-							btn.level.gui.StartCoroutine("Talking");
-							btf = btn.HintArrowPos[11].z;
-							btg = btn.HintArrows[0].eulerAngles;
-							btg.y = btf;
-							btn.HintArrows[0].eulerAngles = btg;
-							btn.crsnp = 3;
-							btn.StartCoroutine("SnapArrowHint", 0);
-							btn.jmp = false;
-							btn.accum = 0;
-							return Yield(7, new WaitForSeconds(btn.tmdel));
-						case 7:
-							btn.level.gui.nextbten = true;
-							btn.level.gui.nxtbtrdy = false;
-							step = 8;
-							continue;
-						case 8:
-							if (btn.level.gui.clsbtrdy)
-							{
-								bte.StartCoroutine_Auto(bte.FlyDown());
-								btn.ResetArrow(0);
-								btn.level.gui.nextbten = false;
-								btn.level.gui.StartCoroutine_Auto(btn.level.gui.CommunicatorDeploy(false));
-								return false;
-							}
-							if (btn.level.gui.nxtbtrdy)
-							{
-								btn.jmp = true;
-								btn.level.gui.nextbten = false;
-								btn.level.gui.nxtbtrdy = false;
-							}
-							else if (btn.accum < 2f)
-							{
-								btn.accum += Time.deltaTime;
-								return YieldDefault(8);
-							}
-							btn.level.gui.StopCoroutine("Talking");
-							btn.level.gui.istlklips = false;
-							if (btn.jmp)
-							{
-								btn.ResetArrow(0);
-								return Yield(10, bte.StartCoroutine_Auto(bte.FlyDown()));
-							}
-							step = 9;
-							continue;
-						case 9:
-							if (btn.level.gui.clsbtrdy)
-							{
-								bte.StartCoroutine_Auto(bte.FlyDown());
-								btn.ResetArrow(0);
-								btn.level.gui.nextbten = false;
-								btn.level.gui.StartCoroutine_Auto(btn.level.gui.CommunicatorDeploy(false));
-								return false;
-							}
-							if (btn.level.gui.nxtbtrdy)
-							{
-								btn.level.gui.nextbten = false;
-								btn.level.gui.nxtbtrdy = false;
-								btn.ResetArrow(0);
-								return Yield(10, bte.StartCoroutine_Auto(bte.FlyDown()));
-							}
-							return YieldDefault(9);
-						case 10:
-							btn.level.tempstr = btn.messages3[2];
-							btn.level.gui.StartCoroutine("Talking");
-							bth = btn.HintArrowPos[7].x;
-							bti = btn.HintArrows[0].position;
-							bti.x = bth;
-							btn.HintArrows[0].position = bti;
-							btj = btn.HintArrowPos[7].y;
-							btk = btn.HintArrows[0].position;
-							btk.z = btj;
-							btn.HintArrows[0].position = btk;
-							btl = btn.HintArrowPos[7].z;
-							btm = btn.HintArrows[0].eulerAngles;
-							btm.y = btl;
-							btn.HintArrows[0].eulerAngles = btm;
-							btn.StartCoroutine("ArrowHint", 0);
-							return Yield(11, new WaitForSeconds(2f));
-						case 11:
-							btn.level.gui.StopCoroutine("Talking");
-							btn.level.gui.istlklips = false;
-							step = 12;
-							continue;
-						case 12:
-							if (btn.level.gui.clsbtrdy)
-							{
-								btn.ResetArrow(0);
-								btn.level.gui.nextbten = false;
-								btn.level.gui.StartCoroutine_Auto(btn.level.gui.CommunicatorDeploy(false));
-								return false;
-							}
-							if (btn.level.customer.isFlyToSell)
-							{
-								btn.ResetArrow(0);
-								return Yield(13, btn.level.gui.StartCoroutine_Auto(btn.level.gui.CommunicatorDeploy(false)));
-							}
-							return YieldDefault(12);
-						case 13:
-							return Yield(14, new WaitForSeconds(1.2f));
-						case 14:
-							btn.level.tempstr = string.Empty;
-							return Yield(15, btn.level.gui.StartCoroutine_Auto(btn.level.gui.CommunicatorDeploy(true)));
-						case 15:
-							btn.level.tempstr = btn.messages3[3];
-							btn.level.gui.StartCoroutine("Talking");
-							btn.jmp = false;
-							btn.accum = 0;
-							return Yield(16, new WaitForSeconds(btn.tmdel));
-						case 16:
-							btn.level.gui.nextbten = true;
-							btn.level.gui.nxtbtrdy = false;
-							step = 17;
-							continue;
-						case 17:
-							if (btn.level.gui.clsbtrdy)
-							{
-								btn.level.gui.nextbten = false;
-								btn.level.gui.StartCoroutine_Auto(btn.level.gui.CommunicatorDeploy(false));
-								return false;
-							}
-							if (btn.level.gui.nxtbtrdy)
-							{
-								btn.jmp = true;
-								btn.level.gui.nextbten = false;
-								btn.level.gui.nxtbtrdy = false;
-							}
-							else if (btn.accum < 2f)
-							{
-								btn.accum += Time.deltaTime;
-								return YieldDefault(17);
-							}
-							btn.level.gui.StopCoroutine("Talking");
-							btn.level.gui.istlklips = false;
-							if (btn.jmp)
-							{
-								return Yield(19, btn.level.gui.StartCoroutine_Auto(btn.level.gui.CommunicatorDeploy(false)));
-							}
-							step = 18;
-							continue;
-						case 18:
-							if (btn.level.gui.clsbtrdy)
-							{
-								btn.level.gui.nextbten = false;
-								btn.level.gui.StartCoroutine_Auto(btn.level.gui.CommunicatorDeploy(false));
-								return false;
-							}
-							if (btn.level.gui.nxtbtrdy)
-							{
-								btn.level.gui.nextbten = false;
-								btn.level.gui.nxtbtrdy = false;
-								return Yield(19, btn.level.gui.StartCoroutine_Auto(btn.level.gui.CommunicatorDeploy(false)));
-							}
-							return YieldDefault(18);
-						case 19:
-						case 20:
-							if (btn.level.ResCount[31] > 0)
-							{
-								btn.level.tempstr = string.Empty;
-								return Yield(21, btn.level.gui.StartCoroutine_Auto(btn.level.gui.CommunicatorDeploy(true)));
-							}
-							return YieldDefault(20);
-						case 21:
-							btn.level.tempstr = btn.messages3[4];
-							btn.level.gui.StartCoroutine("Talking");
-							btn.jmp = false;
-							btn.accum = 0;
-							return Yield(22, new WaitForSeconds(btn.tmdel));
-						case 22:
-							btn.level.gui.nextbten = true;
-							btn.level.gui.nxtbtrdy = false;
-							step = 23;
-							continue;
-						case 23:
-							if (btn.level.gui.clsbtrdy)
-							{
-								btn.level.gui.nextbten = false;
-								btn.level.gui.StartCoroutine_Auto(btn.level.gui.CommunicatorDeploy(false));
-								return false;
-							}
-							if (btn.level.gui.nxtbtrdy)
-							{
-								btn.jmp = true;
-								btn.level.gui.nextbten = false;
-								btn.level.gui.nxtbtrdy = false;
-							}
-							else if (btn.accum < 2f)
-							{
-								btn.accum += Time.deltaTime;
-								return YieldDefault(23);
-							}
-							btn.level.gui.StopCoroutine("Talking");
-							btn.level.gui.istlklips = false;
-							if (btn.jmp)
-							{
-								return Yield(25, btn.level.gui.StartCoroutine_Auto(btn.level.gui.CommunicatorDeploy(false)));
-							}
-							step = 24;
-							continue;
-						case 24:
-							if (btn.level.gui.clsbtrdy)
-							{
-								btn.level.gui.nextbten = false;
-								btn.level.gui.StartCoroutine_Auto(btn.level.gui.CommunicatorDeploy(false));
-								return false;
-							}
-							if (btn.level.gui.nxtbtrdy)
-							{
-								btn.level.gui.nextbten = false;
-								btn.level.gui.nxtbtrdy = false;
-								return Yield(25, btn.level.gui.StartCoroutine_Auto(btn.level.gui.CommunicatorDeploy(false)));
-							}
-							return YieldDefault(24);
-						case 25:
-							YieldDefault(1);
-							return false;
-						case 0:
-						default:
-							bte = (Customer)UnityEngine.Object.FindObjectOfType(typeof(Customer));
-							return Yield(2, new WaitForSeconds(1f));
-					}
-				}
-			}
+			SnapArrHintPos[0] = new Vector2(400f, (float)501);
+			SnapArrHintPos[1] = new Vector2((float)700, (float)256);
+			SnapArrHintPos[2] = new Vector2((float)695, (float)495);
+			SnapArrHintPos[3] = new Vector2(400f, (float)115);
 		}
 	}
-
-	[Serializable]
-	internal sealed class nl : Boo.Lang.GenericGenerator<YieldInstruction>
+	
+	public virtual void ResetArrow(int id)
 	{
-		internal LevelMessages self;
-
-		public nl(LevelMessages self_)
+		level.ishelp = false;
+		StopCoroutine("ArrowHint");
+		StopCoroutine("SnapArrowHint");
+		HintArrows[id].renderer.enabled = false;
+		HintArrows[id].renderer.material.color = new Color(1f, 1f, 1f, 1f);
+		HintArrows[id].localScale = new Vector3(0.35f, 0.35f, 1f);
+	}
+	
+	public virtual IEnumerator ArrowHint(int id)
+	{
+		level.ishelp = true;
+		HintArrows[id].renderer.enabled = true;
+		Color color = HintArrows[id].renderer.material.color;
+		color.a = 0.5f;
+		HintArrows[id].renderer.material.color = color;
+		while (true)
 		{
-			self = self_;
-		}
-
-		public override IEnumerator<YieldInstruction> GetEnumerator()
-		{
-			return new Messages4Enumerator(self);
-		}
-
-		[Serializable]
-		internal sealed class Messages4Enumerator : Boo.Lang.GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
-		{
-			internal Transform fleaClone;
-
-			internal float arrowX8;
-
-			internal Vector3 arrowPos8;
-
-			internal float arrowZ8;
-
-			internal Vector3 arrowPosZ8;
-
-			internal float arrowYaw8;
-
-			internal Vector3 arrowEuler8;
-
-			internal float arrowX12;
-
-			internal Vector3 arrowPos12;
-
-			internal float arrowZ12;
-
-			internal Vector3 arrowPosZ12;
-
-			internal float arrowYaw12;
-
-			internal Vector3 arrowEuler12;
-
-			internal float arrowX17;
-
-			internal Vector3 arrowPos17;
-
-			internal float arrowZ17;
-
-			internal Vector3 arrowPosZ17;
-
-			internal float arrowYaw17;
-
-			internal Vector3 arrowEuler17;
-
-			internal LevelMessages self;
-
-			public Messages4Enumerator(LevelMessages self_)
+			for (int i = 0; i < 10; i = checked(i + 1))
 			{
-				self = self_;
+				color = HintArrows[id].renderer.material.color;
+				color.a += 0.05f;
+				color.r += 0.02f;
+				color.g += 0.02f;
+				color.b += 0.02f;
+				HintArrows[id].renderer.material.color = color;
+				Vector3 scale = HintArrows[id].localScale;
+				scale.x += 0.005f;
+				scale.y += 0.005f;
+				HintArrows[id].localScale = scale;
+				yield return new WaitForSeconds(0.02f);
 			}
-
-			public override bool MoveNext()
+			for (int i = 0; i < 10; i = checked(i + 1))
 			{
-				int step = _state;
-				while (true)
-				{
-					switch (step)
-					{
-						case 1:
-							return false;
-						case 2:
-							self.level.tempstr = string.Empty;
-							return Yield(3, self.level.gui.StartCoroutine_Auto(self.level.gui.CommunicatorDeploy(true)));
-						case 3:
-							self.level.tempstr = self.messages4[0];
-							self.level.gui.StartCoroutine("Talking");
-							self.jmp = false;
-							self.accum = 0;
-							return Yield(4, new WaitForSeconds(self.tmdel));
-						case 4:
-							self.level.gui.nextbten = true;
-							self.level.gui.nxtbtrdy = false;
-							step = 5;
-							continue;
-						case 5:
-							if (self.level.gui.clsbtrdy)
-							{
-								self.level.gui.nextbten = false;
-								self.level.gui.StartCoroutine_Auto(self.level.gui.CommunicatorDeploy(false));
-								return false;
-							}
-							if (self.level.gui.nxtbtrdy)
-							{
-								self.jmp = true;
-								self.level.gui.nextbten = false;
-								self.level.gui.nxtbtrdy = false;
-							}
-							else if (self.accum < 2f)
-							{
-								self.accum += Time.deltaTime;
-								return YieldDefault(5);
-							}
-							self.level.gui.StopCoroutine("Talking");
-							self.level.gui.istlklips = false;
-							if (self.jmp)
-							{
-								return Yield(7, new WaitForSeconds(1f));
-							}
-							step = 6;
-							continue;
-						case 6:
-							if (self.level.gui.clsbtrdy)
-							{
-								self.level.gui.nextbten = false;
-								self.level.gui.StartCoroutine_Auto(self.level.gui.CommunicatorDeploy(false));
-								return false;
-							}
-							if (self.level.gui.nxtbtrdy)
-							{
-								self.level.gui.nextbten = false;
-								self.level.gui.nxtbtrdy = false;
-								return Yield(7, new WaitForSeconds(1f));
-							}
-							return YieldDefault(6);
-						case 7:
-							self.level.tempstr = string.Empty;
-							self.level.tempstr = self.messages4[1];
-							self.level.gui.StartCoroutine("Talking");
-							self.jmp = false;
-							self.accum = 0;
-							return Yield(8, new WaitForSeconds(self.tmdel));
-						case 8:
-							self.level.gui.nextbten = true;
-							self.level.gui.nxtbtrdy = false;
-							step = 9;
-							continue;
-						case 9:
-							if (self.level.gui.clsbtrdy)
-							{
-								self.level.gui.nextbten = false;
-								self.level.gui.StartCoroutine_Auto(self.level.gui.CommunicatorDeploy(false));
-								return false;
-							}
-							if (self.level.gui.nxtbtrdy)
-							{
-								self.jmp = true;
-								self.level.gui.nextbten = false;
-								self.level.gui.nxtbtrdy = false;
-							}
-							else if (self.accum < 2f)
-							{
-								self.accum += Time.deltaTime;
-								return YieldDefault(9);
-							}
-							self.level.gui.StopCoroutine("Talking");
-							self.level.gui.istlklips = false;
-							if (self.jmp)
-							{
-								return Yield(11, self.level.gui.StartCoroutine_Auto(self.level.gui.CommunicatorDeploy(false)));
-							}
-							step = 10;
-							continue;
-						case 10:
-							if (self.level.gui.clsbtrdy)
-							{
-								self.level.gui.nextbten = false;
-								self.level.gui.StartCoroutine_Auto(self.level.gui.CommunicatorDeploy(false));
-								return false;
-							}
-							if (self.level.gui.nxtbtrdy)
-							{
-								self.level.gui.nextbten = false;
-								self.level.gui.nxtbtrdy = false;
-								return Yield(11, self.level.gui.StartCoroutine_Auto(self.level.gui.CommunicatorDeploy(false)));
-							}
-							return YieldDefault(10);
-						case 11:
-						case 12:
-							if (self.level.ResCount[31] > 0)
-							{
-								self.level.tempstr = string.Empty;
-								return Yield(13, self.level.gui.StartCoroutine_Auto(self.level.gui.CommunicatorDeploy(true)));
-							}
-							return YieldDefault(12);
-						case 13:
-							self.level.tempstr = self.messages4[2];
-							self.level.gui.StartCoroutine("Talking");
-							arrowX8 = self.HintArrowPos[8].x;
-							arrowPos8 = self.HintArrows[0].position;
-							arrowPos8.x = arrowX8;
-							self.HintArrows[0].position = arrowPos8;
-							arrowZ8 = self.HintArrowPos[8].y;
-							arrowPosZ8 = self.HintArrows[0].position;
-							arrowPosZ8.z = arrowZ8;
-							self.HintArrows[0].position = arrowPosZ8;
-							arrowYaw8 = self.HintArrowPos[8].z;
-							arrowEuler8 = self.HintArrows[0].eulerAngles;
-							arrowEuler8.y = arrowYaw8;
-							self.HintArrows[0].eulerAngles = arrowEuler8;
-							self.StartCoroutine("ArrowHint", 0);
-							return Yield(14, new WaitForSeconds(2f));
-						case 14:
-							self.level.gui.StopCoroutine("Talking");
-							self.level.gui.istlklips = false;
-							step = 15;
-							continue;
-						case 15:
-							if (self.level.gui.clsbtrdy)
-							{
-								self.ResetArrow(0);
-								self.level.gui.nextbten = false;
-								self.level.gui.StartCoroutine_Auto(self.level.gui.CommunicatorDeploy(false));
-								return false;
-							}
-							if (self.level.cook.isOccupied)
-							{
-								self.ResetArrow(0);
-								step = 16;
-								continue;
-							}
-							return YieldDefault(15);
-						case 16:
-							if (self.level.ResCount[38] <= 0)
-							{
-								return YieldDefault(16);
-							}
-							self.level.tempstr = string.Empty;
-							self.level.tempstr = self.messages4[3];
-							self.level.gui.StartCoroutine("Talking");
-							arrowX12 = self.HintArrowPos[12].x;
-							arrowPos12 = self.HintArrows[0].position;
-							arrowPos12.x = arrowX12;
-							self.HintArrows[0].position = arrowPos12;
-							arrowZ12 = self.HintArrowPos[12].y;
-							arrowPosZ12 = self.HintArrows[0].position;
-							arrowPosZ12.z = arrowZ12;
-							self.HintArrows[0].position = arrowPosZ12;
-							arrowYaw12 = self.HintArrowPos[12].z;
-							arrowEuler12 = self.HintArrows[0].eulerAngles;
-							arrowEuler12.y = arrowYaw12;
-							self.HintArrows[0].eulerAngles = arrowEuler12;
-							self.StartCoroutine("ArrowHint", 0);
-							self.jmp = false;
-							self.accum = 0;
-							return Yield(17, new WaitForSeconds(self.tmdel));
-						case 17:
-							self.level.gui.nextbten = true;
-							self.level.gui.nxtbtrdy = false;
-							step = 18;
-							continue;
-						case 18:
-							if (self.level.gui.clsbtrdy)
-							{
-								self.ResetArrow(0);
-								self.level.gui.nextbten = false;
-								self.level.gui.StartCoroutine_Auto(self.level.gui.CommunicatorDeploy(false));
-								return false;
-							}
-							if (self.level.gui.nxtbtrdy)
-							{
-								self.jmp = true;
-								self.level.gui.nextbten = false;
-								self.level.gui.nxtbtrdy = false;
-							}
-							else if (self.accum < 2f)
-							{
-								self.accum += Time.deltaTime;
-								return YieldDefault(18);
-							}
-							self.level.gui.StopCoroutine("Talking");
-							self.level.gui.istlklips = false;
-							if (self.jmp)
-							{
-								self.ResetArrow(0);
-								return Yield(20, self.level.gui.StartCoroutine_Auto(self.level.gui.CommunicatorDeploy(false)));
-							}
-							step = 19;
-							continue;
-						case 19:
-							if (self.level.gui.clsbtrdy)
-							{
-								self.ResetArrow(0);
-								self.level.gui.nextbten = false;
-								self.level.gui.StartCoroutine_Auto(self.level.gui.CommunicatorDeploy(false));
-								return false;
-							}
-							if (self.level.gui.nxtbtrdy)
-							{
-								self.level.gui.nextbten = false;
-								self.level.gui.nxtbtrdy = false;
-								self.ResetArrow(0);
-								return Yield(20, self.level.gui.StartCoroutine_Auto(self.level.gui.CommunicatorDeploy(false)));
-							}
-							if (self.level.StrArr.length > 0 && (self.level.StrArr.length >= 2 || RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(self.level.StrArr[0], string.Empty, new object[] { 0 }), 38)))
-							{
-								self.level.gui.nextbten = false;
-								self.level.gui.nxtbtrdy = false;
-								self.ResetArrow(0);
-								return Yield(20, self.level.gui.StartCoroutine_Auto(self.level.gui.CommunicatorDeploy(false)));
-							}
-							return YieldDefault(19);
-						case 20:
-							fleaClone = null;
-							return Yield(21, new WaitForSeconds(3f));
-						case 21:
-							RuntimeServices.SetProperty(self.level.Flea.GetComponent(typeof(FleaAI)), "isfrag", true);
-							fleaClone = (Transform)UnityEngine.Object.Instantiate(self.level.Flea, self.level.Flea.position, self.level.Flea.rotation);
-							return Yield(22, new WaitForSeconds(1f));
-						case 22:
-							arrowX17 = self.HintArrowPos[17].x;
-							arrowPos17 = self.HintArrows[0].position;
-							arrowPos17.x = arrowX17;
-							self.HintArrows[0].position = arrowPos17;
-							arrowZ17 = self.HintArrowPos[17].y;
-							arrowPosZ17 = self.HintArrows[0].position;
-							arrowPosZ17.z = arrowZ17;
-							self.HintArrows[0].position = arrowPosZ17;
-							arrowYaw17 = self.HintArrowPos[17].z;
-							arrowEuler17 = self.HintArrows[0].eulerAngles;
-							arrowEuler17.y = arrowYaw17;
-							self.HintArrows[0].eulerAngles = arrowEuler17;
-							self.StartCoroutine("ArrowHint", 0);
-							self.level.tempstr = string.Empty;
-							self.level.tempstr = self.messages4[4];
-							return Yield(23, self.level.gui.StartCoroutine_Auto(self.level.gui.CommunicatorDeploy(true)));
-						case 23:
-							self.level.gui.StartCoroutine("Talking");
-							self.jmp = false;
-							self.accum = 0;
-							return Yield(24, new WaitForSeconds(self.tmdel));
-						case 24:
-							self.level.gui.nextbten = false;
-							self.level.gui.nxtbtrdy = false;
-							step = 25;
-							continue;
-						case 25:
-							if (self.level.gui.clsbtrdy)
-							{
-								self.ResetArrow(0);
-								UnityEngine.Object.Destroy(fleaClone.gameObject);
-								self.level.gui.nextbten = false;
-								self.level.gui.StartCoroutine_Auto(self.level.gui.CommunicatorDeploy(false));
-								return false;
-							}
-							if (self.accum < 2f)
-							{
-								self.accum += Time.deltaTime;
-								return YieldDefault(25);
-							}
-							self.level.gui.StopCoroutine("Talking");
-							self.level.gui.istlklips = false;
-							if (self.jmp)
-							{
-								return Yield(27, self.level.gui.StartCoroutine_Auto(self.level.gui.CommunicatorDeploy(false)));
-							}
-							step = 26;
-							continue;
-						case 26:
-							if (self.level.gui.clsbtrdy)
-							{
-								self.ResetArrow(0);
-								UnityEngine.Object.Destroy(fleaClone.gameObject);
-								self.level.gui.nextbten = false;
-								self.level.gui.StartCoroutine_Auto(self.level.gui.CommunicatorDeploy(false));
-								return false;
-							}
-							if (self.fleafrag)
-							{
-								self.ResetArrow(0);
-								return Yield(27, self.level.gui.StartCoroutine_Auto(self.level.gui.CommunicatorDeploy(false)));
-							}
-							return YieldDefault(26);
-						case 27:
-							YieldDefault(1);
-							return false;
-						case 0:
-						default:
-							return Yield(2, new WaitForSeconds(1f));
-					}
-				}
+				color = HintArrows[id].renderer.material.color;
+				color.a -= 0.05f;
+				color.r -= 0.02f;
+				color.g -= 0.02f;
+				color.b -= 0.02f;
+				HintArrows[id].renderer.material.color = color;
+				Vector3 scale = HintArrows[id].localScale;
+				scale.x -= 0.005f;
+				scale.y -= 0.005f;
+				HintArrows[id].localScale = scale;
+				yield return new WaitForSeconds(0.02f);
 			}
+			yield return null;
 		}
 	}
-
-	[Serializable]
-	internal sealed partial class nn : Boo.Lang.GenericGenerator<YieldInstruction>
+	
+	public virtual IEnumerator SnapArrowHint(int id)
 	{
-		internal LevelMessages self;
-
-		public nn(LevelMessages self_)
+		StartCoroutine("ArrowHint", id);
+		while (true)
 		{
-			self = self_;
+			Vector3 pos = Camera.main.ScreenPointToRay(SnapArrHintPos[crsnp]).origin;
+			pos.y = HintArrows[id].position.y;
+			HintArrows[id].position = pos;
+			yield return null;
 		}
-
-		public override IEnumerator<YieldInstruction> GetEnumerator()
+	}
+	
+	public virtual IEnumerator MessagesLv1()
+	{
+		yield return new WaitForSeconds(1f);
+		level.tempstr = string.Empty;
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(true));
+		level.tempstr = messages1[0];
+		level.gui.StartCoroutine("Talking");
+		jmp = false;
+		accum = 0;
+		yield return new WaitForSeconds(tmdel);
+		level.gui.nextbten = true;
+		level.gui.nxtbtrdy = false;
+		while (true)
 		{
-			return new no(self);
+			if (level.gui.clsbtrdy)
+			{
+				level.gui.nextbten = false;
+				level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+				yield break;
+			}
+			if (level.gui.nxtbtrdy)
+			{
+				jmp = true;
+				level.gui.nextbten = false;
+				level.gui.nxtbtrdy = false;
+				break;
+			}
+			if (!(accum < 2f))
+			{
+				break;
+			}
+			accum += Time.deltaTime;
+			yield return null;
 		}
+		level.gui.StopCoroutine("Talking");
+		level.gui.istlklips = false;
+		if (!jmp)
+		{
+			while (true)
+			{
+				if (level.gui.clsbtrdy)
+				{
+					level.gui.nextbten = false;
+					level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+					yield break;
+				}
+				if (level.gui.nxtbtrdy)
+				{
+					level.gui.nextbten = false;
+					level.gui.nxtbtrdy = false;
+					break;
+				}
+				yield return null;
+			}
+		}
+		level.tempstr = messages1[1];
+		level.gui.StartCoroutine("Talking");
+		Vector3 angles = HintArrows[0].eulerAngles;
+		angles.y = HintArrowPos[6].z;
+		HintArrows[0].eulerAngles = angles;
+		crsnp = 2;
+		StartCoroutine("SnapArrowHint", 0);
+		yield return new WaitForSeconds(2f);
+		level.gui.StopCoroutine("Talking");
+		level.gui.istlklips = false;
+		while (true)
+		{
+			if (level.gui.clsbtrdy)
+			{
+				ResetArrow(0);
+				level.gui.nextbten = false;
+				level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+				yield break;
+			}
+			if (level.ResCount[1] > 0)
+			{
+				ResetArrow(0);
+				break;
+			}
+			yield return null;
+		}
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+		while (!GameObject.FindWithTag("Cret"))
+		{
+			yield return null;
+		}
+		level.tempstr = string.Empty;
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(true));
+		level.tempstr = messages1[2];
+		level.gui.StartCoroutine("Talking");
+		angles = HintArrows[0].eulerAngles;
+		angles.y = HintArrowPos[1].z;
+		HintArrows[0].eulerAngles = angles;
+		crsnp = 1;
+		StartCoroutine("SnapArrowHint", 0);
+		jmp = false;
+		accum = 0;
+		yield return new WaitForSeconds(tmdel);
+		level.gui.nextbten = true;
+		level.gui.nxtbtrdy = false;
+		while (true)
+		{
+			if (level.gui.clsbtrdy)
+			{
+				ResetArrow(0);
+				level.gui.nextbten = false;
+				level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+				yield break;
+			}
+			if (level.gui.nxtbtrdy)
+			{
+				jmp = true;
+				level.gui.nextbten = false;
+				level.gui.nxtbtrdy = false;
+				break;
+			}
+			if (!(accum < 2f))
+			{
+				break;
+			}
+			accum += Time.deltaTime;
+			yield return null;
+		}
+		level.gui.StopCoroutine("Talking");
+		level.gui.istlklips = false;
+		if (!jmp)
+		{
+			while (true)
+			{
+				if (level.gui.clsbtrdy)
+				{
+					ResetArrow(0);
+					level.gui.nextbten = false;
+					level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+					yield break;
+				}
+				if (level.gui.nxtbtrdy)
+				{
+					level.gui.nextbten = false;
+					level.gui.nxtbtrdy = false;
+					break;
+				}
+				yield return null;
+			}
+		}
+		ResetArrow(0);
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+	}
+	
+	public virtual IEnumerator MessagesLv2()
+	{
+		yield return new WaitForSeconds(1f);
+		level.tempstr = string.Empty;
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(true));
+		level.tempstr = messages2[0];
+		level.gui.StartCoroutine("Talking");
+		jmp = false;
+		accum = 0;
+		yield return new WaitForSeconds(tmdel);
+		level.gui.nextbten = true;
+		level.gui.nxtbtrdy = false;
+		while (true)
+		{
+			if (level.gui.clsbtrdy)
+			{
+				level.gui.nextbten = false;
+				level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+				yield break;
+			}
+			if (level.gui.nxtbtrdy)
+			{
+				jmp = true;
+				level.gui.nextbten = false;
+				level.gui.nxtbtrdy = false;
+				break;
+			}
+			if (!(accum < 2f))
+			{
+				break;
+			}
+			accum += Time.deltaTime;
+			yield return null;
+		}
+		level.gui.StopCoroutine("Talking");
+		level.gui.istlklips = false;
+		if (!jmp)
+		{
+			while (true)
+			{
+				if (level.gui.clsbtrdy)
+				{
+					level.gui.nextbten = false;
+					level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+					yield break;
+				}
+				if (level.gui.nxtbtrdy)
+				{
+					level.gui.nextbten = false;
+					level.gui.nxtbtrdy = false;
+					break;
+				}
+				yield return null;
+			}
+		}
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+		while (!(level.ResCount[2] > 0))
+		{
+			yield return null;
+		}
+		level.tempstr = string.Empty;
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(true));
+		level.tempstr = messages2[1];
+		level.gui.StartCoroutine("Talking");
+		Vector3 pos = HintArrows[0].position;
+		pos.x = HintArrowPos[5].x;
+		pos.z = HintArrowPos[5].y;
+		HintArrows[0].position = pos;
+		Vector3 angles = HintArrows[0].eulerAngles;
+		angles.y = HintArrowPos[5].z;
+		HintArrows[0].eulerAngles = angles;
+		StartCoroutine("ArrowHint", 0);
+		yield return new WaitForSeconds(2f);
+		level.gui.StopCoroutine("Talking");
+		level.gui.istlklips = false;
+		while (true)
+		{
+			if (level.gui.clsbtrdy)
+			{
+				ResetArrow(0);
+				level.gui.nextbten = false;
+				level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+				yield break;
+			}
+			if (level.evo.isOccupied)
+			{
+				ResetArrow(0);
+				break;
+			}
+			yield return null;
+		}
+		yield return new WaitForSeconds(4.3f);
+		level.tempstr = messages2[2];
+		level.gui.StartCoroutine("Talking");
+		pos = HintArrows[0].position;
+		pos.x = HintArrowPos[9].x;
+		pos.z = HintArrowPos[9].y;
+		HintArrows[0].position = pos;
+		angles = HintArrows[0].eulerAngles;
+		angles.y = HintArrowPos[9].z;
+		HintArrows[0].eulerAngles = angles;
+		pos = HintArrows[1].position;
+		pos.x = HintArrowPos[10].x;
+		pos.z = HintArrowPos[10].y;
+		HintArrows[1].position = pos;
+		angles = HintArrows[1].eulerAngles;
+		angles.y = HintArrowPos[10].z;
+		HintArrows[1].eulerAngles = angles;
+		StartCoroutine("ArrowHint", 0);
+		StartCoroutine("ArrowHint", 1);
+		yield return new WaitForSeconds(2f);
+		level.gui.StopCoroutine("Talking");
+		level.gui.istlklips = false;
+		while (true)
+		{
+			if (level.gui.clsbtrdy)
+			{
+				ResetArrow(0);
+				ResetArrow(1);
+				level.gui.nextbten = false;
+				level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+				yield break;
+			}
+			if (level.ResCount[5] > 0)
+			{
+				ResetArrow(0);
+				ResetArrow(1);
+				break;
+			}
+			yield return null;
+		}
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+		while (!(level.ResCount[31] > 0))
+		{
+			yield return null;
+		}
+		level.tempstr = string.Empty;
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(true));
+		level.tempstr = messages2[3];
+		level.gui.StartCoroutine("Talking");
+		pos = HintArrows[0].position;
+		pos.x = HintArrowPos[12].x;
+		pos.z = HintArrowPos[12].y;
+		HintArrows[0].position = pos;
+		angles = HintArrows[0].eulerAngles;
+		angles.y = HintArrowPos[12].z;
+		HintArrows[0].eulerAngles = angles;
+		StartCoroutine("ArrowHint", 0);
+		yield return new WaitForSeconds(2f);
+		level.gui.StopCoroutine("Talking");
+		level.gui.istlklips = false;
+		while (true)
+		{
+			if (level.gui.clsbtrdy)
+			{
+				ResetArrow(0);
+				level.gui.nextbten = false;
+				level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+				yield break;
+			}
+			if (level.StrArr.length > 0)
+			{
+				ResetArrow(0);
+				break;
+			}
+			yield return null;
+		}
+		level.tempstr = messages2[4];
+		level.gui.StartCoroutine("Talking");
+		jmp = false;
+		accum = 0;
+		yield return new WaitForSeconds(tmdel);
+		level.gui.nxtbtrdy = false;
+		level.gui.nextbten = true;
+		while (true)
+		{
+			if (level.gui.clsbtrdy)
+			{
+				level.gui.nextbten = false;
+				level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+				yield break;
+			}
+			if (level.gui.nxtbtrdy)
+			{
+				jmp = true;
+				level.gui.nextbten = false;
+				level.gui.nxtbtrdy = false;
+				break;
+			}
+			if (!(accum < 2f))
+			{
+				break;
+			}
+			accum += Time.deltaTime;
+			yield return null;
+		}
+		level.gui.StopCoroutine("Talking");
+		level.gui.istlklips = false;
+		if (!jmp)
+		{
+			while (true)
+			{
+				if (level.gui.clsbtrdy)
+				{
+					level.gui.nextbten = false;
+					level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+					yield break;
+				}
+				if (level.gui.nxtbtrdy)
+				{
+					level.gui.nextbten = false;
+					level.gui.nxtbtrdy = false;
+					break;
+				}
+				yield return null;
+			}
+		}
+		level.tempstr = messages2[5];
+		level.gui.StartCoroutine("Talking");
+		jmp = false;
+		accum = 0;
+		yield return new WaitForSeconds(tmdel);
+		level.gui.nextbten = true;
+		level.gui.nxtbtrdy = false;
+		while (true)
+		{
+			if (level.gui.clsbtrdy)
+			{
+				level.gui.nextbten = false;
+				level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+				yield break;
+			}
+			if (level.gui.nxtbtrdy)
+			{
+				jmp = true;
+				level.gui.nextbten = false;
+				level.gui.nxtbtrdy = false;
+				break;
+			}
+			if (!(accum < 2f))
+			{
+				break;
+			}
+			accum += Time.deltaTime;
+			yield return null;
+		}
+		level.gui.StopCoroutine("Talking");
+		level.gui.istlklips = false;
+		if (!jmp)
+		{
+			while (true)
+			{
+				if (level.gui.clsbtrdy)
+				{
+					level.gui.nextbten = false;
+					level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+					yield break;
+				}
+				if (level.gui.nxtbtrdy)
+				{
+					level.gui.nextbten = false;
+					level.gui.nxtbtrdy = false;
+					break;
+				}
+				yield return null;
+			}
+		}
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+	}
+	
+	public virtual IEnumerator MessagesLv3()
+	{
+		Customer customer = (Customer)FindObjectOfType(typeof(Customer));
+		yield return new WaitForSeconds(1f);
+		level.tempstr = string.Empty;
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(true));
+		level.tempstr = messages3[0];
+		level.gui.StartCoroutine("Talking");
+		jmp = false;
+		accum = 0;
+		yield return new WaitForSeconds(tmdel);
+		level.gui.nxtbtrdy = false;
+		level.gui.nextbten = true;
+		while (true)
+		{
+			if (level.gui.clsbtrdy)
+			{
+				Elems = new UnityScript.Lang.Array(2);
+				Elems[0] = 31;
+				Elems[1] = 20;
+				level.StrArr.Add(Elems);
+				level.StorageUP(RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(level.StrArr[0], string.Empty, new object[] { 0 })), 0, false);
+				customer.StartCoroutine_Auto(customer.FlyDown());
+				level.gui.nextbten = false;
+				level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+				yield break;
+			}
+			if (level.gui.nxtbtrdy)
+			{
+				jmp = true;
+				level.gui.nextbten = false;
+				level.gui.nxtbtrdy = false;
+				break;
+			}
+			if (!(accum < 2f))
+			{
+				break;
+			}
+			accum += Time.deltaTime;
+			yield return null;
+		}
+		level.gui.StopCoroutine("Talking");
+		level.gui.istlklips = false;
+		if (!jmp)
+		{
+			while (true)
+			{
+				if (level.gui.clsbtrdy)
+				{
+					Elems = new UnityScript.Lang.Array(2);
+					Elems[0] = 31;
+					Elems[1] = 20;
+					level.StrArr.Add(Elems);
+					level.StorageUP(RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(level.StrArr[0], string.Empty, new object[] { 0 })), 0, false);
+					customer.StartCoroutine_Auto(customer.FlyDown());
+					level.gui.nextbten = false;
+					level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+					yield break;
+				}
+				if (level.gui.nxtbtrdy)
+				{
+					level.gui.nextbten = false;
+					level.gui.nxtbtrdy = false;
+					break;
+				}
+				yield return null;
+			}
+		}
+		Elems = new UnityScript.Lang.Array(2);
+		Elems[0] = 31;
+		Elems[1] = 20;
+		level.StrArr.Add(Elems);
+		level.StorageUP(RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(level.StrArr[0], string.Empty, new object[] { 0 })), 0, false);
+		level.ResCount[31] += 20;
+		level.tempstr = messages3[1];
+		level.gui.StartCoroutine("Talking");
+		Vector3 angles = HintArrows[0].eulerAngles;
+		angles.y = HintArrowPos[11].z;
+		HintArrows[0].eulerAngles = angles;
+		crsnp = 3;
+		StartCoroutine("SnapArrowHint", 0);
+		jmp = false;
+		accum = 0;
+		yield return new WaitForSeconds(tmdel);
+		level.gui.nextbten = true;
+		level.gui.nxtbtrdy = false;
+		while (true)
+		{
+			if (level.gui.clsbtrdy)
+			{
+				customer.StartCoroutine_Auto(customer.FlyDown());
+				ResetArrow(0);
+				level.gui.nextbten = false;
+				level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+				yield break;
+			}
+			if (level.gui.nxtbtrdy)
+			{
+				jmp = true;
+				level.gui.nextbten = false;
+				level.gui.nxtbtrdy = false;
+				break;
+			}
+			if (!(accum < 2f))
+			{
+				break;
+			}
+			accum += Time.deltaTime;
+			yield return null;
+		}
+		level.gui.StopCoroutine("Talking");
+		level.gui.istlklips = false;
+		if (!jmp)
+		{
+			while (true)
+			{
+				if (level.gui.clsbtrdy)
+				{
+					customer.StartCoroutine_Auto(customer.FlyDown());
+					ResetArrow(0);
+					level.gui.nextbten = false;
+					level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+					yield break;
+				}
+				if (level.gui.nxtbtrdy)
+				{
+					level.gui.nextbten = false;
+					level.gui.nxtbtrdy = false;
+					break;
+				}
+				yield return null;
+			}
+		}
+		ResetArrow(0);
+		yield return customer.StartCoroutine_Auto(customer.FlyDown());
+		level.tempstr = messages3[2];
+		level.gui.StartCoroutine("Talking");
+		Vector3 pos = HintArrows[0].position;
+		pos.x = HintArrowPos[7].x;
+		pos.z = HintArrowPos[7].y;
+		HintArrows[0].position = pos;
+		angles = HintArrows[0].eulerAngles;
+		angles.y = HintArrowPos[7].z;
+		HintArrows[0].eulerAngles = angles;
+		StartCoroutine("ArrowHint", 0);
+		yield return new WaitForSeconds(2f);
+		level.gui.StopCoroutine("Talking");
+		level.gui.istlklips = false;
+		while (true)
+		{
+			if (level.gui.clsbtrdy)
+			{
+				ResetArrow(0);
+				level.gui.nextbten = false;
+				level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+				yield break;
+			}
+			if (level.customer.isFlyToSell)
+			{
+				ResetArrow(0);
+				break;
+			}
+			yield return null;
+		}
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+		yield return new WaitForSeconds(1.2f);
+		level.tempstr = string.Empty;
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(true));
+		level.tempstr = messages3[3];
+		level.gui.StartCoroutine("Talking");
+		jmp = false;
+		accum = 0;
+		yield return new WaitForSeconds(tmdel);
+		level.gui.nextbten = true;
+		level.gui.nxtbtrdy = false;
+		while (true)
+		{
+			if (level.gui.clsbtrdy)
+			{
+				level.gui.nextbten = false;
+				level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+				yield break;
+			}
+			if (level.gui.nxtbtrdy)
+			{
+				jmp = true;
+				level.gui.nextbten = false;
+				level.gui.nxtbtrdy = false;
+				break;
+			}
+			if (!(accum < 2f))
+			{
+				break;
+			}
+			accum += Time.deltaTime;
+			yield return null;
+		}
+		level.gui.StopCoroutine("Talking");
+		level.gui.istlklips = false;
+		if (!jmp)
+		{
+			while (true)
+			{
+				if (level.gui.clsbtrdy)
+				{
+					level.gui.nextbten = false;
+					level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+					yield break;
+				}
+				if (level.gui.nxtbtrdy)
+				{
+					level.gui.nextbten = false;
+					level.gui.nxtbtrdy = false;
+					break;
+				}
+				yield return null;
+			}
+		}
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+		while (!(level.ResCount[31] > 0))
+		{
+			yield return null;
+		}
+		level.tempstr = string.Empty;
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(true));
+		level.tempstr = messages3[4];
+		level.gui.StartCoroutine("Talking");
+		jmp = false;
+		accum = 0;
+		yield return new WaitForSeconds(tmdel);
+		level.gui.nextbten = true;
+		level.gui.nxtbtrdy = false;
+		while (true)
+		{
+			if (level.gui.clsbtrdy)
+			{
+				level.gui.nextbten = false;
+				level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+				yield break;
+			}
+			if (level.gui.nxtbtrdy)
+			{
+				jmp = true;
+				level.gui.nextbten = false;
+				level.gui.nxtbtrdy = false;
+				break;
+			}
+			if (!(accum < 2f))
+			{
+				break;
+			}
+			accum += Time.deltaTime;
+			yield return null;
+		}
+		level.gui.StopCoroutine("Talking");
+		level.gui.istlklips = false;
+		if (!jmp)
+		{
+			while (true)
+			{
+				if (level.gui.clsbtrdy)
+				{
+					level.gui.nextbten = false;
+					level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
+					yield break;
+				}
+				if (level.gui.nxtbtrdy)
+				{
+					level.gui.nextbten = false;
+					level.gui.nxtbtrdy = false;
+					break;
+				}
+				yield return null;
+			}
+		}
+		yield return level.gui.StartCoroutine_Auto(level.gui.CommunicatorDeploy(false));
 	}
 }
