@@ -34,7 +34,6 @@ public partial class LogoScreen : MonoBehaviour {
 		bool iserr = false;
 		byte[] headerarr= null;
 		int count;
-		count = default(int);
 		BinaryReader CFile = null;
 		
 		for (int i = 0; i < fnames.Length; i++) {	//ищем файлы, содержащие картинки для видео фона
@@ -78,7 +77,7 @@ public partial class LogoScreen : MonoBehaviour {
 			}
 		}
 		bkgtx = logotx;
-		UnityEngine.Camera.main.backgroundColor = new Color((float)0,(float)0,(float)0,(float)1);
+		UnityEngine.Camera.main.backgroundColor = new Color(0f,0f,0f,1f);
 		yield return StartCoroutine(FadeOut(false));
 	}
 	
@@ -102,7 +101,6 @@ public partial class LogoScreen : MonoBehaviour {
 	
 	public virtual void CheckOut (bool @is) { //Проверка, запущен ли уже процесс. Если запущен, будет выход
 		int procnumber = 0;	//число процессов с именем игры
-		bool createdNew;createdNew = default(bool);
 		
 		if (!(@is)) {
 			this.procs = Process.GetProcesses();
@@ -146,7 +144,7 @@ public partial class LogoScreen : MonoBehaviour {
 			while (!(SysInter.found)) yield return null;
 			account.hwnd = SysInter.hwnd;	//получаем хэндл окна. При этом если игра запущена уже процесс будет завершен. если все ок, мы получаем хэндл
 		} else { //если существует цикл, окно уже запущено
-			SysInter.ShowWindow(account.hwnd,9);	//таким образом, активируем существующее окно
+			SysInter.ShowWindow(account.hwnd,SysInter.SW_RESTORE);	//таким образом, активируем существующее окно
 			SysInter.BringWindowToTop(account.hwnd);
 			SysInter.SetForegroundWindow(account.hwnd);
 			Process.GetCurrentProcess().Kill();	//и завершаем текущий процесс
@@ -163,16 +161,13 @@ public partial class LogoScreen : MonoBehaviour {
 	}
 	
 	public virtual void OnGUI() {
-		float alp;
-		alp = 1.0f;
 		Color tmpclr = GUI.color;
-		tmpclr.a = alp;
+		tmpclr.a = 1.0f;
 		GUI.color = tmpclr;
 		GUI.DrawTexture(new Rect(Screen.width*0.5f-bkgtx.width*0.5f,Screen.height*0.5f-bkgtx.height*0.5f,bkgtx.width,bkgtx.height), bkgtx, ScaleMode.StretchToFill, true , 0);
-		alp = fadeclr;
 		tmpclr = GUI.color;
-		tmpclr.a = alp;
+		tmpclr.a = fadeclr;
 		GUI.color = tmpclr;
-		GUI.DrawTexture(new Rect((float)0,(float)0,(float) Screen.width,(float)Screen.height), blktx, ScaleMode.StretchToFill, true , 0);
+		GUI.DrawTexture(new Rect(0f,0f,Screen.width,Screen.height), blktx, ScaleMode.StretchToFill, true , 0);
 	}
 }
