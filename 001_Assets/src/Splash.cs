@@ -23,20 +23,12 @@ public class Splash : MonoBehaviour
 		offsetY=3*frameoffset;
 		offsetX=0*frameoffset+moffset;
 		renderer.material.mainTextureOffset=new Vector2(offsetX,offsetY);
-		{
-			var _f_i=3;
-			for(;_f_i>-1;--_f_i){
-				var i=_f_i;
-				offsetY=i*frameoffset;
-				{
-					var _f_j=0;
-					for(;_f_j<4;++_f_j){
-						var j=_f_j;
-						yield return new WaitForSeconds(0.05f);
-						offsetX=j*frameoffset+moffset;
-						renderer.material.mainTextureOffset=new Vector2(offsetX,offsetY);
-					}
-				}
+		for(var i=3;i>-1;--i){
+			offsetY=i*frameoffset;
+			for(var j=0;j<4;++j){
+				yield return new WaitForSeconds(0.05f);
+				offsetX=j*frameoffset+moffset;
+				renderer.material.mainTextureOffset=new Vector2(offsetX,offsetY);
 			}
 		}
 		Destroy(gameObject);
