@@ -12,8 +12,8 @@ public class SoundReverb : MonoBehaviour
 	}
 	public IEnumerator Reverb (){
 		
-		var ss=new Vector3();
-		ss=transform.localScale=transform.localScale/10;
+		var ss=transform.localScale/10;
+		transform.localScale=ss;
 		for(var i=0;i<9;i++){
 		var p=transform.position;
 		p.z=transform.position.z+0.9f;
