@@ -78,17 +78,17 @@ public class SorterMgConvair : MonoBehaviour
     public void CreateRes(int id)
     {
         Transform obj = null;
-        byte num = 0;
-        byte num2 = 0;
+        byte pick = 0;
+        byte side = 0;
         obj = (Transform)UnityEngine.Object.Instantiate(level.Objs[id], Stp.position, level.Objs[id].rotation);
         obj.gameObject.AddComponent("SorterPckUp");
-        num = (byte)UnityEngine.Random.Range(0, SpawnItems.Length);
-        if (SpawnItems[num] == level.WantedItems[ID]) if (num == 0) num = (byte)UnityEngine.Random.Range(1, SpawnItems.Length); else if (num == SpawnItems.Length - 1) num = (byte)UnityEngine.Random.Range(0, SpawnItems.Length - 1); else
+        pick = (byte)UnityEngine.Random.Range(0, SpawnItems.Length);
+        if (SpawnItems[pick] == level.WantedItems[ID]) if (pick == 0) pick = (byte)UnityEngine.Random.Range(1, SpawnItems.Length); else if (pick == SpawnItems.Length - 1) pick = (byte)UnityEngine.Random.Range(0, SpawnItems.Length - 1); else
         {
-            num2 = (byte)UnityEngine.Random.Range(0, 2);
-            if (num2 == 0) num = (byte)UnityEngine.Random.Range(0, num); else num = (byte)UnityEngine.Random.Range(num + 1, SpawnItems.Length);
+            side = (byte)UnityEngine.Random.Range(0, 2);
+            if (side == 0) pick = (byte)UnityEngine.Random.Range(0, pick); else pick = (byte)UnityEngine.Random.Range(pick + 1, SpawnItems.Length);
         }
-        RuntimeServices.SetProperty(obj.gameObject.GetComponent(typeof(SorterPckUp)), "ID", SpawnItems[num]);
+        RuntimeServices.SetProperty(obj.gameObject.GetComponent(typeof(SorterPckUp)), "ID", SpawnItems[pick]);
         UnityScript.Lang.UnityRuntimeServices.Invoke(obj.gameObject.GetComponent(typeof(SorterPckUp)), "SetUP", new object[]{}, typeof(MonoBehaviour));
         obj.Rotate(10.0F, (-90.0F), 10.0F);
         StartCoroutine_Auto(ConvairMoveLeft(obj.gameObject));
@@ -112,11 +112,10 @@ public class SorterMgConvair : MonoBehaviour
     }
     public Vector3 ToGUITxt(Vector3 ps)
     {
-        Vector3 vector = new Vector3();
-        vector = Camera.main.WorldToScreenPoint(ps);
-        vector.x /= Screen.width;
-        vector.y /= Screen.height;
-        return vector;
+        Vector3 screenPoint = Camera.main.WorldToScreenPoint(ps);
+        screenPoint.x /= Screen.width;
+        screenPoint.y /= Screen.height;
+        return screenPoint;
     }
     public IEnumerator Roll()
     {
