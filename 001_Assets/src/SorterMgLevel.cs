@@ -159,7 +159,7 @@ public partial class SorterMgLevel : MonoBehaviour
 		LvID = lvlnfo.LevelId;
 		besttime[0] = string.Empty + account.HS.BstTime[(int) LvID].times[0];
 		besttime[1] = string.Empty + account.HS.BstTime[(int) LvID].times[1];
-		besttime[2] = (string) account.HS.BstTime[(int)LvID].name;
+		besttime[2] = account.HS.BstTime[(int)LvID].name;
 		if (((string) besttime[0]).Length == 1){
 		besttime[0] = "0" + (string) besttime[0];
 		}
@@ -234,10 +234,10 @@ public partial class SorterMgLevel : MonoBehaviour
 	}
 	
 	public virtual IEnumerator  Start (){
-		var i0  = 0;
-		while (i0 < starspartem.Length){
-			starspartem[i0].Simulate(17f);
-			i0++;
+		var i  = 0;
+		while (i < starspartem.Length){
+			starspartem[i].Simulate(17f);
+			i++;
 		}
 		yield return StartCoroutine_Auto(AppearWnd(0));
 	}
@@ -591,9 +591,8 @@ public partial class SorterMgLevel : MonoBehaviour
 				Destroy(tr.gameObject);
 				yield break;
 			}
-			var tmpf1  = tr.position.x + (spd * Time.deltaTime);
 			var tmpvec  = tr.position;
-			tmpvec.x = tmpf1;
+			tmpvec.x = tr.position.x + (spd * Time.deltaTime);
 			tr.position = tmpvec;
 			yield return null;
 		}
