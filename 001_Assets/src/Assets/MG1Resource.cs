@@ -92,8 +92,8 @@ public class MG1Resource : MonoBehaviour
 		
 		void OnMouseDrag()
 			{
-				var z = Camera.main.ScreenPointToRay(Input.mousePosition);
-				var P0 = z.GetPoint(0);
+				var ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+				var P0 = ray.GetPoint(0);
 				P0.y=2;
 				transform.position=P0;
 				
