@@ -161,7 +161,7 @@ public class SysInter : MonoBehaviour {
                         CtrlDown = true;
                         break;
                     case VK_RETURN:
-                        if (AltDown == true)
+                        if (AltDown)
                         {
                             blnEat = true;
                             if (!iswndmdtgl)
@@ -248,7 +248,7 @@ public class SysInter : MonoBehaviour {
         if (ismin)
         {
             ismin = false;
-            ShowWindow(hwnd, 9);
+            ShowWindow(hwnd, SW_RESTORE);
             BringWindowToTop(hwnd);
             SetForegroundWindow(hwnd);
             AudioListener.volume = 1f;
@@ -256,7 +256,7 @@ public class SysInter : MonoBehaviour {
         else // View minimized
         {
             ismin = true;
-            ShowWindow(hwnd, 6);
+            ShowWindow(hwnd, SW_MINIMIZE);
             AudioListener.volume = 0f;
         }
 
@@ -268,8 +268,7 @@ public class SysInter : MonoBehaviour {
     public static bool Report(int Hwnd, int lParam)
     { // get parent win proc
         int ProcId = 0;
-        ProcId = 0;
-        int RetValue = GetWindowThreadProcessId(Hwnd, out ProcId);
+        GetWindowThreadProcessId(Hwnd, out ProcId);
         if (ProcId == procID)
         {		// We found our window! Exit immediately returning false
             hwnd = Hwnd;
