@@ -54,10 +54,10 @@ public partial class LevelMessages : MonoBehaviour
 		}
 		else
 		{
-			SnapArrHintPos[0] = new Vector2(400f, (float)501);
-			SnapArrHintPos[1] = new Vector2((float)700, (float)256);
-			SnapArrHintPos[2] = new Vector2((float)695, (float)495);
-			SnapArrHintPos[3] = new Vector2(400f, (float)115);
+			SnapArrHintPos[0] = new Vector2(400f, 501f);
+			SnapArrHintPos[1] = new Vector2(700f, 256f);
+			SnapArrHintPos[2] = new Vector2(695f, 495f);
+			SnapArrHintPos[3] = new Vector2(400f, 115f);
 		}
 	}
 	
