@@ -189,7 +189,7 @@ public partial class LevelMessages : MonoBehaviour
                 yield return this.level.gui.StartCoroutine_Auto(this.level.gui.CommunicatorDeploy(false));
                 yield break;
             }
-            if (((bool) this.level.shop1.slot && RuntimeServices.EqualityOperator(((ObjectStatus) this.level.shop1.slot.GetComponent(typeof (ObjectStatus))).ObjectID, 37)) || ((bool) this.level.shop1.slot2 && RuntimeServices.EqualityOperator(((ObjectStatus) this.level.shop1.slot2.GetComponent(typeof (ObjectStatus))).ObjectID, 37)) || ((bool) this.level.shop1.slot3 && RuntimeServices.EqualityOperator(((ObjectStatus) this.level.shop1.slot3.GetComponent(typeof (ObjectStatus))).ObjectID, 37)))
+            if ((this.level.shop1.slot && RuntimeServices.EqualityOperator(((ObjectStatus) this.level.shop1.slot.GetComponent(typeof (ObjectStatus))).ObjectID, 37)) || (this.level.shop1.slot2 && RuntimeServices.EqualityOperator(((ObjectStatus) this.level.shop1.slot2.GetComponent(typeof (ObjectStatus))).ObjectID, 37)) || (this.level.shop1.slot3 && RuntimeServices.EqualityOperator(((ObjectStatus) this.level.shop1.slot3.GetComponent(typeof (ObjectStatus))).ObjectID, 37)))
             {
                 this.ResetArrow(0);
                 break;
