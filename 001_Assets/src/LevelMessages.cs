@@ -48,8 +48,8 @@ public partial class LevelMessages : MonoBehaviour
 		if (isFullScreen)
 		{
 			SnapArrHintPos[0] = new Vector2((float)((double)level.account.curres.width * 0.5), (float)checked(checked(level.account.curres.height - 19) - 80));
-			SnapArrHintPos[1] = new Vector2((float)checked(checked(checked(level.account.curres.width - 65) - 80) - aspst), 400f);
-			SnapArrHintPos[2] = new Vector2((float)checked(checked(checked(level.account.curres.width - 65) - 40) - aspst), (float)checked(level.account.curres.height - 5 - 200));
+			SnapArrHintPos[1] = new Vector2(checked(checked(checked(level.account.curres.width - 65) - 80) - aspst), 400f);
+			SnapArrHintPos[2] = new Vector2(checked(checked(checked(level.account.curres.width - 65) - 40) - aspst), (float)checked(level.account.curres.height - 5 - 200));
 			SnapArrHintPos[3] = new Vector2((float)((double)level.account.curres.width * 0.5), (float)checked(checked(level.account.curres.height / 17) + 80));
 		}
 		else
