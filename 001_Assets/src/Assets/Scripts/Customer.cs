@@ -658,14 +658,9 @@ public class Customer : MonoBehaviour
 				lowv += dir * flyspeed * Time.deltaTime * 5f;
 				transform.position = lowv;
 				highv = (0f - Vector3.Distance(startp, lowv) * Vector3.Distance(startp, lowv)) * 0.5f + Vector3.Distance(startp, lowv) * 300f;
-				float x;
-				float num = (x = transform.position.x + highv / 550f);
-				Vector3 vector;
-				Vector3 vector2 = (vector = transform.position);
-				float x2;
-				vector2.x = x2 = num;
-				Vector3 value;
-				transform.position = value = vector2;
+				Vector3 position = transform.position;
+				position.x = transform.position.x + highv / 550f;
+				transform.position = position;
 				roty = (0f - Time.deltaTime) * 40f;
 				transform.Rotate(0f, roty, 0f);
 				if (!(transform.localScale.x <= landscale.x * 0.01f))
@@ -697,14 +692,9 @@ public class Customer : MonoBehaviour
 		{
 			if (!(transform.position.x < 170f))
 			{
-				int num;
-				int num2 = (num = 170);
-				Vector3 position;
-				Vector3 vector = (position = transform.position);
-				float x;
-				vector.x = x = num2;
-				Vector3 value;
-				transform.position = value = vector;
+				Vector3 position = transform.position;
+				position.x = 170f;
+				transform.position = position;
 				Shadow.renderer.material.color = new Color(1f, 1f, 1f, 0f);
 				PartEngine.emit = false;
 				break;
@@ -721,14 +711,9 @@ public class Customer : MonoBehaviour
 	{
 		Vector3 dir = new Vector3(-1f, 0f, 0f);
 		StarFlyes.emit = true;
-		float x;
-		float num = (x = transform.position.x + 200f);
-		Vector3 position;
-		Vector3 vector = (position = transform.position);
-		float x2;
-		vector.x = x2 = num;
-		Vector3 position2;
-		transform.position = (position2 = vector);
+		Vector3 position = transform.position;
+		position.x = transform.position.x + 200f;
+		transform.position = position;
 		renderer.enabled = true;
 		isLanded = false;
 		rotspeed = 0.01f;
@@ -779,14 +764,9 @@ public class Customer : MonoBehaviour
 				lowv += dir * landspeed * Time.deltaTime * 5f;
 				transform.position = lowv;
 				highv = (0f - Vector3.Distance(landp, lowv) * Vector3.Distance(landp, lowv)) * 0.5f + Vector3.Distance(landp, lowv) * 300f;
-				float x;
-				float num = (x = transform.position.x + highv / 550f);
-				Vector3 vector;
-				Vector3 vector2 = (vector = transform.position);
-				float x2;
-				vector2.x = x2 = num;
-				Vector3 value;
-				transform.position = value = vector2;
+				Vector3 position = transform.position;
+				position.x = transform.position.x + highv / 550f;
+				transform.position = position;
 				if (!(transform.localScale.x >= landscale.x))
 				{
 					transform.localScale = transform.localScale + new Vector3(Time.deltaTime * 28f, 0f, Time.deltaTime * 28f);
@@ -1006,26 +986,18 @@ public class Customer : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator AppDis()
 	{
-		float g;
-		float num = (g = 0.5f);
-		Color color;
-		Color color2 = (color = txt.guiText.material.color);
-		float r;
-		color2.a = r = num;
-		txt.guiText.material.color = color = color2;
+		Color color = txt.guiText.material.color;
+		color.a = 0.5f;
+		txt.guiText.material.color = color;
 		while (true)
 		{
 			if (!(txt.guiText.material.color.a < 1.2f))
 			{
 				break;
 			}
-			float a;
-			float num2 = (a = txt.guiText.material.color.a + 1.25f * Time.deltaTime);
-			Color color3;
-			Color color4 = (color3 = txt.guiText.material.color);
-			float a2;
-			color4.a = a2 = num2;
-			txt.guiText.material.color = color3 = color4;
+			color = txt.guiText.material.color;
+			color.a = txt.guiText.material.color.a + 1.25f * Time.deltaTime;
+			txt.guiText.material.color = color;
 			yield return null;
 		}
 		while (true)
@@ -1034,13 +1006,9 @@ public class Customer : MonoBehaviour
 			{
 				yield break;
 			}
-			float a3;
-			float num3 = (a3 = txt.guiText.material.color.a - 1.25f * Time.deltaTime);
-			Color color5;
-			Color color6 = (color5 = txt.guiText.material.color);
-			float a4;
-			color6.a = a4 = num3;
-			txt.guiText.material.color = color5 = color6;
+			color = txt.guiText.material.color;
+			color.a = txt.guiText.material.color.a - 1.25f * Time.deltaTime;
+			txt.guiText.material.color = color;
 			yield return null;
 		}
 	}
@@ -1075,22 +1043,12 @@ public class Customer : MonoBehaviour
 		pos = Camera.main.WorldToScreenPoint(transform.position);
 		pos.x /= Screen.width;
 		pos.y /= Screen.height;
-		float x;
-		float num = (x = pos.x);
-		Vector3 position;
-		Vector3 vector = (position = txt.position);
-		float x2;
-		vector.x = x2 = num;
-		Vector3 value;
-		txt.position = value = vector;
-		float y;
-		float num2 = (y = pos.y);
-		Vector3 position2;
-		Vector3 vector2 = (position2 = txt.position);
-		float y2;
-		vector2.y = y2 = num2;
-		Vector3 value2;
-		txt.position = value2 = vector2;
+		Vector3 txtpos = txt.position;
+		txtpos.x = pos.x;
+		txt.position = txtpos;
+		txtpos = txt.position;
+		txtpos.y = pos.y;
+		txt.position = txtpos;
 		float oldposy = pos.y;
 		StartCoroutine("AppDis");
 		BParticles[0].emit = true;
@@ -1101,14 +1059,9 @@ public class Customer : MonoBehaviour
 			{
 				break;
 			}
-			float y3;
-			float num3 = (y3 = txt.position.y + 0.09f * Time.deltaTime);
-			Vector3 position3;
-			Vector3 vector3 = (position3 = txt.position);
-			float y4;
-			vector3.y = y4 = num3;
-			Vector3 value3;
-			txt.position = value3 = vector3;
+			txtpos = txt.position;
+			txtpos.y = txt.position.y + 0.09f * Time.deltaTime;
+			txt.position = txtpos;
 			yield return null;
 		}
 		BParticles[0].emit = false;
