@@ -351,11 +351,11 @@ public class Customer : MonoBehaviour
 		isHint = true;
 		if (tp)
 		{
-			hintprice = level.SellPrice[RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(Resources[id], string.Empty, (object[])new object[1] { 0 }))];
+			hintprice = level.SellPrice[RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(Resources[id], string.Empty, new object[1] { 0 }))];
 		}
 		else
 		{
-			hintprice = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Multiply", level.SellPrice[RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(Resources[id], string.Empty, (object[])new object[1] { 0 }))], RuntimeServices.GetSlice(Resources[id], string.Empty, (object[])new object[1] { 1 })));
+			hintprice = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Multiply", level.SellPrice[RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(Resources[id], string.Empty, new object[1] { 0 }))], RuntimeServices.GetSlice(Resources[id], string.Empty, new object[1] { 1 })));
 		}
 	}
 
@@ -913,8 +913,8 @@ public class Customer : MonoBehaviour
 		}
 		for (int j = 0; j < Resources.length; j = checked(j + 1))
 		{
-			GUI.DrawTexture(new Rect(shrwnd.guicust.buttons[j].pos.x, strpoint + shrwnd.guicust.buttons[j].pos.y, 64f, 64f), res.Resourcetx[RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(Resources[j], string.Empty, (object[])new object[1] { 0 }))], ScaleMode.StretchToFill);
-			level.gui.Zeichnungsnummer(new Rect(shrwnd.guicust.buttons[j].pos.x - 20f, strpoint + shrwnd.guicust.buttons[j].pos.y + 55f, 100f, 30f), (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", string.Empty, RuntimeServices.GetSlice(Resources[j], string.Empty, (object[])new object[1] { 1 })), typeof(string)), new Vector2(14f, 28f), level.gui.ZahlFrb);
+			GUI.DrawTexture(new Rect(shrwnd.guicust.buttons[j].pos.x, strpoint + shrwnd.guicust.buttons[j].pos.y, 64f, 64f), res.Resourcetx[RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(Resources[j], string.Empty, new object[1] { 0 }))], ScaleMode.StretchToFill);
+			level.gui.Zeichnungsnummer(new Rect(shrwnd.guicust.buttons[j].pos.x - 20f, strpoint + shrwnd.guicust.buttons[j].pos.y + 55f, 100f, 30f), (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", string.Empty, RuntimeServices.GetSlice(Resources[j], string.Empty, new object[1] { 1 })), typeof(string)), new Vector2(14f, 28f), level.gui.ZahlFrb);
 		}
 		for (int k = 0; k < Cargo.length; k = checked(k + 1))
 		{
@@ -923,8 +923,8 @@ public class Customer : MonoBehaviour
 		}
 		for (int l = 0; l < Cargo.length; l = checked(l + 1))
 		{
-			GUI.DrawTexture(new Rect(shrwnd.guicust.buttons3[l].pos.x + 60f, strpoint + shrwnd.guicust.buttons3[l].pos.y, 64f, 64f), res.Resourcetx[RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(Cargo[l], string.Empty, (object[])new object[1] { 0 }))], ScaleMode.StretchToFill);
-			level.gui.Zeichnungsnummer(new Rect(shrwnd.guicust.buttons3[l].pos.x + 55f, strpoint + shrwnd.guicust.buttons3[l].pos.y + 38f, 100f, 30f), (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", string.Empty, RuntimeServices.GetSlice(Cargo[l], string.Empty, (object[])new object[1] { 1 })), typeof(string)), new Vector2(14f, 28f), level.gui.ZahlFrb);
+			GUI.DrawTexture(new Rect(shrwnd.guicust.buttons3[l].pos.x + 60f, strpoint + shrwnd.guicust.buttons3[l].pos.y, 64f, 64f), res.Resourcetx[RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(Cargo[l], string.Empty, new object[1] { 0 }))], ScaleMode.StretchToFill);
+			level.gui.Zeichnungsnummer(new Rect(shrwnd.guicust.buttons3[l].pos.x + 55f, strpoint + shrwnd.guicust.buttons3[l].pos.y + 38f, 100f, 30f), (string)RuntimeServices.Coerce(RuntimeServices.InvokeBinaryOperator("op_Addition", string.Empty, RuntimeServices.GetSlice(Cargo[l], string.Empty, new object[1] { 1 })), typeof(string)), new Vector2(14f, 28f), level.gui.ZahlFrb);
 		}
 		if (isHint)
 		{
