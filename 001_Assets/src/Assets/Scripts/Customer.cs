@@ -220,7 +220,7 @@ public class Customer : MonoBehaviour
 
 	public virtual void Gathering()
 	{
-		bool flag = false;
+		bool found = false;
 		Resources = new Array(0);
 		Cargo = new Array(0);
 		Creatures = new GameObject[0];
@@ -242,15 +242,15 @@ public class Customer : MonoBehaviour
 		Elem[0] = UnityScript.Lang.UnityRuntimeServices.GetProperty(Creatures[0].GetComponent(typeof(ObjectStatus)), "ObjectID");
 		Elem[1] = 1;
 		CrArr.Add(Elem);
-		int i2 = 1;
-		while (i2 < Creatures.Length)
+		int k = 1;
+		while (k < Creatures.Length)
 		{
-			flag = false;
+			found = false;
 			for (int j = 0; j < CrArr.length; j = checked(j + 1))
 			{
-				if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(CrArr[j], string.Empty, new object[1] { 0 }), UnityScript.Lang.UnityRuntimeServices.GetProperty(Creatures[i2].GetComponent(typeof(ObjectStatus)), "ObjectID")))
+				if (RuntimeServices.EqualityOperator(RuntimeServices.GetSlice(CrArr[j], string.Empty, new object[1] { 0 }), UnityScript.Lang.UnityRuntimeServices.GetProperty(Creatures[k].GetComponent(typeof(ObjectStatus)), "ObjectID")))
 				{
-					flag = true;
+					found = true;
 					RuntimeServices.SetSlice(CrArr[j], string.Empty, new object[2]
 					{
 						1,
@@ -259,44 +259,44 @@ public class Customer : MonoBehaviour
 					break;
 				}
 			}
-			if (!flag)
+			if (!found)
 			{
 				Elem = new Array(2);
-				Elem[0] = UnityScript.Lang.UnityRuntimeServices.GetProperty(Creatures[i2].GetComponent(typeof(ObjectStatus)), "ObjectID");
+				Elem[0] = UnityScript.Lang.UnityRuntimeServices.GetProperty(Creatures[k].GetComponent(typeof(ObjectStatus)), "ObjectID");
 				Elem[1] = 1;
 				CrArr.Add(Elem);
 			}
-			i2 = checked(i2 + 1);
+			k = checked(k + 1);
 		}
-		i2 = 0;
-		while (i2 < CrArr.length)
+		k = 0;
+		while (k < CrArr.length)
 		{
 			if (Resources.length >= 19)
 			{
 				break;
 			}
-			Resources.Add(CrArr[i2]);
-			i2 = checked(i2 + 1);
+			Resources.Add(CrArr[k]);
+			k = checked(k + 1);
 		}
 	}
 
 	public virtual void LoadCargo()
 	{
-		int num = 0;
+		int count = 0;
 		for (int i = 0; i < Cargo.length; i = checked(i + 1))
 		{
 			level.ResCount[RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(Cargo[i], string.Empty, new object[1] { 0 }))] = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Subtraction", level.ResCount[RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(Cargo[i], string.Empty, new object[1] { 0 }))], RuntimeServices.GetSlice(Cargo[i], string.Empty, new object[1] { 1 })));
 			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", RuntimeServices.GetSlice(Cargo[i], string.Empty, new object[1] { 0 }), 29)) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThanOrEqual", RuntimeServices.GetSlice(Cargo[i], string.Empty, new object[1] { 0 }), 0)))
 			{
-				num = RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(Cargo[i], string.Empty, new object[1] { 1 }));
+				count = RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(Cargo[i], string.Empty, new object[1] { 1 }));
 				for (int j = 0; j < Creatures.Length; j = checked(j + 1))
 				{
 					if (!(Creatures[j] == null) && RuntimeServices.EqualityOperator(UnityScript.Lang.UnityRuntimeServices.GetProperty(Creatures[j].GetComponent(typeof(ObjectStatus)), "ObjectID"), RuntimeServices.GetSlice(Cargo[i], string.Empty, new object[1] { 0 })))
 					{
 						UnityEngine.Object.Destroy(Creatures[j]);
 						Creatures[j] = null;
-						num = checked(num - 1);
-						if (num == 0)
+						count = checked(count - 1);
+						if (count == 0)
 						{
 							break;
 						}
@@ -364,7 +364,7 @@ public class Customer : MonoBehaviour
 		audio.PlayOneShot(CargoSnd);
 		if (Resources.length > id)
 		{
-			bool flag = false;
+			bool found = false;
 			if (Cargo.length != 0)
 			{
 				for (int i = 0; i < Cargo.length; i = checked(i + 1))
@@ -388,15 +388,15 @@ public class Customer : MonoBehaviour
 							{
 								Resources.RemoveAt(id);
 							}
-							flag = true;
+							found = true;
 							break;
 						}
-						flag = true;
+						found = true;
 						break;
 					}
 				}
 			}
-			if (!flag && Cargo.length < 6)
+			if (!found && Cargo.length < 6)
 			{
 				tempprice = checked(tempprice + level.SellPrice[RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(Resources[id], string.Empty, new object[1] { 0 }))]);
 				Elem = new Array(2);
@@ -426,7 +426,7 @@ public class Customer : MonoBehaviour
 		audio.PlayOneShot(CargoSnd);
 		if (Resources.length > id)
 		{
-			bool flag = false;
+			bool found = false;
 			if (Cargo.length != 0)
 			{
 				for (int i = 0; i < Cargo.length; i = checked(i + 1))
@@ -437,16 +437,15 @@ public class Customer : MonoBehaviour
 						{
 							if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.GetSlice(Resources[id], string.Empty, new object[1] { 1 }), RuntimeServices.GetSlice(Cargo[i], string.Empty, new object[1] { 1 })), 99)))
 							{
-								int num = 0;
-								num = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetSlice(Resources[id], string.Empty, new object[1] { 1 }), RuntimeServices.InvokeBinaryOperator("op_Subtraction", 99, RuntimeServices.GetSlice(Cargo[i], string.Empty, new object[1] { 1 }))));
+								int left = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetSlice(Resources[id], string.Empty, new object[1] { 1 }), RuntimeServices.InvokeBinaryOperator("op_Subtraction", 99, RuntimeServices.GetSlice(Cargo[i], string.Empty, new object[1] { 1 }))));
 								RuntimeServices.SetSlice(Cargo[i], string.Empty, new object[2]
 								{
 									1,
-									RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.GetSlice(Cargo[i], string.Empty, new object[1] { 1 }), RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetSlice(Resources[id], string.Empty, new object[1] { 1 }), num))
+									RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.GetSlice(Cargo[i], string.Empty, new object[1] { 1 }), RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetSlice(Resources[id], string.Empty, new object[1] { 1 }), left))
 								});
-								tempprice = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", tempprice, RuntimeServices.InvokeBinaryOperator("op_Multiply", level.SellPrice[RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(Resources[id], string.Empty, new object[1] { 0 }))], RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetSlice(Resources[id], string.Empty, new object[1] { 1 }), num))));
-								RuntimeServices.SetSlice(Resources[id], string.Empty, new object[2] { 1, num });
-								flag = true;
+								tempprice = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", tempprice, RuntimeServices.InvokeBinaryOperator("op_Multiply", level.SellPrice[RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(Resources[id], string.Empty, new object[1] { 0 }))], RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetSlice(Resources[id], string.Empty, new object[1] { 1 }), left))));
+								RuntimeServices.SetSlice(Resources[id], string.Empty, new object[2] { 1, left });
+								found = true;
 								break;
 							}
 							RuntimeServices.SetSlice(Cargo[i], string.Empty, new object[2]
@@ -456,15 +455,15 @@ public class Customer : MonoBehaviour
 							});
 							tempprice = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Addition", tempprice, RuntimeServices.InvokeBinaryOperator("op_Multiply", level.SellPrice[RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(Resources[id], string.Empty, new object[1] { 0 }))], RuntimeServices.GetSlice(Resources[id], string.Empty, new object[1] { 1 }))));
 							Resources.RemoveAt(id);
-							flag = true;
+							found = true;
 							break;
 						}
-						flag = true;
+						found = true;
 						break;
 					}
 				}
 			}
-			if (!flag && Cargo.length < 6)
+			if (!found && Cargo.length < 6)
 			{
 				Elem = new Array(2);
 				Elem[0] = RuntimeServices.GetSlice(Resources[id], string.Empty, new object[1] { 0 });
@@ -488,7 +487,7 @@ public class Customer : MonoBehaviour
 		{
 			return;
 		}
-		bool flag = false;
+		bool found = false;
 		if (Resources.length != 0)
 		{
 			for (int i = 0; i < Resources.length; i = checked(i + 1))
@@ -512,15 +511,15 @@ public class Customer : MonoBehaviour
 						{
 							Cargo.RemoveAt(id);
 						}
-						flag = true;
+						found = true;
 						break;
 					}
-					flag = true;
+					found = true;
 					break;
 				}
 			}
 		}
-		if (flag || Resources.length >= 19)
+		if (found || Resources.length >= 19)
 		{
 			return;
 		}
@@ -547,7 +546,7 @@ public class Customer : MonoBehaviour
 		{
 			return;
 		}
-		bool flag = false;
+		bool found = false;
 		if (Resources.length != 0)
 		{
 			for (int i = 0; i < Resources.length; i = checked(i + 1))
@@ -558,16 +557,15 @@ public class Customer : MonoBehaviour
 					{
 						if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.GetSlice(Resources[i], string.Empty, new object[1] { 1 }), RuntimeServices.GetSlice(Cargo[id], string.Empty, new object[1] { 1 })), 99)))
 						{
-							int num = 0;
-							num = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetSlice(Cargo[id], string.Empty, new object[1] { 1 }), RuntimeServices.InvokeBinaryOperator("op_Subtraction", 99, RuntimeServices.GetSlice(Resources[i], string.Empty, new object[1] { 1 }))));
+							int left = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetSlice(Cargo[id], string.Empty, new object[1] { 1 }), RuntimeServices.InvokeBinaryOperator("op_Subtraction", 99, RuntimeServices.GetSlice(Resources[i], string.Empty, new object[1] { 1 }))));
 							RuntimeServices.SetSlice(Resources[i], string.Empty, new object[2]
 							{
 								1,
-								RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.GetSlice(Resources[i], string.Empty, new object[1] { 1 }), RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetSlice(Cargo[id], string.Empty, new object[1] { 1 }), num))
+								RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.GetSlice(Resources[i], string.Empty, new object[1] { 1 }), RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetSlice(Cargo[id], string.Empty, new object[1] { 1 }), left))
 							});
-							tempprice = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Subtraction", tempprice, RuntimeServices.InvokeBinaryOperator("op_Multiply", level.SellPrice[RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(Cargo[id], string.Empty, new object[1] { 0 }))], RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetSlice(Cargo[id], string.Empty, new object[1] { 1 }), num))));
-							RuntimeServices.SetSlice(Cargo[id], string.Empty, new object[2] { 1, num });
-							flag = true;
+							tempprice = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Subtraction", tempprice, RuntimeServices.InvokeBinaryOperator("op_Multiply", level.SellPrice[RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(Cargo[id], string.Empty, new object[1] { 0 }))], RuntimeServices.InvokeBinaryOperator("op_Subtraction", RuntimeServices.GetSlice(Cargo[id], string.Empty, new object[1] { 1 }), left))));
+							RuntimeServices.SetSlice(Cargo[id], string.Empty, new object[2] { 1, left });
+							found = true;
 							break;
 						}
 						RuntimeServices.SetSlice(Resources[i], string.Empty, new object[2]
@@ -577,15 +575,15 @@ public class Customer : MonoBehaviour
 						});
 						tempprice = RuntimeServices.UnboxInt32(RuntimeServices.InvokeBinaryOperator("op_Subtraction", tempprice, RuntimeServices.InvokeBinaryOperator("op_Multiply", level.SellPrice[RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(Cargo[id], string.Empty, new object[1] { 0 }))], RuntimeServices.GetSlice(Cargo[id], string.Empty, new object[1] { 1 }))));
 						Cargo.RemoveAt(id);
-						flag = true;
+						found = true;
 						break;
 					}
-					flag = true;
+					found = true;
 					break;
 				}
 			}
 		}
-		if (flag || Resources.length >= 19)
+		if (found || Resources.length >= 19)
 		{
 			return;
 		}
