@@ -131,14 +131,9 @@ public class Cook : MonoBehaviour
 	
 	public virtual System.Collections.IEnumerator Process()
 	{
-		int n;
-		int a = n = 0;
-		Vector3 r;
-		Vector3 b = r = status.localScale;
-		float t;
-		b.x = t = a;
-		Vector3 w;
-		status.localScale = w = b;
+		Vector3 scale = status.localScale;
+		scale.x = 0;
+		status.localScale = scale;
 		step = 0.2245f;
 		StartCoroutine("AudioLoop");
 		yield return new WaitForSeconds(0.5f);
@@ -146,24 +141,16 @@ public class Cook : MonoBehaviour
 		{
 			if (!(status.localScale.x < step * 100))
 			{
-				float e = step * 100;
-				Vector3 g = status.localScale;
-				float y;
-				g.x = y = e;
-				Vector3 z;
-				status.localScale = z = g;
+				scale = status.localScale;
+				scale.x = step * 100;
+				status.localScale = scale;
 				break;
 			}
 			else
 			{
-				float by;
-				float i = by = status.localScale.x + step * spd * Time.deltaTime;
-				Vector3 @as;
-				Vector3 j = @as = status.localScale;
-				float bl;
-				j.x = bl = i;
-				Vector3 bt;
-				status.localScale = bt = j;
+				scale = status.localScale;
+				scale.x = status.localScale.x + step * spd * Time.deltaTime;
+				status.localScale = scale;
 				yield return null;
 			}
 		}
@@ -202,22 +189,12 @@ public class Cook : MonoBehaviour
 		pos = Camera.main.WorldToScreenPoint(this.transform.position);
 		pos.x = pos.x / Screen.width;
 		pos.y = pos.y / Screen.height;
-		float n;
-		float a = n = pos.x;
-		Vector3 r;
-		Vector3 b = r = txt.position;
-		float t;
-		b.x = t = a;
-		Vector3 w;
-		txt.position = w = b;
-		float x;
-		float e = x = pos.y;
-		Vector3 y;
-		Vector3 g = y = txt.position;
-		float z;
-		g.y = z = e;
-		Vector3 @as;
-		txt.position = @as = g;
+		Vector3 txtpos = txt.position;
+		txtpos.x = pos.x;
+		txt.position = txtpos;
+		txtpos = txt.position;
+		txtpos.y = pos.y;
+		txt.position = txtpos;
 		float oldposy = pos.y;
 		StartCoroutine("AppDis");
 		while (true)
@@ -226,14 +203,9 @@ public class Cook : MonoBehaviour
 			{
 				break;
 			}
-			float bl;
-			float i = bl = txt.position.y + 0.09f * Time.deltaTime;
-			Vector3 bt;
-			Vector3 j = bt = txt.position;
-			float hp;
-			j.y = hp = i;
-			Vector3 id;
-			txt.position = id = j;
+			txtpos = txt.position;
+			txtpos.y = txt.position.y + 0.09f * Time.deltaTime;
+			txt.position = txtpos;
 			yield return null;
 		}
 		txt.guiText.enabled = false;
@@ -242,28 +214,18 @@ public class Cook : MonoBehaviour
 	
 	public virtual System.Collections.IEnumerator AppDis()
 	{
-		float n;
-		float a = n = 0.5f;
-		Color r;
-		Color b = r = txt.guiText.material.color;
-		float t;
-		b.a = t = a;
-		Color w;
-		txt.guiText.material.color = w = b;
+		Color col = txt.guiText.material.color;
+		col.a = 0.5f;
+		txt.guiText.material.color = col;
 		while (true)
 		{
 			if (!(txt.guiText.material.color.a < 1.2f))
 			{
 				break;
 			}
-			float x;
-			float e = x = txt.guiText.material.color.a + 1.25f * Time.deltaTime;
-			Color y;
-			Color g = y = txt.guiText.material.color;
-			float z;
-			g.a = z = e;
-			Color @as;
-			txt.guiText.material.color = @as = g;
+			col = txt.guiText.material.color;
+			col.a = txt.guiText.material.color.a + 1.25f * Time.deltaTime;
+			txt.guiText.material.color = col;
 			yield return null;
 		}
 		while (true)
@@ -272,14 +234,9 @@ public class Cook : MonoBehaviour
 			{
 				yield break;
 			}
-			float bl;
-			float i = bl = txt.guiText.material.color.a - 1.25f * Time.deltaTime;
-			Color bt;
-			Color j = bt = txt.guiText.material.color;
-			float hp;
-			j.a = hp = i;
-			Color id;
-			txt.guiText.material.color = id = j;
+			col = txt.guiText.material.color;
+			col.a = txt.guiText.material.color.a - 1.25f * Time.deltaTime;
+			txt.guiText.material.color = col;
 			yield return null;
 		}
 	}
