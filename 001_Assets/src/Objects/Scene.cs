@@ -37,7 +37,7 @@ public class Scene : MonoBehaviour
 				isOccupied = true;
 				Singer.audio.Stop();
 				Singer.audio.loop = true;
-				Singer.audio.clip = (AudioClip)AI5.alres.SongSnd[id];
+				Singer.audio.clip = AI5.alres.SongSnd[id];
 				Singer.audio.Play();
 				((ObjectStatus)Singer.GetComponent(typeof(ObjectStatus))).isBlocked = true;
 				((AI5)Singer.GetComponent(typeof(AI5))).status = Creatstatus.Singing;

@@ -41,7 +41,7 @@ public class Cook : MonoBehaviour
 	
 	public bool isOccupied;
 	
-	private Vector3 centercook = new Vector3((float)58, (float)40, (float)(-204));
+	private Vector3 centercook = new Vector3(58, 40, -204);
 	
 	public Transform[] zobj;
 	
@@ -71,7 +71,7 @@ public class Cook : MonoBehaviour
 	{
 		if (level.account.GadjetsAv[1])
 		{
-			this.renderer.material.mainTexture = (Texture)level.cres.BldUpgrades[2];
+			this.renderer.material.mainTexture = level.cres.BldUpgrades[2];
 			spd = 35;
 		}
 	}
@@ -84,7 +84,7 @@ public class Cook : MonoBehaviour
 		isOccupied = true;
 		StartCoroutine_Auto(Smokie());
 		UnityRuntimeServices.Invoke(hatch.GetComponent(typeof(Hatch)), "Stop", new object[0], typeof(MonoBehaviour));
-		UnityRuntimeServices.Invoke(hatch.GetComponent(typeof(Hatch)), "StartCoroutine", new object[]{"AnimationLoop", (object)0.1f}, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(hatch.GetComponent(typeof(Hatch)), "StartCoroutine", new object[]{"AnimationLoop", 0.1f}, typeof(MonoBehaviour));
 		yield return StartCoroutine_Auto(Process());
 		level.StartCoroutine_Auto(level.SalutesStart(1));
 		UnityRuntimeServices.Invoke(hatch.GetComponent(typeof(Hatch)), "StopCoroutine", new object[]{"AnimationLoop"}, typeof(MonoBehaviour));

@@ -64,7 +64,7 @@ public class Mixer : MonoBehaviour
 	{
         if (level.account.GadjetsAv[0])
 		{
-            renderer.material.mainTexture = (Texture)level.cres.BldUpgrades[1];
+            renderer.material.mainTexture = level.cres.BldUpgrades[1];
 			spd = 35;
 		}
 	}
@@ -228,7 +228,7 @@ public class Mixer : MonoBehaviour
 
         isMixing = false;
 
-        but.renderer.material.mainTexture = (Texture)but.offtx;
+        but.renderer.material.mainTexture = but.offtx;
 	}
 
     public virtual IEnumerator Effects()
