@@ -85,9 +85,9 @@ public class AI5 : MonoBehaviour
 			object buildingCatapult = FindObjectOfType(typeof(BuildingCatapult));
 			object scene = FindObjectOfType(typeof(Scene));
 			for(int i = 0; i < 3; i++) ResArr[i] = 0;
-			if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == (byte)0
-				|| ((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == (byte)5
-				|| ((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID > (byte)6)
+			if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == 0
+				|| ((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == 5
+				|| ((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID > 6)
 			{
 				
 				eatval = 2;
@@ -96,7 +96,7 @@ public class AI5 : MonoBehaviour
 				MaxStarpoints = maxstarpointss[1]*2;
 				Starpoints = MaxStarpoints;
 				
-				if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == (byte)10)
+				if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == 10)
 				{
 					eatval = 4;
 					MaxStarpoints = maxstarpointss[1]*4;
@@ -104,7 +104,7 @@ public class AI5 : MonoBehaviour
 				}
 
 			}
-			else if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == (byte)6)
+			else if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == 6)
 			{
 				eatval = 2;
 				movespeed = movespeeds[2];
@@ -123,12 +123,12 @@ public class AI5 : MonoBehaviour
 			
 			statusbarstep = StatusBar.localScale.x/MaxStarpoints;
 				
-			if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == (byte)0)	Goo = level.ResPrefab[0];
-			else if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == (byte)5)	Goo = level.ResPrefab[1];
-			else if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == (byte)6)	Goo = level.ResPrefab[2];
-			else if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == (byte)8)	Goo = level.ResPrefab[3];
-			else if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == (byte)9)	Goo = level.ResPrefab[4];
-			else if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == (byte)10)	Goo = level.ResPrefab[5];
+			if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == 0)	Goo = level.ResPrefab[0];
+			else if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == 5)	Goo = level.ResPrefab[1];
+			else if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == 6)	Goo = level.ResPrefab[2];
+			else if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == 8)	Goo = level.ResPrefab[3];
+			else if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == 9)	Goo = level.ResPrefab[4];
+			else if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == 10)	Goo = level.ResPrefab[5];
 			else Goo = level.ResPrefab[0];
 			
 			level.ResCount[((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID] += 1;
@@ -150,7 +150,7 @@ public class AI5 : MonoBehaviour
 		yield return StartCoroutine(Growth());
 		((ObjectStatus)GetComponent(typeof(ObjectStatus))).isBlocked = false;
 		
-		if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID != (byte)7)
+		if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID != 7)
 		ResCreatStart();
 		
 		Switch();
@@ -183,7 +183,7 @@ public class AI5 : MonoBehaviour
 	{
 		if(CountLoop == 0 && !isStuned){
 			gameObject.tag = "Cret";
-			if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == (byte)7)
+			if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID == 7)
 				StartCoroutine("ActionLoop2");
 			else 
 				StartCoroutine("ActionLoop");
@@ -257,7 +257,7 @@ public class AI5 : MonoBehaviour
 		bool isover = false;
 		lastdir = new Vector3(0,0,0);
 		
-		int x = UnityEngine.Random.Range(0, (int)(level.resarr.length));
+		int x = UnityEngine.Random.Range(0, level.resarr.length);
 		GameObject target = (GameObject)level.resarr[x];
 		Vector3 Respos = target.transform.position;
 		Respos.y = flyhight;
@@ -436,7 +436,7 @@ public class AI5 : MonoBehaviour
 				((ObjectStatus)GetComponent(typeof(ObjectStatus))).PlaySound(res.crPckUp);
 				if(((ObjectStatus)GetComponent(typeof(ObjectStatus))).inStore < 10)
 				{
-					level.UpdateBank((byte)((ObjectStatus)GetComponent(typeof(ObjectStatus))).inStore);
+					level.UpdateBank(((ObjectStatus)GetComponent(typeof(ObjectStatus))).inStore);
 					((ObjectStatus)GetComponent(typeof(ObjectStatus))).inStore = 10;
 					((ObjectStatus)GetComponent(typeof(ObjectStatus))).hint = false;
 				}
@@ -547,7 +547,7 @@ public class AI5 : MonoBehaviour
 	{
 		isscream = true;
 		yield return new WaitForSeconds(UnityEngine.Random.Range(0.1f, 1.5f));
-		this.audio.PlayOneShot(alres.HungerSnd[(int)((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID]);
+		this.audio.PlayOneShot(alres.HungerSnd[((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID]);
 		yield return new WaitForSeconds(UnityEngine.Random.Range(2f, 6));
 		isscream = false;
 	}
@@ -572,7 +572,7 @@ public class AI5 : MonoBehaviour
 		
 		int ranstar = (int)(UnityEngine.Random.Range(Mathf.Round(MaxStarpoints*3/4), (float)MaxStarpoints));
 		
-		int x = UnityEngine.Random.Range(0, (int)(level.arr.length));
+		int x = UnityEngine.Random.Range(0, level.arr.length);
 		GameObject target = (GameObject)level.arr[x];
 		Vector3 Foodpos = target.transform.position;
 		Foodpos.y = flyhight;
@@ -612,13 +612,13 @@ public class AI5 : MonoBehaviour
 			else
 			{
 				Starpoints += ((Grass)go.GetComponent(typeof(Grass))).ammount;
-				object v = StatusBar.localScale.x + statusbarstep*((Grass)go.GetComponent(typeof(Grass))).ammount;
+				float v = StatusBar.localScale.x + statusbarstep*((Grass)go.GetComponent(typeof(Grass))).ammount;
 				Vector3 tmpv = StatusBar.localScale;
-				tmpv.x = (float)v;
+				tmpv.x = v;
 				StatusBar.localScale = tmpv;
 				((Grass)go.GetComponent(typeof(Grass))).ammount = 0;
 			}
-			Starpoints = (int)(Mathf.Clamp(Starpoints, 0, MaxStarpoints));
+			Starpoints = Mathf.Clamp(Starpoints, 0, MaxStarpoints);
 			((Grass)go.GetComponent(typeof(Grass))).UpdateGrass();
 		}
 		else if(go.GetComponent(typeof(Gradka)))
@@ -635,13 +635,13 @@ public class AI5 : MonoBehaviour
 			else
 			{
 				Starpoints += ((Gradka)go.GetComponent(typeof(Gradka))).ammount;
-				object v = StatusBar.localScale.x + statusbarstep*((Gradka)go.GetComponent(typeof(Gradka))).ammount;
+				float v = StatusBar.localScale.x + statusbarstep*((Gradka)go.GetComponent(typeof(Gradka))).ammount;
 				Vector3 tmpv = StatusBar.localScale;
-				tmpv.x = (float)v;
+				tmpv.x = v;
 				StatusBar.localScale = tmpv;
 				((Gradka)go.GetComponent(typeof(Gradka))).StartCoroutine("Upd", 59);
 			}
-			Starpoints = (int)(Mathf.Clamp(Starpoints, 0, MaxStarpoints));
+			Starpoints = Mathf.Clamp(Starpoints, 0, MaxStarpoints);
 		}
 		isEating = true;
 		}catch(Exception){print ("Error Feeding");}finally{}
@@ -715,7 +715,7 @@ public class AI5 : MonoBehaviour
 		isDead = true;
 		status = Creatstatus.Death;
 		statschanged = true;
-		this.audio.PlayOneShot(alres.DeathSnd[(int)((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID]);
+		this.audio.PlayOneShot(alres.DeathSnd[((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID]);
 		((ObjectStatus)GetComponent(typeof(ObjectStatus))).StartCoroutine("Dissapear", 0.4f);
 		yield return new WaitForSeconds(1.2f);
 		level.ResCount[((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID] -= 1;
