@@ -55,7 +55,7 @@ public class Bird : MonoBehaviour
                 StartCoroutine("FlyLeft");
                 yield break;
             }
-            transform.position = transform.position = new Vector3( transform.position.x,transform.position.y,
+            transform.position = new Vector3( transform.position.x,transform.position.y,
                                                              transform.position.z - flyspeed * Time.deltaTime);
             yield return null;
         }
@@ -74,7 +74,7 @@ public class Bird : MonoBehaviour
                 StartCoroutine("FlyRight");
                 yield break;
             }
-            transform.position = transform.position = new Vector3(transform.position.x, transform.position.y,
+            transform.position = new Vector3(transform.position.x, transform.position.y,
                                                  transform.position.z + flyspeed * Time.deltaTime);
             yield return null;
         }
