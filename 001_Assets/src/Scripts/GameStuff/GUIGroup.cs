@@ -173,13 +173,13 @@ public partial class GUIGroup : MonoBehaviour
         level = (LevelStatus)FindObjectOfType(typeof(LevelStatus));
         cursortx = cursor1tx;
         int a = 0;
-        for (; a < 10; a = System.Convert.ToInt32(a) + 1)
+        for (; a < 10; a++)
         {
             btsz[a] = (object)1f;
         }
         StartCoroutine_Auto(TformingBlink());
         a = 0;
-        for (; a < isglfly.Length; a = System.Convert.ToInt32(a) + 1)
+        for (; a < isglfly.Length; a++)
         {
             isglfly[a] = false;
         }
@@ -248,7 +248,7 @@ public partial class GUIGroup : MonoBehaviour
             }
             shrdwnd.guicust.RescalePositions(level.account.curres.width, level.account.curres.height);
             int a = 0;
-            for (; a < level.StrTxt.Length; a = System.Convert.ToInt32(a) + 1)
+            for (; a < level.StrTxt.Length; a++)
             {
                 level.StrTxt[a].transform.localScale = new Vector3(0.15f, 0.15f, 1f);
             }
@@ -262,7 +262,7 @@ public partial class GUIGroup : MonoBehaviour
             crtscale = new Vector2(0.65f, 0.65f);
             shrdwnd.guicust.RescalePositions(800, 600);
             int a = 0;
-            for (; a < level.StrTxt.Length; a = System.Convert.ToInt32(a) + 1)
+            for (; a < level.StrTxt.Length; a++)
             {
                 level.StrTxt[a].transform.localScale = new Vector3(0.2f, 0.23f, 1f);
             }
@@ -284,7 +284,7 @@ public partial class GUIGroup : MonoBehaviour
         while (true)
         {
             int a = 0;
-            for (; a < TlkHLips.Length; a = System.Convert.ToInt32(a) + 1)
+            for (; a < TlkHLips.Length; a++)
             {
                 TalkingHeadLips = TlkHLips[a];
                 yield return new WaitForSeconds(0.04f);
@@ -337,7 +337,7 @@ public partial class GUIGroup : MonoBehaviour
             yield return StartCoroutine_Auto(ClrScr());
             yield return (WaitForSeconds)new WaitForSeconds(Random.Range(0.5f, 2f));
             yield return null;
-            i = System.Convert.ToInt32(i) + 1;
+            i++;
         }
         yield break;
     }
@@ -399,7 +399,7 @@ public partial class GUIGroup : MonoBehaviour
     {
         int i = 40;
         int a = 0;
-        for (; a < i; a = System.Convert.ToInt32(a) + 1)
+        for (; a < i; a++)
         {
             mncolor.a = mncolor.a - 0.025f;
             yield return null;
@@ -413,7 +413,7 @@ public partial class GUIGroup : MonoBehaviour
         isReady = false;
         int i = 40;
         int a = 0;
-        for (; a < i; a = System.Convert.ToInt32(a) + 1)
+        for (; a < i; a++)
         {
             mncolor.a = mncolor.a + 0.025f;
             yield return null;
@@ -511,14 +511,14 @@ public partial class GUIGroup : MonoBehaviour
         {
             btsz[id] = RuntimeServices.InvokeBinaryOperator("op_Addition", btsz[id], 0.04f);
             yield return (WaitForSeconds)new WaitForSeconds(0.02f);
-            i = System.Convert.ToInt32(i) + 1;
+            i++;
         }
         i = 0;
         while (i < 5)
         {
             btsz[id] = RuntimeServices.InvokeBinaryOperator("op_Subtraction", btsz[id], 0.04f);
             yield return (WaitForSeconds)new WaitForSeconds(0.02f);
-            i = System.Convert.ToInt32(i) + 1;
+            i++;
         }
         yield break;
     }
@@ -532,7 +532,7 @@ public partial class GUIGroup : MonoBehaviour
             tercolor.g = tercolor.g + 0.02f;
             tercolor.b = tercolor.b + 0.02f;
             yield return (WaitForSeconds)new WaitForSeconds(0.01f);
-            i = System.Convert.ToInt32(i) + 1;
+            i++;
         }
         i = 0;
         while (i < 10)
@@ -541,7 +541,7 @@ public partial class GUIGroup : MonoBehaviour
             tercolor.g = tercolor.g - 0.02f;
             tercolor.b = tercolor.b - 0.02f;
             yield return (WaitForSeconds)new WaitForSeconds(0.01f);
-            i = System.Convert.ToInt32(i) + 1;
+            i++;
         }
         tercolor = new Color(0.95f, 0.8f, 0.8f, 1f);
         yield break;
@@ -552,12 +552,12 @@ public partial class GUIGroup : MonoBehaviour
         int i;
         while (true)
         {
-            for (i = 0; i < tformingTx.Length; i = System.Convert.ToInt32(i) + 1)
+            for (i = 0; i < tformingTx.Length; i++)
             {
                 tforming = tformingTx[i];
                 yield return (WaitForSeconds)new WaitForSeconds(0.1f);
             }
-            for (i = tformingTx.Length - 1; i > -1; i = System.Convert.ToInt32(i) - 1)
+            for (i = tformingTx.Length - 1; i > -1; i--)
             {
                 tforming = tformingTx[i];
                 yield return (WaitForSeconds)new WaitForSeconds(0.1f);
@@ -579,7 +579,7 @@ public partial class GUIGroup : MonoBehaviour
             glyoffs[id] = glyoffs[id] + 2;
             glcolors[id].a = glcolors[id].a + 0.05f;
             yield return (WaitForSeconds)new WaitForSeconds(0.02f);
-            i = System.Convert.ToInt32(i) + 1;
+            i++;
         }
         i = 0;
         while (i < 10)
@@ -587,7 +587,7 @@ public partial class GUIGroup : MonoBehaviour
             glyoffs[id] = glyoffs[id] + 2;
             glcolors[id].a = glcolors[id].a - 0.05f;
             yield return (WaitForSeconds)new WaitForSeconds(0.02f);
-            i = System.Convert.ToInt32(i) + 1;
+            i++;
         }
         isglfly[id] = false;
         yield break;
@@ -630,7 +630,7 @@ public partial class GUIGroup : MonoBehaviour
         {
             wndcolors[id].a = wndcolors[id].a + 0.05f;
             yield return null;
-            i = System.Convert.ToInt32(i) + 1;
+            i++;
         }
         yield break;
     }
@@ -674,7 +674,7 @@ public partial class GUIGroup : MonoBehaviour
         {
             wndcolors[id].a = wndcolors[id].a - 0.05f;
             yield return null;
-            i = System.Convert.ToInt32(i) + 1;
+            i++;
         }
         if (id == 0)
         {
@@ -713,11 +713,11 @@ public partial class GUIGroup : MonoBehaviour
         while (true)
         {
             yield return (WaitForSeconds)new WaitForSeconds(1f);
-            seconds = System.Convert.ToInt32(seconds) + 1;
+            seconds++;
             if (seconds == 60)
             {
                 seconds = 0;
-                minutes = System.Convert.ToInt32(minutes) + 1;
+                minutes++;
             }
             if (minutes < 10)
             {
@@ -1105,14 +1105,14 @@ public partial class GUIGroup : MonoBehaviour
             {
                 GUIUtility.ScaleAroundPivot(crtscale, new Vector2(Camera.main.pixelWidth - aspectstep, (float)0));
                 int r = 1;
-                for (; r < 5; r = System.Convert.ToInt32(r) + 1)
+                for (; r < 5; r++)
                 {
                     GUI.DrawTexture(new Rect(Screen.width - 98 * r - aspectstep - 30, (float)4, 128, 128), CreatAvTx, ScaleMode.StretchToFill, true, (float)0);
                 }
                 cols = 0;
                 rows = 4;
                 r = 0;
-                for (; r < level.CreatAvail.Length; r = System.Convert.ToInt32(r) + 1)
+                for (; r < level.CreatAvail.Length; r++)
                 {
                     if (r == 4)
                     {
@@ -1199,7 +1199,7 @@ public partial class GUIGroup : MonoBehaviour
                                     object resClone = Instantiate(level.ResPrefab[20], new Vector3(randomx, (float)33, -100), level.ResPrefab[20].transform.rotation);
                                     RuntimeServices.SetProperty(resClone, "tag", "Null");
                                     RuntimeServices.SetProperty(RuntimeServices.Invoke(resClone, "GetComponent", new object[]{typeof(ObjectStatus)}), "isDrag", true);
-                                    level.ResCount[50] = System.Convert.ToInt32(level.ResCount[50]) + 1;
+                                    level.ResCount[50]++;
                                     level.UpdateRes();
                                     level.convair.StartCoroutine_Auto(level.convair.ConvairMoveLeft((GameObject)Boo.Lang.Runtime.RuntimeServices.Coerce(resClone, typeof(GameObject))));
                                     level.credits = level.credits - level.res1price;
@@ -1237,7 +1237,7 @@ public partial class GUIGroup : MonoBehaviour
                                     object resClone = Instantiate(level.ResPrefab[21], new Vector3(randomx, (float)33, -100), level.ResPrefab[21].transform.rotation);
                                     RuntimeServices.SetProperty(resClone, "tag", "Null");
                                     RuntimeServices.SetProperty(RuntimeServices.Invoke(resClone, "GetComponent", new object[]{typeof(ObjectStatus)}), "isDrag", true);
-                                    level.ResCount[51] = System.Convert.ToInt32(level.ResCount[51]) + 1;
+                                    level.ResCount[51]++;
                                     level.UpdateRes();
                                     level.convair.StartCoroutine_Auto(level.convair.ConvairMoveLeft((GameObject)Boo.Lang.Runtime.RuntimeServices.Coerce(resClone, typeof(GameObject))));
                                     level.credits = level.credits - level.res2price;
@@ -1474,7 +1474,7 @@ public partial class GUIGroup : MonoBehaviour
                                         RuntimeServices.SetProperty(RuntimeServices.Invoke(resClone, "GetComponent", new object[]{typeof(ObjectStatus)}), "isDrag", true);
                                         BuyShot(Input.mousePosition);
                                         level.StartCoroutine_Auto(level.SalutesStart(3));
-                                        level.ResCount[id] = System.Convert.ToInt32(level.ResCount[id]) + 1;
+                                        level.ResCount[id]++;
                                         level.UpdateRes();
                                         level.convair.StartCoroutine_Auto(level.convair.ConvairMoveLeft((GameObject)Boo.Lang.Runtime.RuntimeServices.Coerce(resClone, typeof(GameObject))));
                                         level.UpdateGoals();
@@ -1516,7 +1516,7 @@ public partial class GUIGroup : MonoBehaviour
                                         RuntimeServices.SetProperty(RuntimeServices.Invoke(eggClone, "GetComponent", new object[]{typeof(ObjectStatus)}), "isDrag", true);
                                         level.StartCoroutine_Auto(level.SalutesStart(3));
                                         BuyShot(Input.mousePosition);
-                                        level.ResCount[id] = System.Convert.ToInt32(level.ResCount[id]) + 1;
+                                        level.ResCount[id]++;
                                         level.UpdateRes();
                                         level.UpdateGoals();
                                         level.convair.StartCoroutine_Auto(level.convair.ConvairMoveLeft((GameObject)Boo.Lang.Runtime.RuntimeServices.Coerce(eggClone, typeof(GameObject))));
