@@ -188,25 +188,18 @@ public partial class GUIGroup : MonoBehaviour
     public virtual void Start()
     {
         StartCoroutine_Auto(SetHeadPos());
-        ref Color a = ref mescols[2];
-        a = NotEnoughtMneyClr;
-        ref Color b = ref mescols[1];
-        b = NotEnoughtMneyClr;
-        ref Color c = ref mescols[0];
-        c = ZahlFrb;
+        mescols[2] = NotEnoughtMneyClr;
+        mescols[1] = NotEnoughtMneyClr;
+        mescols[0] = ZahlFrb;
         CreditsColor = ZahlFrb;
     }
 
     public virtual IEnumerator SetHeadPos()
     {
-        float dataproovider = new float();
-        float screenwidth = new float();
-        float screenheight = new float();
-        float aspect = new float();
-        dataproovider = 0;
-        screenwidth = level.account.curres.width;
-        screenheight = level.account.curres.height;
-        aspect = screenwidth / screenheight;
+        float dataproovider = 0;
+        float screenwidth = level.account.curres.width;
+        float screenheight = level.account.curres.height;
+        float aspect = screenwidth / screenheight;
         if (level.account.tglfullscr)
         {
             if (level.account.curres.height > 600)
@@ -308,8 +301,7 @@ public partial class GUIGroup : MonoBehaviour
 
     public virtual IEnumerator GaspLoop()
     {
-        float randdel = 0;
-        randdel = Random.Range(4f, 8f);
+        float randdel = Random.Range(4f, 8f);
         while (true)
         {
             yield return (WaitForSeconds)new WaitForSeconds(randdel);
@@ -571,8 +563,7 @@ public partial class GUIGroup : MonoBehaviour
         audio.PlayOneShot(GolCmpSnd);
         isglfly[id] = true;
         glyoffs[id] = 0;
-        ref Color a = ref glcolors[id];
-        a = new Color(1f, 1f, 1f, 0.5f);
+        glcolors[id] = new Color(1f, 1f, 1f, 0.5f);
         int i = 0;
         while (i < 10)
         {
@@ -595,8 +586,7 @@ public partial class GUIGroup : MonoBehaviour
 
     public virtual IEnumerator AppearWnd(int id)
     {
-        ref Color a = ref wndcolors[id];
-        a = new Color(1f, 1f, 1f, 0f);
+        wndcolors[id] = new Color(1f, 1f, 1f, 0f);
         if (id == 0)
         {
             iswnd[0] = true;
@@ -667,8 +657,7 @@ public partial class GUIGroup : MonoBehaviour
 
     public virtual IEnumerator DissapearWnd(int id)
     {
-        ref Color a = ref wndcolors[id];
-        a = new Color(1f, 1f, 1f, 1f);
+        wndcolors[id] = new Color(1f, 1f, 1f, 1f);
         int i = 0;
         while (i < 20)
         {
@@ -870,12 +859,10 @@ public partial class GUIGroup : MonoBehaviour
 
     public virtual void BuyShot(Vector3 vc)
     {
-        GameObject go = null;
-        Ray er = new Ray();
-        er = Camera.main.ScreenPointToRay(vc);
-        vc = er.GetPoint((float)0);
+        Ray er = Camera.main.ScreenPointToRay(vc);
+        vc = er.GetPoint(0);
         vc.y = 85f;
-        go = (GameObject)Instantiate(prt[0], vc, prt[0].transform.rotation);
+        GameObject go = (GameObject)Instantiate(prt[0], vc, prt[0].transform.rotation);
         Destroy(go, 2f);
     }
 
@@ -2003,8 +1990,7 @@ public partial class GUIGroup : MonoBehaviour
                 {
                     GUI.DrawTexture(new Rect(tlkhposx + 96, tlkhhpvpnt + 124, 32, 16), TlkHLips[16], ScaleMode.StretchToFill, true, (float)0);
                 }
-                ref Color a = ref textshdclrs[0];
-                a = GUI.skin.label.normal.textColor;
+                textshdclrs[0] = GUI.skin.label.normal.textColor;
                 GUI.skin.label.normal.textColor = textshdclrs[1];
                 GUI.Label(new Rect(tlkhposx + 180 + 2, tlkhhpvpnt - 20 + 2, (float)(int)240, (float)(int)268), level.tempstr);
                 GUI.skin.label.normal.textColor = textshdclrs[0];
