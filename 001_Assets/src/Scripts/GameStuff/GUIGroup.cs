@@ -175,7 +175,7 @@ public partial class GUIGroup : MonoBehaviour
         int a = 0;
         for (; a < 10; a++)
         {
-            btsz[a] = (object)1f;
+            btsz[a] = 1f;
         }
         StartCoroutine_Auto(TformingBlink());
         a = 0;
@@ -304,7 +304,7 @@ public partial class GUIGroup : MonoBehaviour
         float randdel = Random.Range(4f, 8f);
         while (true)
         {
-            yield return (WaitForSeconds)new WaitForSeconds(randdel);
+            yield return new WaitForSeconds(randdel);
             randdel = Random.Range(4f, 8f);
             if (!istlklips)
             {
@@ -321,13 +321,13 @@ public partial class GUIGroup : MonoBehaviour
 
     public virtual IEnumerator GaspGen()
     {
-        byte randc = (byte)(int)Random.Range(2, 5);
+        byte randc = (byte)Random.Range(2, 5);
         TlkTmpSlGs = TlkGasp;
         int i = 0;
         while (i < randc)
         {
             yield return StartCoroutine_Auto(ClrScr());
-            yield return (WaitForSeconds)new WaitForSeconds(Random.Range(0.5f, 2f));
+            yield return new WaitForSeconds(Random.Range(0.5f, 2f));
             yield return null;
             i++;
         }
@@ -415,7 +415,7 @@ public partial class GUIGroup : MonoBehaviour
 
     public virtual IEnumerator Delay()
     {
-        yield return (WaitForSeconds)new WaitForSeconds(0.2f);
+        yield return new WaitForSeconds(0.2f);
         timeelapsed = true;
         yield break;
     }
@@ -485,14 +485,14 @@ public partial class GUIGroup : MonoBehaviour
 
     public virtual void Button1OnMouseEnter(int id)
     {
-        btsz[id] = (object)1.2f;
+        btsz[id] = 1.2f;
         StrArrPosHint = id;
         isStrArrHint = true;
     }
 
     public virtual void Button1OnMouseExit(int id)
     {
-        btsz[id] = (object)1f;
+        btsz[id] = 1f;
         isStrArrHint = false;
     }
 
@@ -502,14 +502,14 @@ public partial class GUIGroup : MonoBehaviour
         while (i < 5)
         {
             btsz[id] = RuntimeServices.InvokeBinaryOperator("op_Addition", btsz[id], 0.04f);
-            yield return (WaitForSeconds)new WaitForSeconds(0.02f);
+            yield return new WaitForSeconds(0.02f);
             i++;
         }
         i = 0;
         while (i < 5)
         {
             btsz[id] = RuntimeServices.InvokeBinaryOperator("op_Subtraction", btsz[id], 0.04f);
-            yield return (WaitForSeconds)new WaitForSeconds(0.02f);
+            yield return new WaitForSeconds(0.02f);
             i++;
         }
         yield break;
@@ -523,7 +523,7 @@ public partial class GUIGroup : MonoBehaviour
             tercolor.r = tercolor.r + 0.005f;
             tercolor.g = tercolor.g + 0.02f;
             tercolor.b = tercolor.b + 0.02f;
-            yield return (WaitForSeconds)new WaitForSeconds(0.01f);
+            yield return new WaitForSeconds(0.01f);
             i++;
         }
         i = 0;
@@ -532,7 +532,7 @@ public partial class GUIGroup : MonoBehaviour
             tercolor.r = tercolor.r - 0.005f;
             tercolor.g = tercolor.g - 0.02f;
             tercolor.b = tercolor.b - 0.02f;
-            yield return (WaitForSeconds)new WaitForSeconds(0.01f);
+            yield return new WaitForSeconds(0.01f);
             i++;
         }
         tercolor = new Color(0.95f, 0.8f, 0.8f, 1f);
@@ -547,12 +547,12 @@ public partial class GUIGroup : MonoBehaviour
             for (i = 0; i < tformingTx.Length; i++)
             {
                 tforming = tformingTx[i];
-                yield return (WaitForSeconds)new WaitForSeconds(0.1f);
+                yield return new WaitForSeconds(0.1f);
             }
             for (i = tformingTx.Length - 1; i > -1; i--)
             {
                 tforming = tformingTx[i];
-                yield return (WaitForSeconds)new WaitForSeconds(0.1f);
+                yield return new WaitForSeconds(0.1f);
             }
             yield return null;
         }
@@ -569,7 +569,7 @@ public partial class GUIGroup : MonoBehaviour
         {
             glyoffs[id] = glyoffs[id] + 2;
             glcolors[id].a = glcolors[id].a + 0.05f;
-            yield return (WaitForSeconds)new WaitForSeconds(0.02f);
+            yield return new WaitForSeconds(0.02f);
             i++;
         }
         i = 0;
@@ -577,7 +577,7 @@ public partial class GUIGroup : MonoBehaviour
         {
             glyoffs[id] = glyoffs[id] + 2;
             glcolors[id].a = glcolors[id].a - 0.05f;
-            yield return (WaitForSeconds)new WaitForSeconds(0.02f);
+            yield return new WaitForSeconds(0.02f);
             i++;
         }
         isglfly[id] = false;
@@ -635,7 +635,7 @@ public partial class GUIGroup : MonoBehaviour
             }
             iscrblinkr = true;
             CreditsColor = EinkomFb;
-            yield return (WaitForSeconds)new WaitForSeconds(0.5f);
+            yield return new WaitForSeconds(0.5f);
             CreditsColor = ZahlFrb;
             iscrblinkr = false;
         }
@@ -648,7 +648,7 @@ public partial class GUIGroup : MonoBehaviour
             audio.PlayOneShot(NotEnMnSnd);
             iscrblinkg = true;
             CreditsColor = NotEnoughtMneyClr;
-            yield return (WaitForSeconds)new WaitForSeconds(0.5f);
+            yield return new WaitForSeconds(0.5f);
             CreditsColor = ZahlFrb;
             iscrblinkg = false;
         }
@@ -701,7 +701,7 @@ public partial class GUIGroup : MonoBehaviour
     {
         while (true)
         {
-            yield return (WaitForSeconds)new WaitForSeconds(1f);
+            yield return new WaitForSeconds(1f);
             seconds++;
             if (seconds == 60)
             {
@@ -734,7 +734,7 @@ public partial class GUIGroup : MonoBehaviour
                 {
                     if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", seconds, RuntimeServices.GetSlice(level.times[(int)tover], string.Empty, new object[]{(object)1}))))
                     {
-                        tover = (byte)(int)(tover + 1);
+                        tover = (byte)(tover + 1);
                         if (tover == 2)
                         {
                             overtime = true;
@@ -743,7 +743,7 @@ public partial class GUIGroup : MonoBehaviour
                 }
                 else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", minutes, RuntimeServices.GetSlice(level.times[(int)tover], string.Empty, new object[]{(object)0}))))
                 {
-                    tover = (byte)(int)(tover + 1);
+                    tover = (byte)(tover + 1);
                     if (tover == 2)
                     {
                         overtime = true;
@@ -1106,7 +1106,7 @@ public partial class GUIGroup : MonoBehaviour
                         rows = 128;
                         cols = 0;
                     }
-                    cols = (byte)(int)(cols + 1);
+                    cols = (byte)(cols + 1);
                     if (level.CreatAvail[r] == 0)
                     {
                         GUI.color = new Color(1f, 1f, 1f, 1f);
@@ -1662,7 +1662,7 @@ public partial class GUIGroup : MonoBehaviour
                     }
                     else
                     {
-                        level.account.lastlevel = (byte)(int)(level.account.lastlevel + 1);
+                        level.account.lastlevel = (byte)(level.account.lastlevel + 1);
                         if (level.account.Acc1.LevelAv[(int)level.account.lastlevel] == 0)
                         {
                             level.account.Acc1.LevelAv[(int)level.account.lastlevel] = 1;
@@ -2004,7 +2004,7 @@ public partial class GUIGroup : MonoBehaviour
             GUI.skin = BrefingSkin;
             if (ismenu && !shrdwnd.stwnd && !shrdwnd.exwnd && !shrdwnd.reswnd)
             {
-                if (level.customer && (bool)level.customer.ismenu && !(bool)level.customer.isHide)
+                if (level.customer && level.customer.ismenu && !level.customer.isHide)
                 {
                     level.customer.isDead = true;
                 }
@@ -2130,7 +2130,7 @@ public partial class GUIGroup : MonoBehaviour
                     if (GUI.Button(new Rect(Screen.width * 0.5f + 80, Screen.height * 0.5f + 220, (float)(int)60, (float)(int)60), string.Empty) && !shrdwnd.exwnd)
                     {
                         audio.PlayOneShot(ClkSnd);
-                        hpages = (byte)(int)(hpages - 1);
+                        hpages = (byte)(hpages - 1);
                         tmpHelpTx = HelpTx[(int)hpages];
                     }
                     GUI.DrawTexture(new Rect(Screen.width * 0.5f + 94, Screen.height * 0.5f + 234, 32, 32), HlpArrTxL, ScaleMode.StretchToFill, true, (float)0);
@@ -2140,7 +2140,7 @@ public partial class GUIGroup : MonoBehaviour
                     if (GUI.Button(new Rect(Screen.width * 0.5f + 330, Screen.height * 0.5f + 220, (float)(int)60, (float)(int)60), string.Empty) && !shrdwnd.exwnd)
                     {
                         audio.PlayOneShot(ClkSnd);
-                        hpages = (byte)(int)(hpages + 1);
+                        hpages = (byte)(hpages + 1);
                         tmpHelpTx = HelpTx[(int)hpages];
                     }
                     GUI.DrawTexture(new Rect(Screen.width * 0.5f + 344, Screen.height * 0.5f + 234, 32, 32), HlpArrTxR, ScaleMode.StretchToFill, true, (float)0);
