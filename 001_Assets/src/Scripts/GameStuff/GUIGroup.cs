@@ -912,22 +912,22 @@ public partial class GUIGroup : MonoBehaviour
             GUI.skin = GzSkin;
             GUI.skin.button = VoidBt;
             GUI.color = tercolor;
-            GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 92), (float)19, 184 * level.tforminglv1 / level.tforminglv1max, (float)(int)16), statustx, ScaleMode.StretchToFill, true, (float)0);
+            GUI.DrawTexture(new Rect(Screen.width / 2 - 92, 19, 184 * level.tforminglv1 / level.tforminglv1max, 16), statustx, ScaleMode.StretchToFill, true, 0);
             GUI.color = new Color(1f, 1f, 1f, 1f);
-            GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 115), 10, 230, 35), tforming, ScaleMode.StretchToFill, true, (float)0);
+            GUI.DrawTexture(new Rect(Screen.width / 2 - 115, 10, 230, 35), tforming, ScaleMode.StretchToFill, true, 0);
             if (level.account.tglfullscr && Screen.width > 900)
             {
-                GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 189), (float)5, (float)(int)64, (float)(int)64), res.Resourcetx[27], ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(Screen.width / 2 - 189, 5, 64, 64), res.Resourcetx[27], ScaleMode.StretchToFill, true, 0);
             }
             GUI.DrawTexture(new Rect(0 + aspectstep, 0, 252, 86), CreditsTx, ScaleMode.StretchToFill, true, (float)0);
-            Zeichnungsnummer(new Rect(50 + aspectstep, 8, 200, (float)(int)40), RuntimeServices.op_Addition(string.Empty, level.credits), new Vector2((float)16, (float)32), CreditsColor);
-            GUI.DrawTexture(new Rect(67 + aspectstep, 7, (float)(int)177, (float)(int)39), Creditsglass, ScaleMode.StretchToFill, true, (float)0);
+            Zeichnungsnummer(new Rect(50 + aspectstep, 8, 200, 40), RuntimeServices.op_Addition(string.Empty, level.credits), new Vector2(16, 32), CreditsColor);
+            GUI.DrawTexture(new Rect(67 + aspectstep, 7, 177, 39), Creditsglass, ScaleMode.StretchToFill, true, 0);
             if (istbeladen)
             {
-                Zeichnungsnummer(new Rect(48 + aspectstep, 50, (float)(int)90, (float)(int)30), RuntimeServices.op_Addition(string.Empty, timestr), new Vector2((float)16, (float)32), ZahlFrb);
+                Zeichnungsnummer(new Rect(48 + aspectstep, 50, 90, 30), RuntimeServices.op_Addition(string.Empty, timestr), new Vector2(16, 32), ZahlFrb);
                 if (tover == 0)
                 {
-                    GUI.DrawTexture(new Rect(135 + aspectstep, 41, (float)(int)120, (float)(int)50), Creditsgold, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(135 + aspectstep, 41, 120, 50), Creditsgold, ScaleMode.StretchToFill, true, 0);
                     tmptm1 = (string)Boo.Lang.Runtime.RuntimeServices.Coerce((object)RuntimeServices.InvokeBinaryOperator("op_Addition", string.Empty, RuntimeServices.GetSlice(level.times[0], string.Empty, new object[]{(object)0})), typeof(string));
                     tmptm2 = (string)Boo.Lang.Runtime.RuntimeServices.Coerce((object)RuntimeServices.InvokeBinaryOperator("op_Addition", string.Empty, RuntimeServices.GetSlice(level.times[0], string.Empty, new object[]{(object)1})), typeof(string));
                     if (tmptm1.Length == 1)
@@ -938,11 +938,11 @@ public partial class GUIGroup : MonoBehaviour
                     {
                         tmptm2 = RuntimeServices.op_Addition("0", tmptm2);
                     }
-                    Zeichnungsnummer(new Rect(149 + aspectstep, 50, (float)(int)90, (float)(int)30), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, tmptm1), ":"), tmptm2), new Vector2((float)16, (float)32), ZahlFrb);
+                    Zeichnungsnummer(new Rect(149 + aspectstep, 50, 90, 30), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, tmptm1), ":"), tmptm2), new Vector2(16, 32), ZahlFrb);
                 }
                 else if (tover == 1)
                 {
-                    GUI.DrawTexture(new Rect(135 + aspectstep, 41, (float)(int)120, (float)(int)50), Creditssilv, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(135 + aspectstep, 41, 120, 50), Creditssilv, ScaleMode.StretchToFill, true, 0);
                     tmptm1 = (string)Boo.Lang.Runtime.RuntimeServices.Coerce((object)RuntimeServices.InvokeBinaryOperator("op_Addition", string.Empty, RuntimeServices.GetSlice(level.times[1], string.Empty, new object[]{(object)0})), typeof(string));
                     tmptm2 = (string)Boo.Lang.Runtime.RuntimeServices.Coerce((object)RuntimeServices.InvokeBinaryOperator("op_Addition", string.Empty, RuntimeServices.GetSlice(level.times[1], string.Empty, new object[]{(object)1})), typeof(string));
                     if (tmptm1.Length == 1)
@@ -953,11 +953,11 @@ public partial class GUIGroup : MonoBehaviour
                     {
                         tmptm2 = RuntimeServices.op_Addition("0", tmptm2);
                     }
-                    Zeichnungsnummer(new Rect(149 + aspectstep, 50, (float)(int)90, (float)(int)30), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, tmptm1), ":"), tmptm2), new Vector2((float)16, (float)32), ZahlFrb);
+                    Zeichnungsnummer(new Rect(149 + aspectstep, 50, 90, 30), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, tmptm1), ":"), tmptm2), new Vector2(16, 32), ZahlFrb);
                 }
             }
             GUIUtility.ScaleAroundPivot(new Vector2(glsscale.x, glsscale.y), new Vector2(Camera.main.pixelWidth - aspectstep, Camera.main.pixelHeight));
-            if (GUI.Button(new Rect(Screen.width - 72 - aspectstep, (float)(int)(Screen.height - 256), (float)(int)72, (float)(int)256), GoalsTx) && !shrdwnd.exwnd && !isresult && !isGUI)
+            if (GUI.Button(new Rect(Screen.width - 72 - aspectstep, Screen.height - 256, 72, 256), GoalsTx) && !shrdwnd.exwnd && !isresult && !isGUI)
             {
                 if (level.TmpAward)
                 {
@@ -968,7 +968,7 @@ public partial class GUIGroup : MonoBehaviour
             }
             if (level.goalsCount >= 1)
             {
-                GUI.DrawTexture(new Rect(Screen.width - 60 - aspectstep, (float)(int)(Screen.height - 256), (float)(int)50, (float)(int)50), res.Resourcetx[level.goalsID[0]], ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(Screen.width - 60 - aspectstep, Screen.height - 256, 50, 50), res.Resourcetx[level.goalsID[0]], ScaleMode.StretchToFill, true, 0);
                 if (!level.goalsCmp[0])
                 {
                     if (level.goalsID[0] == 28)
@@ -983,22 +983,22 @@ public partial class GUIGroup : MonoBehaviour
                     {
                         tempstr = RuntimeServices.op_Addition(RuntimeServices.op_Addition(level.ResCount[level.goalsID[0]], "/"), level.goalsQuant[0].ToString());
                     }
-                    Zeichnungsnummer(new Rect(Screen.width - 68 - aspectstep, (float)(int)(Screen.height - 214), (float)(int)68, (float)(int)30), tempstr, new Vector2((float)12, (float)24), ZahlFrb);
+                    Zeichnungsnummer(new Rect(Screen.width - 68 - aspectstep, Screen.height - 214, 68, 30), tempstr, new Vector2(12, 24), ZahlFrb);
                 }
                 else
                 {
-                    GUI.DrawTexture(new Rect(Screen.width - 53 - aspectstep, (float)(int)(Screen.height - 214), (float)(int)32, (float)(int)32), GoalChkTx, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width - 53 - aspectstep, Screen.height - 214, 32, 32), GoalChkTx, ScaleMode.StretchToFill, true, 0);
                 }
                 if (isglfly[0])
                 {
                     GUI.color = glcolors[0];
-                    GUI.DrawTexture(new Rect(Screen.width - 100 - aspectstep, Screen.height - 214 - glyoffs[0], (float)(int)32, (float)(int)32), GoalChkTx, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width - 100 - aspectstep, Screen.height - 214 - glyoffs[0], 32, 32), GoalChkTx, ScaleMode.StretchToFill, true, 0);
                     GUI.color = new Color(1f, 1f, 1f, 1f);
                 }
             }
             if (level.goalsCount >= 2)
             {
-                GUI.DrawTexture(new Rect(Screen.width - 60 - aspectstep, (float)(int)(Screen.height - 193), (float)(int)50, (float)(int)50), res.Resourcetx[level.goalsID[1]], ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(Screen.width - 60 - aspectstep, Screen.height - 193, 50, 50), res.Resourcetx[level.goalsID[1]], ScaleMode.StretchToFill, true, 0);
                 if (!level.goalsCmp[1])
                 {
                     if (level.goalsID[1] == 28)
@@ -1013,22 +1013,22 @@ public partial class GUIGroup : MonoBehaviour
                     {
                         tempstr = RuntimeServices.op_Addition(RuntimeServices.op_Addition(level.ResCount[level.goalsID[1]], "/"), level.goalsQuant[1].ToString());
                     }
-                    Zeichnungsnummer(new Rect(Screen.width - 68 - aspectstep, (float)(int)(Screen.height - 152), (float)(int)68, (float)(int)30), tempstr, new Vector2((float)12, (float)24), ZahlFrb);
+                    Zeichnungsnummer(new Rect(Screen.width - 68 - aspectstep, Screen.height - 152, 68, 30), tempstr, new Vector2(12, 24), ZahlFrb);
                 }
                 else
                 {
-                    GUI.DrawTexture(new Rect(Screen.width - 53 - aspectstep, (float)(int)(Screen.height - 152), (float)(int)32, (float)(int)32), GoalChkTx, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width - 53 - aspectstep, Screen.height - 152, 32, 32), GoalChkTx, ScaleMode.StretchToFill, true, 0);
                 }
                 if (isglfly[1])
                 {
                     GUI.color = glcolors[1];
-                    GUI.DrawTexture(new Rect(Screen.width - 100 - aspectstep, Screen.height - 152 - glyoffs[1], (float)(int)32, (float)(int)32), GoalChkTx, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width - 100 - aspectstep, Screen.height - 152 - glyoffs[1], 32, 32), GoalChkTx, ScaleMode.StretchToFill, true, 0);
                     GUI.color = new Color(1f, 1f, 1f, 1f);
                 }
             }
             if (level.goalsCount >= 3)
             {
-                GUI.DrawTexture(new Rect(Screen.width - 60 - aspectstep, (float)(int)(Screen.height - 127), (float)(int)50, (float)(int)50), res.Resourcetx[level.goalsID[2]], ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(Screen.width - 60 - aspectstep, Screen.height - 127, 50, 50), res.Resourcetx[level.goalsID[2]], ScaleMode.StretchToFill, true, 0);
                 if (!level.goalsCmp[2])
                 {
                     if (level.goalsID[2] == 28)
@@ -1043,22 +1043,22 @@ public partial class GUIGroup : MonoBehaviour
                     {
                         tempstr = RuntimeServices.op_Addition(RuntimeServices.op_Addition(level.ResCount[level.goalsID[2]], "/"), level.goalsQuant[2].ToString());
                     }
-                    Zeichnungsnummer(new Rect(Screen.width - 68 - aspectstep, (float)(int)(Screen.height - 90), (float)(int)68, (float)(int)30), tempstr, new Vector2((float)12, (float)24), ZahlFrb);
+                    Zeichnungsnummer(new Rect(Screen.width - 68 - aspectstep, Screen.height - 90, 68, 30), tempstr, new Vector2(12, 24), ZahlFrb);
                 }
                 else
                 {
-                    GUI.DrawTexture(new Rect(Screen.width - 53 - aspectstep, (float)(int)(Screen.height - 90), (float)(int)32, (float)(int)32), GoalChkTx, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width - 53 - aspectstep, Screen.height - 90, 32, 32), GoalChkTx, ScaleMode.StretchToFill, true, 0);
                 }
                 if (isglfly[2])
                 {
                     GUI.color = glcolors[2];
-                    GUI.DrawTexture(new Rect(Screen.width - 100 - aspectstep, Screen.height - 90 - glyoffs[2], (float)(int)32, (float)(int)32), GoalChkTx, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width - 100 - aspectstep, Screen.height - 90 - glyoffs[2], 32, 32), GoalChkTx, ScaleMode.StretchToFill, true, 0);
                     GUI.color = new Color(1f, 1f, 1f, 1f);
                 }
             }
             if (level.goalsCount >= 4)
             {
-                GUI.DrawTexture(new Rect(Screen.width - 60 - aspectstep, (float)(int)(Screen.height - 67), (float)(int)50, (float)(int)50), res.Resourcetx[level.goalsID[3]], ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(Screen.width - 60 - aspectstep, Screen.height - 67, 50, 50), res.Resourcetx[level.goalsID[3]], ScaleMode.StretchToFill, true, 0);
                 if (!level.goalsCmp[3])
                 {
                     if (level.goalsID[3] == 28)
@@ -1073,16 +1073,16 @@ public partial class GUIGroup : MonoBehaviour
                     {
                         tempstr = RuntimeServices.op_Addition(RuntimeServices.op_Addition(level.ResCount[level.goalsID[3]], "/"), level.goalsQuant[3].ToString());
                     }
-                    Zeichnungsnummer(new Rect(Screen.width - 68 - aspectstep, (float)(int)(Screen.height - 29), (float)(int)68, (float)(int)30), tempstr, new Vector2((float)12, (float)24), ZahlFrb);
+                    Zeichnungsnummer(new Rect(Screen.width - 68 - aspectstep, Screen.height - 29, 68, 30), tempstr, new Vector2(12, 24), ZahlFrb);
                 }
                 else
                 {
-                    GUI.DrawTexture(new Rect(Screen.width - 53 - aspectstep, (float)(int)(Screen.height - 29), (float)(int)32, (float)(int)32), GoalChkTx, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width - 53 - aspectstep, Screen.height - 29, 32, 32), GoalChkTx, ScaleMode.StretchToFill, true, 0);
                 }
                 if (isglfly[3])
                 {
                     GUI.color = glcolors[3];
-                    GUI.DrawTexture(new Rect(Screen.width - 100 - aspectstep, Screen.height - 29 - glyoffs[3], (float)(int)32, (float)(int)32), GoalChkTx, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width - 100 - aspectstep, Screen.height - 29 - glyoffs[3], 32, 32), GoalChkTx, ScaleMode.StretchToFill, true, 0);
                     GUI.color = new Color(1f, 1f, 1f, 1f);
                 }
             }
@@ -1534,70 +1534,70 @@ public partial class GUIGroup : MonoBehaviour
             if (isrecipes)
             {
                 GUI.color = wndcolors[3];
-                GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 249), (float)(int)(Screen.height / 2 - 256), (float)(int)498, (float)(int)512), Recipes, ScaleMode.StretchToFill, true, (float)0);
-                GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 150), (float)(int)(Screen.height / 2 - 250), (float)(int)300, (float)(int)40), level.account.makedTx[21], ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(Screen.width / 2 - 249, Screen.height / 2 - 256, 498, 512), Recipes, ScaleMode.StretchToFill, true, 0);
+                GUI.DrawTexture(new Rect(Screen.width / 2 - 150, Screen.height / 2 - 250, 300, 40), level.account.makedTx[21], ScaleMode.StretchToFill, true, 0);
                 if (!level.MixAvail[0])
                 {
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 218), (float)(int)(Screen.height / 2 - 174), (float)(int)204, (float)(int)59), RecipesLock, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 - 218, Screen.height / 2 - 174, 204, 59), RecipesLock, ScaleMode.StretchToFill, true, 0);
                 }
                 if (!level.MixAvail[1])
                 {
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 + 16), (float)(int)(Screen.height / 2 - 174), (float)(int)204, (float)(int)59), RecipesLock, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 + 16, Screen.height / 2 - 174, 204, 59), RecipesLock, ScaleMode.StretchToFill, true, 0);
                 }
                 if (!level.MixAvail[2])
                 {
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 218), (float)(int)(Screen.height / 2 - 105), (float)(int)204, (float)(int)59), RecipesLock, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 - 218, Screen.height / 2 - 105, 204, 59), RecipesLock, ScaleMode.StretchToFill, true, 0);
                 }
                 if (!level.MixAvail[3])
                 {
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 + 16), (float)(int)(Screen.height / 2 - 105), (float)(int)204, (float)(int)59), RecipesLock, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 + 16, Screen.height / 2 - 105, 204, 59), RecipesLock, ScaleMode.StretchToFill, true, 0);
                 }
                 if (!level.MixAvail[4])
                 {
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 218), (float)(int)(Screen.height / 2 - 34), (float)(int)204, (float)(int)59), RecipesLock, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 - 218, Screen.height / 2 - 34, 204, 59), RecipesLock, ScaleMode.StretchToFill, true, 0);
                 }
                 if (!level.MixAvail[5])
                 {
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 + 16), (float)(int)(Screen.height / 2 - 34), (float)(int)204, (float)(int)59), RecipesLock, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 + 16, Screen.height / 2 - 34, 204, 59), RecipesLock, ScaleMode.StretchToFill, true, 0);
                 }
                 if (!level.MixAvail[6])
                 {
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 218), (float)(int)(Screen.height / 2 + 38), (float)(int)204, (float)(int)59), RecipesLock, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 - 218, Screen.height / 2 + 38, 204, 59), RecipesLock, ScaleMode.StretchToFill, true, 0);
                 }
                 if (!level.MixAvail[7])
                 {
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 + 16), (float)(int)(Screen.height / 2 + 38), (float)(int)204, (float)(int)59), RecipesLock, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 + 16, Screen.height / 2 + 38, 204, 59), RecipesLock, ScaleMode.StretchToFill, true, 0);
                 }
                 if (!level.MixAvail[8])
                 {
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 218), (float)(int)(Screen.height / 2 + 108), (float)(int)204, (float)(int)59), RecipesLock, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 - 218, Screen.height / 2 + 108, 204, 59), RecipesLock, ScaleMode.StretchToFill, true, 0);
                 }
                 if (!level.MixAvail[9])
                 {
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 + 16), (float)(int)(Screen.height / 2 + 108), (float)(int)204, (float)(int)59), RecipesLock, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 + 16, Screen.height / 2 + 108, 204, 59), RecipesLock, ScaleMode.StretchToFill, true, 0);
                 }
-                if (GUI.Button(new Rect((float)(int)(Screen.width / 2 - 99), (float)(int)(Screen.height / 2 + 175), (float)(int)190, (float)(int)75), string.Empty) && iswnd[3] && !shrdwnd.exwnd)
+                if (GUI.Button(new Rect(Screen.width / 2 - 99, Screen.height / 2 + 175, 190, 75), string.Empty) && iswnd[3] && !shrdwnd.exwnd)
                 {
                     audio.PlayOneShot(ClkSnd);
                     iswnd[3] = false;
                     Time.timeScale = 1f;
                     StartCoroutine_Auto(DissapearWnd(3));
                 }
-                GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 99), (float)(int)(Screen.height / 2 + 175), (float)(int)190, (float)(int)75), level.account.makedTx[1], ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(Screen.width / 2 - 99, Screen.height / 2 + 175, 190, 75), level.account.makedTx[1], ScaleMode.StretchToFill, true, 0);
                 GUI.color = new Color(1f, 1f, 1f, 1f);
             }
             if (isresult)
             {
                 GUI.color = wndcolors[2];
-                GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 276), (float)(int)(Screen.height / 2 - 226), (float)(int)552, (float)(int)452), ResultTx, ScaleMode.StretchToFill, true, (float)0);
-                GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 138), (float)(int)(Screen.height / 2 - 214), (float)(int)300, (float)(int)40), level.account.makedTx[(int)22], ScaleMode.StretchToFill, true, (float)0);
-                GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 + 35), (float)(int)(Screen.height / 2 - 120), (float)(int)100, (float)(int)30), level.account.makedTx[(int)33], ScaleMode.StretchToFill, true, (float)0);
-                Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 + 125), (float)(int)(Screen.height / 2 - 120), (float)(int)110, (float)(int)30), RuntimeServices.op_Addition(string.Empty, level.credits), new Vector2((float)15, (float)30), ZahlFrb);
-                GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 + 35), (float)(int)(Screen.height / 2 - 60), (float)(int)100, (float)(int)30), level.account.makedTx[(int)34], ScaleMode.StretchToFill, true, (float)0);
-                Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 + 135), (float)(int)(Screen.height / 2 - 60), (float)(int)80, (float)(int)30), timestr, new Vector2((float)15, (float)30), ZahlFrb);
-                GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 + 35), (float)(int)(Screen.height / 2 - 5), (float)(int)100, (float)(int)30), level.account.makedTx[(int)35], ScaleMode.StretchToFill, true, (float)0);
-                Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 + 125), (float)(int)(Screen.height / 2 - 5), (float)(int)110, (float)(int)30), RuntimeServices.op_Addition(string.Empty, level.curbonus), new Vector2((float)15, (float)30), ZahlFrb);
-                GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 10), (float)(int)(Screen.height / 2 + 57), (float)(int)220, (float)(int)30), level.account.makedTx[(int)32], ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(Screen.width / 2 - 276, Screen.height / 2 - 226, 552, 452), ResultTx, ScaleMode.StretchToFill, true, 0);
+                GUI.DrawTexture(new Rect(Screen.width / 2 - 138, Screen.height / 2 - 214, 300, 40), level.account.makedTx[22], ScaleMode.StretchToFill, true, 0);
+                GUI.DrawTexture(new Rect(Screen.width / 2 + 35, Screen.height / 2 - 120, 100, 30), level.account.makedTx[33], ScaleMode.StretchToFill, true, 0);
+                Zeichnungsnummer(new Rect(Screen.width / 2 + 125, Screen.height / 2 - 120, 110, 30), RuntimeServices.op_Addition(string.Empty, level.credits), new Vector2(15, 30), ZahlFrb);
+                GUI.DrawTexture(new Rect(Screen.width / 2 + 35, Screen.height / 2 - 60, 100, 30), level.account.makedTx[34], ScaleMode.StretchToFill, true, 0);
+                Zeichnungsnummer(new Rect(Screen.width / 2 + 135, Screen.height / 2 - 60, 80, 30), timestr, new Vector2(15, 30), ZahlFrb);
+                GUI.DrawTexture(new Rect(Screen.width / 2 + 35, Screen.height / 2 - 5, 100, 30), level.account.makedTx[35], ScaleMode.StretchToFill, true, 0);
+                Zeichnungsnummer(new Rect(Screen.width / 2 + 125, Screen.height / 2 - 5, 110, 30), RuntimeServices.op_Addition(string.Empty, level.curbonus), new Vector2(15, 30), ZahlFrb);
+                GUI.DrawTexture(new Rect(Screen.width / 2 - 10, Screen.height / 2 + 57, 220, 30), level.account.makedTx[32], ScaleMode.StretchToFill, true, 0);
                 if (minutes < System.Convert.ToInt32(level.besttime[0]) || minutes == System.Convert.ToInt32(level.besttime[0]) && seconds < System.Convert.ToInt32(level.besttime[1]) && !chk)
                 {
                     chk = true;
@@ -1616,16 +1616,16 @@ public partial class GUIGroup : MonoBehaviour
                     level.account.HS.BstTime[(int)level.lvinfo.LevelId].name = level.account.lastaccount;
                     level.account.HS.SaveBstTm("vdt");
                 }
-                Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 + 45), (float)(int)(Screen.height / 2 + 82), (float)(int)100, (float)(int)30), (string)Boo.Lang.Runtime.RuntimeServices.Coerce((object)RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", string.Empty, level.besttime[0]), ":"), level.besttime[1]), typeof(string)), new Vector2((float)15, (float)30), ZahlFrb);
+                Zeichnungsnummer(new Rect(Screen.width / 2 + 45, Screen.height / 2 + 82, 100, 30), (string)Boo.Lang.Runtime.RuntimeServices.Coerce((object)RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", string.Empty, level.besttime[0]), ":"), level.besttime[1]), typeof(string)), new Vector2(15, 30), ZahlFrb);
                 if (tover == 0)
                 {
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 230), (float)(int)(Screen.height / 2 - 80), (float)(int)128, (float)(int)128), ResultAwardgold, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 - 230, Screen.height / 2 - 80, 128, 128), ResultAwardgold, ScaleMode.StretchToFill, true, 0);
                 }
                 else if (tover == 1)
                 {
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 230), (float)(int)(Screen.height / 2 - 80), (float)(int)128, (float)(int)128), ResultAwardsilver, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 - 230, Screen.height / 2 - 80, 128, 128), ResultAwardsilver, ScaleMode.StretchToFill, true, 0);
                 }
-                if (GUI.Button(new Rect((float)(int)(Screen.width / 2 - 91), (float)(int)(Screen.height / 2 + 128), (float)(int)200, (float)(int)80), string.Empty) && iswnd[2] && !shrdwnd.exwnd)
+                if (GUI.Button(new Rect(Screen.width / 2 - 91, Screen.height / 2 + 128, 200, 80), string.Empty) && iswnd[2] && !shrdwnd.exwnd)
                 {
                     audio.PlayOneShot(ClkSnd);
                     iswnd[2] = false;
@@ -1685,15 +1685,15 @@ public partial class GUIGroup : MonoBehaviour
                     zobj[1].renderer.enabled = false;
                     StartCoroutine_Auto(DissapearWnd(2));
                 }
-                GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 91), (float)(int)(Screen.height / 2 + 128), (float)(int)200, (float)(int)80), level.account.makedTx[1], ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(Screen.width / 2 - 91, Screen.height / 2 + 128, 200, 80), level.account.makedTx[1], ScaleMode.StretchToFill, true, 0);
                 GUI.color = new Color(1f, 1f, 1f, 1f);
             }
             if (isgoals)
             {
                 GUI.color = wndcolors[1];
-                GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 276), (float)(int)(Screen.height / 2 - 150), (float)(int)552, (float)(int)300), GoalsBoxTx, ScaleMode.StretchToFill, true, (float)0);
-                GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 130), (float)(int)(Screen.height / 2 - 138), (float)(int)300, (float)(int)40), level.account.makedTx[(int)20], ScaleMode.StretchToFill, true, (float)0);
-                Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 - 170), (float)(int)(Screen.height / 2 - 138), (float)(int)100, (float)(int)40), RuntimeServices.op_Addition(string.Empty, level.LvID + 1), new Vector2((float)16, (float)32), ZahlFrb);
+                GUI.DrawTexture(new Rect(Screen.width / 2 - 276, Screen.height / 2 - 150, 552, 300), GoalsBoxTx, ScaleMode.StretchToFill, true, 0);
+                GUI.DrawTexture(new Rect(Screen.width / 2 - 130, Screen.height / 2 - 138, 300, 40), level.account.makedTx[20], ScaleMode.StretchToFill, true, 0);
+                Zeichnungsnummer(new Rect(Screen.width / 2 - 170, Screen.height / 2 - 138, 100, 40), RuntimeServices.op_Addition(string.Empty, level.LvID + 1), new Vector2(16, 32), ZahlFrb);
                 if (level.goalsCount >= 1)
                 {
                     if (!level.goalsCmp[0])
@@ -1710,13 +1710,13 @@ public partial class GUIGroup : MonoBehaviour
                         {
                             tempstr = RuntimeServices.op_Addition(RuntimeServices.op_Addition(level.ResCount[level.goalsID[0]], "/"), level.goalsQuant[0].ToString());
                         }
-                        Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 - 150), (float)(int)(Screen.height / 2 - 65), (float)(int)100, (float)(int)40), tempstr, new Vector2((float)16, (float)32), ZahlFrb);
+                        Zeichnungsnummer(new Rect(Screen.width / 2 - 150, Screen.height / 2 - 65, 100, 40), tempstr, new Vector2(16, 32), ZahlFrb);
                     }
                     else
                     {
-                        GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 115), (float)(int)(Screen.height / 2 - 65), (float)(int)32, (float)(int)32), GoalChkTx, ScaleMode.StretchToFill, true, (float)0);
+                        GUI.DrawTexture(new Rect(Screen.width / 2 - 115, Screen.height / 2 - 65, 32, 32), GoalChkTx, ScaleMode.StretchToFill, true, 0);
                     }
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 245), (float)(int)(Screen.height / 2 - 70), (float)(int)50, (float)(int)50), res.Resourcetx[level.goalsID[0]], ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 - 245, Screen.height / 2 - 70, 50, 50), res.Resourcetx[level.goalsID[0]], ScaleMode.StretchToFill, true, 0);
                 }
                 if (level.goalsCount >= 2)
                 {
@@ -1734,13 +1734,13 @@ public partial class GUIGroup : MonoBehaviour
                         {
                             tempstr = RuntimeServices.op_Addition(RuntimeServices.op_Addition(level.ResCount[level.goalsID[1]], "/"), level.goalsQuant[1].ToString());
                         }
-                        Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 + 140), (float)(int)(Screen.height / 2 - 65), (float)(int)100, (float)(int)40), tempstr, new Vector2((float)16, (float)32), ZahlFrb);
+                        Zeichnungsnummer(new Rect(Screen.width / 2 + 140, Screen.height / 2 - 65, 100, 40), tempstr, new Vector2(16, 32), ZahlFrb);
                     }
                     else
                     {
-                        GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 + 175), (float)(int)(Screen.height / 2 - 65), (float)(int)32, (float)(int)32), GoalChkTx, ScaleMode.StretchToFill, true, (float)0);
+                        GUI.DrawTexture(new Rect(Screen.width / 2 + 175, Screen.height / 2 - 65, 32, 32), GoalChkTx, ScaleMode.StretchToFill, true, 0);
                     }
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 + 45), (float)(int)(Screen.height / 2 - 70), (float)(int)50, (float)(int)50), res.Resourcetx[level.goalsID[1]], ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 + 45, Screen.height / 2 - 70, 50, 50), res.Resourcetx[level.goalsID[1]], ScaleMode.StretchToFill, true, 0);
                 }
                 if (level.goalsCount >= 3)
                 {
@@ -1758,13 +1758,13 @@ public partial class GUIGroup : MonoBehaviour
                         {
                             tempstr = RuntimeServices.op_Addition(RuntimeServices.op_Addition(level.ResCount[level.goalsID[2]], "/"), level.goalsQuant[2].ToString());
                         }
-                        Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 - 150), (float)(int)(Screen.height / 2 + 8), (float)(int)100, (float)(int)40), tempstr, new Vector2((float)16, (float)32), ZahlFrb);
+                        Zeichnungsnummer(new Rect(Screen.width / 2 - 150, Screen.height / 2 + 8, 100, 40), tempstr, new Vector2(16, 32), ZahlFrb);
                     }
                     else
                     {
-                        GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 115), (float)(int)(Screen.height / 2 + 8), (float)(int)32, (float)(int)32), GoalChkTx, ScaleMode.StretchToFill, true, (float)0);
+                        GUI.DrawTexture(new Rect(Screen.width / 2 - 115, Screen.height / 2 + 8, 32, 32), GoalChkTx, ScaleMode.StretchToFill, true, 0);
                     }
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 245), (float)(int)(Screen.height / 2 + 3), (float)(int)50, (float)(int)50), res.Resourcetx[level.goalsID[2]], ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 - 245, Screen.height / 2 + 3, 50, 50), res.Resourcetx[level.goalsID[2]], ScaleMode.StretchToFill, true, 0);
                 }
                 if (level.goalsCount >= 4)
                 {
@@ -1782,29 +1782,29 @@ public partial class GUIGroup : MonoBehaviour
                         {
                             tempstr = RuntimeServices.op_Addition(RuntimeServices.op_Addition(level.ResCount[level.goalsID[3]], "/"), level.goalsQuant[3].ToString());
                         }
-                        Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 + 140), (float)(int)(Screen.height / 2 + 8), (float)(int)100, (float)(int)40), tempstr, new Vector2((float)16, (float)32), ZahlFrb);
+                        Zeichnungsnummer(new Rect(Screen.width / 2 + 140, Screen.height / 2 + 8, 100, 40), tempstr, new Vector2(16, 32), ZahlFrb);
                     }
                     else
                     {
-                        GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 + 175), (float)(int)(Screen.height / 2 + 8), (float)(int)32, (float)(int)32), GoalChkTx, ScaleMode.StretchToFill, true, (float)0);
+                        GUI.DrawTexture(new Rect(Screen.width / 2 + 175, Screen.height / 2 + 8, 32, 32), GoalChkTx, ScaleMode.StretchToFill, true, 0);
                     }
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 + 45), (float)(int)(Screen.height / 2 + 3), (float)(int)50, (float)(int)50), res.Resourcetx[level.goalsID[3]], ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 + 45, Screen.height / 2 + 3, 50, 50), res.Resourcetx[level.goalsID[3]], ScaleMode.StretchToFill, true, 0);
                 }
-                if (GUI.Button(new Rect(Screen.width / 2 - 96.5f, (float)(int)(Screen.height / 2 + 62), (float)(int)200, (float)(int)80), string.Empty) && iswnd[1])
+                if (GUI.Button(new Rect(Screen.width / 2 - 96.5f, Screen.height / 2 + 62, 200, 80), string.Empty) && iswnd[1])
                 {
                     audio.PlayOneShot(ClkSnd);
                     iswnd[1] = false;
                     Time.timeScale = 1f;
                     StartCoroutine_Auto(DissapearWnd(1));
                 }
-                GUI.DrawTexture(new Rect(Screen.width / 2 - 96.5f, (float)(int)(Screen.height / 2 + 62), (float)(int)200, (float)(int)80), level.account.makedTx[(int)8], ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(Screen.width / 2 - 96.5f, Screen.height / 2 + 62, 200, 80), level.account.makedTx[8], ScaleMode.StretchToFill, true, 0);
                 GUI.color = new Color(1f, 1f, 1f, 1f);
             }
             if (isbriffing)
             {
                 GUI.color = wndcolors[0];
-                GUI.Box(new Rect((float)(int)(Screen.width / 2 - 276), (float)(int)(Screen.height / 2 - 288), (float)(int)552, (float)(int)576), string.Empty);
-                if (GUI.Button(new Rect(Screen.width / 2 - 97.5f, (float)(int)(Screen.height / 2 + 204), (float)(int)200, (float)(int)80), string.Empty) && iswnd[0] && !shrdwnd.exwnd)
+                GUI.Box(new Rect(Screen.width / 2 - 276, Screen.height / 2 - 288, 552, 576), string.Empty);
+                if (GUI.Button(new Rect(Screen.width / 2 - 97.5f, Screen.height / 2 + 204, 200, 80), string.Empty) && iswnd[0] && !shrdwnd.exwnd)
                 {
                     audio.PlayOneShot(ClkSnd);
                     iswnd[0] = false;
@@ -1896,32 +1896,32 @@ public partial class GUIGroup : MonoBehaviour
                     }
                     StartCoroutine("Timer");
                 }
-                GUI.DrawTexture(new Rect(Screen.width / 2 - 97.5f, (float)(int)(Screen.height / 2 + 204), (float)(int)200, (float)(int)80), level.account.makedTx[(int)1], ScaleMode.StretchToFill, true, (float)0);
-                GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 130), (float)(int)(Screen.height / 2 - 275), (float)(int)300, (float)(int)40), level.account.makedTx[(int)20], ScaleMode.StretchToFill, true, (float)0);
-                Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 - 170), (float)(int)(Screen.height / 2 - 275), (float)(int)100, (float)(int)40), RuntimeServices.op_Addition(string.Empty, level.LvID + 1), new Vector2((float)16, (float)32), ZahlFrb);
-                GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 + 120), (float)(int)(Screen.height / 2 - 35), (float)(int)128, (float)(int)128), ResultAwardgold, ScaleMode.StretchToFill, true, (float)0);
-                GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 64), (float)(int)(Screen.height / 2 - 35), (float)(int)128, (float)(int)128), ResultAwardsilver, ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(Screen.width / 2 - 97.5f, Screen.height / 2 + 204, 200, 80), level.account.makedTx[1], ScaleMode.StretchToFill, true, 0);
+                GUI.DrawTexture(new Rect(Screen.width / 2 - 130, Screen.height / 2 - 275, 300, 40), level.account.makedTx[20], ScaleMode.StretchToFill, true, 0);
+                Zeichnungsnummer(new Rect(Screen.width / 2 - 170, Screen.height / 2 - 275, 100, 40), RuntimeServices.op_Addition(string.Empty, level.LvID + 1), new Vector2(16, 32), ZahlFrb);
+                GUI.DrawTexture(new Rect(Screen.width / 2 + 120, Screen.height / 2 - 35, 128, 128), ResultAwardgold, ScaleMode.StretchToFill, true, 0);
+                GUI.DrawTexture(new Rect(Screen.width / 2 - 64, Screen.height / 2 - 35, 128, 128), ResultAwardsilver, ScaleMode.StretchToFill, true, 0);
                 if (level.goalsCount >= 1)
                 {
-                    Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 - 150), (float)(int)(Screen.height / 2 - 200), (float)(int)100, (float)(int)40), RuntimeServices.op_Addition(string.Empty, level.goalsQuant[0]), new Vector2((float)16, (float)32), ZahlFrb);
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 245), (float)(int)(Screen.height / 2 - 210), (float)(int)50, (float)(int)50), res.Resourcetx[level.goalsID[0]], ScaleMode.StretchToFill, true, (float)0);
+                    Zeichnungsnummer(new Rect(Screen.width / 2 - 150, Screen.height / 2 - 200, 100, 40), RuntimeServices.op_Addition(string.Empty, level.goalsQuant[0]), new Vector2(16, 32), ZahlFrb);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 - 245, Screen.height / 2 - 210, 50, 50), res.Resourcetx[level.goalsID[0]], ScaleMode.StretchToFill, true, 0);
                 }
                 if (level.goalsCount >= 2)
                 {
-                    Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 + 140), (float)(int)(Screen.height / 2 - 200), (float)(int)100, (float)(int)40), RuntimeServices.op_Addition(string.Empty, level.goalsQuant[1]), new Vector2((float)16, (float)32), ZahlFrb);
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 + 45), (float)(int)(Screen.height / 2 - 210), (float)(int)50, (float)(int)50), res.Resourcetx[level.goalsID[1]], ScaleMode.StretchToFill, true, (float)0);
+                    Zeichnungsnummer(new Rect(Screen.width / 2 + 140, Screen.height / 2 - 200, 100, 40), RuntimeServices.op_Addition(string.Empty, level.goalsQuant[1]), new Vector2(16, 32), ZahlFrb);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 + 45, Screen.height / 2 - 210, 50, 50), res.Resourcetx[level.goalsID[1]], ScaleMode.StretchToFill, true, 0);
                 }
                 if (level.goalsCount >= 3)
                 {
-                    Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 - 150), (float)(int)(Screen.height / 2 - 135), (float)(int)100, (float)(int)40), RuntimeServices.op_Addition(string.Empty, level.goalsQuant[2]), new Vector2((float)16, (float)32), ZahlFrb);
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 245), (float)(int)(Screen.height / 2 - 140), (float)(int)50, (float)(int)50), res.Resourcetx[level.goalsID[2]], ScaleMode.StretchToFill, true, (float)0);
+                    Zeichnungsnummer(new Rect(Screen.width / 2 - 150, Screen.height / 2 - 135, 100, 40), RuntimeServices.op_Addition(string.Empty, level.goalsQuant[2]), new Vector2(16, 32), ZahlFrb);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 - 245, Screen.height / 2 - 140, 50, 50), res.Resourcetx[level.goalsID[2]], ScaleMode.StretchToFill, true, 0);
                 }
                 if (level.goalsCount >= 4)
                 {
-                    Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 + 140), (float)(int)(Screen.height / 2 - 135), (float)(int)100, (float)(int)40), RuntimeServices.op_Addition(string.Empty, level.goalsQuant[3]), new Vector2((float)16, (float)32), ZahlFrb);
-                    GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 + 45), (float)(int)(Screen.height / 2 - 140), (float)(int)50, (float)(int)50), res.Resourcetx[level.goalsID[3]], ScaleMode.StretchToFill, true, (float)0);
+                    Zeichnungsnummer(new Rect(Screen.width / 2 + 140, Screen.height / 2 - 135, 100, 40), RuntimeServices.op_Addition(string.Empty, level.goalsQuant[3]), new Vector2(16, 32), ZahlFrb);
+                    GUI.DrawTexture(new Rect(Screen.width / 2 + 45, Screen.height / 2 - 140, 50, 50), res.Resourcetx[level.goalsID[3]], ScaleMode.StretchToFill, true, 0);
                 }
-                Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 - 210), (float)(int)(Screen.height / 2 + 65), (float)(int)100, (float)(int)40), RuntimeServices.op_Addition("+", level.nobonus), new Vector2((float)16, (float)32), ZahlFrb);
+                Zeichnungsnummer(new Rect(Screen.width / 2 - 210, Screen.height / 2 + 65, 100, 40), RuntimeServices.op_Addition("+", level.nobonus), new Vector2(16, 32), ZahlFrb);
                 tmptm1 = (string)Boo.Lang.Runtime.RuntimeServices.Coerce((object)RuntimeServices.InvokeBinaryOperator("op_Addition", string.Empty, RuntimeServices.GetSlice(level.times[1], string.Empty, new object[]{(object)0})), typeof(string));
                 tmptm2 = (string)Boo.Lang.Runtime.RuntimeServices.Coerce((object)RuntimeServices.InvokeBinaryOperator("op_Addition", string.Empty, RuntimeServices.GetSlice(level.times[1], string.Empty, new object[]{(object)1})), typeof(string));
                 if (tmptm1.Length == 1)
@@ -1932,8 +1932,8 @@ public partial class GUIGroup : MonoBehaviour
                 {
                     tmptm2 = RuntimeServices.op_Addition("0", tmptm2);
                 }
-                Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 - 50), (float)(int)(Screen.height / 2 - 55), (float)(int)100, (float)(int)40), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, tmptm1), ":"), tmptm2), new Vector2((float)16, (float)32), ZahlFrb);
-                Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 - 25), (float)(int)(Screen.height / 2 + 65), (float)(int)100, (float)(int)40), RuntimeServices.op_Addition("+", level.silverbonus), new Vector2((float)16, (float)32), ZahlFrb);
+                Zeichnungsnummer(new Rect(Screen.width / 2 - 50, Screen.height / 2 - 55, 100, 40), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, tmptm1), ":"), tmptm2), new Vector2(16, 32), ZahlFrb);
+                Zeichnungsnummer(new Rect(Screen.width / 2 - 25, Screen.height / 2 + 65, 100, 40), RuntimeServices.op_Addition("+", level.silverbonus), new Vector2(16, 32), ZahlFrb);
                 tmptm1 = (string)Boo.Lang.Runtime.RuntimeServices.Coerce((object)RuntimeServices.InvokeBinaryOperator("op_Addition", string.Empty, RuntimeServices.GetSlice(level.times[0], string.Empty, new object[]{(object)0})), typeof(string));
                 tmptm2 = (string)Boo.Lang.Runtime.RuntimeServices.Coerce((object)RuntimeServices.InvokeBinaryOperator("op_Addition", string.Empty, RuntimeServices.GetSlice(level.times[0], string.Empty, new object[]{(object)1})), typeof(string));
                 if (tmptm1.Length == 1)
@@ -1944,25 +1944,25 @@ public partial class GUIGroup : MonoBehaviour
                 {
                     tmptm2 = RuntimeServices.op_Addition("0", tmptm2);
                 }
-                Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 + 135), (float)(int)(Screen.height / 2 - 55), (float)(int)100, (float)(int)40), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, tmptm1), ":"), tmptm2), new Vector2((float)16, (float)32), ZahlFrb);
-                Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 + 160), (float)(int)(Screen.height / 2 + 65), (float)(int)100, (float)(int)40), RuntimeServices.op_Addition("+", level.goldbonus), new Vector2((float)16, (float)32), ZahlFrb);
-                GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 265), (float)(int)(Screen.height / 2 + 152), (float)(int)220, (float)(int)30), level.account.makedTx[(int)32], ScaleMode.StretchToFill, true, (float)0);
-                Zeichnungsnummer(new Rect((float)(int)(Screen.width / 2 - 65), (float)(int)(Screen.height / 2 + 152), (float)(int)100, (float)(int)30), (string)Boo.Lang.Runtime.RuntimeServices.Coerce((object)RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", string.Empty, level.besttime[0]), ":"), level.besttime[1]), typeof(string)), new Vector2((float)16, (float)32), ZahlFrb);
+                Zeichnungsnummer(new Rect(Screen.width / 2 + 135, Screen.height / 2 - 55, 100, 40), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, tmptm1), ":"), tmptm2), new Vector2(16, 32), ZahlFrb);
+                Zeichnungsnummer(new Rect(Screen.width / 2 + 160, Screen.height / 2 + 65, 100, 40), RuntimeServices.op_Addition("+", level.goldbonus), new Vector2(16, 32), ZahlFrb);
+                GUI.DrawTexture(new Rect(Screen.width / 2 - 265, Screen.height / 2 + 152, 220, 30), level.account.makedTx[32], ScaleMode.StretchToFill, true, 0);
+                Zeichnungsnummer(new Rect(Screen.width / 2 - 65, Screen.height / 2 + 152, 100, 30), (string)Boo.Lang.Runtime.RuntimeServices.Coerce((object)RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", string.Empty, level.besttime[0]), ":"), level.besttime[1]), typeof(string)), new Vector2(16, 32), ZahlFrb);
                 GUI.color = new Color(0.2f, 0.2f, 0.2f, GUI.color.a);
-                UnityRuntimeServices.Invoke(typeof(GUI), "Label", new object[]{new Rect((float)(int)(Screen.width / 2 + 67), (float)(int)(Screen.height / 2 + 152), (float)(int)150, (float)(int)30), level.besttime[2]}, typeof(MonoBehaviour));
+                UnityRuntimeServices.Invoke(typeof(GUI), "Label", new object[]{new Rect(Screen.width / 2 + 67, Screen.height / 2 + 152, 150, 30), level.besttime[2]}, typeof(MonoBehaviour));
                 GUI.color = new Color(ZahlFrb.r, ZahlFrb.g, ZahlFrb.b, GUI.color.a);
-                UnityRuntimeServices.Invoke(typeof(GUI), "Label", new object[]{new Rect((float)(int)(Screen.width / 2 + 65), (float)(int)(Screen.height / 2 + 150), (float)(int)150, (float)(int)30), level.besttime[2]}, typeof(MonoBehaviour));
+                UnityRuntimeServices.Invoke(typeof(GUI), "Label", new object[]{new Rect(Screen.width / 2 + 65, Screen.height / 2 + 150, 150, 30), level.besttime[2]}, typeof(MonoBehaviour));
                 GUI.color = new Color(1f, 1f, 1f, 1f);
             }
             if (istlkhead)
             {
                 GUI.skin = TlkHdSk;
                 GUIUtility.ScaleAroundPivot(tlkhscale, new Vector2(tlkhposx, tlkhhpvpnt));
-                GUI.DrawTexture(new Rect(tlkhposx + 100, tlkhhpvpnt + tlkhposy, (float)(int)312, (float)(int)52), TalkingHeadDevice, ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(tlkhposx + 100, tlkhhpvpnt + tlkhposy, 312, 52), TalkingHeadDevice, ScaleMode.StretchToFill, true, 0);
                 GUI.skin.button = NextBtStl;
                 if (nextbten)
                 {
-                    if (GUI.Button(new Rect(tlkhposx + 171, tlkhhpvpnt + tlkhposy, (float)(int)170, (float)(int)48), string.Empty) && !nxtbtrdy && !shrdwnd.exwnd)
+                    if (GUI.Button(new Rect(tlkhposx + 171, tlkhhpvpnt + tlkhposy, 170, 48), string.Empty) && !nxtbtrdy && !shrdwnd.exwnd)
                     {
                         audio.PlayOneShot(ClkSnd);
                         nxtbtrdy = true;
@@ -1970,18 +1970,18 @@ public partial class GUIGroup : MonoBehaviour
                 }
                 else
                 {
-                    GUI.DrawTexture(new Rect(tlkhposx + 171, tlkhhpvpnt + tlkhposy, (float)(int)170, (float)(int)48), nxtdstx, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(tlkhposx + 171, tlkhhpvpnt + tlkhposy, 170, 48), nxtdstx, ScaleMode.StretchToFill, true, 0);
                 }
                 GUI.skin.button = ClsBtStl;
                 if (clsbten)
                 {
-                    if (GUI.Button(new Rect(tlkhposx + 101, tlkhhpvpnt + tlkhposy, (float)(int)52, (float)(int)48), string.Empty) && !clsbtrdy && !shrdwnd.exwnd)
+                    if (GUI.Button(new Rect(tlkhposx + 101, tlkhhpvpnt + tlkhposy, 52, 48), string.Empty) && !clsbtrdy && !shrdwnd.exwnd)
                     {
                         audio.PlayOneShot(ClkSnd);
                         clsbtrdy = true;
                     }
                 }
-                GUI.DrawTexture(new Rect(tlkhposx, tlkhhpvpnt, (float)(int)512, (float)(int)256), TalkingHead, ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(tlkhposx, tlkhhpvpnt, 512, 256), TalkingHead, ScaleMode.StretchToFill, true, 0);
                 if (istlklips)
                 {
                     GUI.DrawTexture(new Rect(tlkhposx + 96, tlkhhpvpnt + 124, 32, 16), TalkingHeadLips, ScaleMode.StretchToFill, true, (float)0);
@@ -1992,12 +1992,12 @@ public partial class GUIGroup : MonoBehaviour
                 }
                 textshdclrs[0] = GUI.skin.label.normal.textColor;
                 GUI.skin.label.normal.textColor = textshdclrs[1];
-                GUI.Label(new Rect(tlkhposx + 180 + 2, tlkhhpvpnt - 20 + 2, (float)(int)240, (float)(int)268), level.tempstr);
+                GUI.Label(new Rect(tlkhposx + 180 + 2, tlkhhpvpnt - 20 + 2, 240, 268), level.tempstr);
                 GUI.skin.label.normal.textColor = textshdclrs[0];
-                GUI.Label(new Rect(tlkhposx + 180, tlkhhpvpnt - 20, (float)(int)240, (float)(int)268), level.tempstr);
+                GUI.Label(new Rect(tlkhposx + 180, tlkhhpvpnt - 20, 240, 268), level.tempstr);
                 if (istlkslh)
                 {
-                    GUI.DrawTexture(new Rect(tlkhposx + 50, tlkhhpvpnt + tlkslhposy, (float)(int)400, (float)(int)32), TlkTmpSlGs, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(tlkhposx + 50, tlkhhpvpnt + tlkslhposy, 400, 32), TlkTmpSlGs, ScaleMode.StretchToFill, true, 0);
                 }
                 GUIUtility.ScaleAroundPivot(new Vector2(1 / tlkhscale.x, 1 / tlkhscale.y), new Vector2(tlkhposx, tlkhhpvpnt));
             }
@@ -2008,23 +2008,23 @@ public partial class GUIGroup : MonoBehaviour
                 {
                     level.customer.isDead = true;
                 }
-                GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 194), (float)(int)(Screen.height / 2 - 264), (float)(int)388, (float)(int)528), Menu, ScaleMode.StretchToFill, true, (float)0);
-                GUI.DrawTexture(new Rect((float)(int)(Screen.width / 2 - 100), (float)(int)(Screen.height / 2 - 275), (float)(int)200, (float)(int)80), level.account.makedTx[36], ScaleMode.StretchToFill, true, (float)0);
-                if (GUI.Button(new Rect(Screen.width * 0.5f - 101, (float)(int)(Screen.height / 2 - 120), (float)(int)200, (float)(int)80), string.Empty) && !shrdwnd.exwnd)
+                GUI.DrawTexture(new Rect(Screen.width / 2 - 194, Screen.height / 2 - 264, 388, 528), Menu, ScaleMode.StretchToFill, true, 0);
+                GUI.DrawTexture(new Rect(Screen.width / 2 - 100, Screen.height / 2 - 275, 200, 80), level.account.makedTx[36], ScaleMode.StretchToFill, true, 0);
+                if (GUI.Button(new Rect(Screen.width * 0.5f - 101, Screen.height / 2 - 120, 200, 80), string.Empty) && !shrdwnd.exwnd)
                 {
                     audio.PlayOneShot(ClkSnd);
                     ismenu = false;
                     isexitstarscr = true;
                 }
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 101, (float)(int)(Screen.height / 2 - 120), (float)(int)200, (float)(int)80), level.account.makedTx[(int)10], ScaleMode.StretchToFill, true, (float)0);
-                if (GUI.Button(new Rect(Screen.width * 0.5f - 101, (float)(int)(Screen.height / 2 - 48), (float)(int)200, (float)(int)80), string.Empty) && !shrdwnd.exwnd)
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 101, Screen.height / 2 - 120, 200, 80), level.account.makedTx[10], ScaleMode.StretchToFill, true, 0);
+                if (GUI.Button(new Rect(Screen.width * 0.5f - 101, Screen.height / 2 - 48, 200, 80), string.Empty) && !shrdwnd.exwnd)
                 {
                     audio.PlayOneShot(ClkSnd);
                     ismenu = false;
                     isexitmap = true;
                 }
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 101, (float)(int)(Screen.height / 2 - 48), (float)(int)200, (float)(int)80), level.account.makedTx[(int)13], ScaleMode.StretchToFill, true, (float)0);
-                if (GUI.Button(new Rect(Screen.width * 0.5f - 101, (float)(int)(Screen.height / 2 - 191), (float)(int)200, (float)(int)80), string.Empty) && !shrdwnd.exwnd)
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 101, Screen.height / 2 - 48, 200, 80), level.account.makedTx[13], ScaleMode.StretchToFill, true, 0);
+                if (GUI.Button(new Rect(Screen.width * 0.5f - 101, Screen.height / 2 - 191, 200, 80), string.Empty) && !shrdwnd.exwnd)
                 {
                     audio.PlayOneShot(ClkSnd);
                     ismenu = false;
@@ -2032,8 +2032,8 @@ public partial class GUIGroup : MonoBehaviour
                     Time.timeScale = 1f;
                     isGUI = false;
                 }
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 101, (float)(int)(Screen.height / 2 - 191), (float)(int)200, (float)(int)80), level.account.makedTx[(int)4], ScaleMode.StretchToFill, true, (float)0);
-                if (GUI.Button(new Rect(Screen.width * 0.5f - 101, (float)(int)(Screen.height / 2 + 168), (float)(int)200, (float)(int)80), string.Empty) && !shrdwnd.exwnd)
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 101, Screen.height / 2 - 191, 200, 80), level.account.makedTx[4], ScaleMode.StretchToFill, true, 0);
+                if (GUI.Button(new Rect(Screen.width * 0.5f - 101, Screen.height / 2 + 168, 200, 80), string.Empty) && !shrdwnd.exwnd)
                 {
                     audio.PlayOneShot(ClkSnd);
                     ismenu = false;
@@ -2041,93 +2041,93 @@ public partial class GUIGroup : MonoBehaviour
                     hpages = 0;
                     tmpHelpTx = HelpTx[(int)hpages];
                 }
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 101, (float)(int)(Screen.height / 2 + 168), (float)(int)200, (float)(int)80), level.account.makedTx[(int)16], ScaleMode.StretchToFill, true, (float)0);
-                if (GUI.Button(new Rect(Screen.width * 0.5f - 101, (float)(int)(Screen.height / 2 + 24), (float)(int)200, (float)(int)80), string.Empty) && !shrdwnd.exwnd)
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 101, Screen.height / 2 + 168, 200, 80), level.account.makedTx[16], ScaleMode.StretchToFill, true, 0);
+                if (GUI.Button(new Rect(Screen.width * 0.5f - 101, Screen.height / 2 + 24, 200, 80), string.Empty) && !shrdwnd.exwnd)
                 {
                     audio.PlayOneShot(ClkSnd);
                     shrdwnd.stwnd = true;
                 }
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 101, (float)(int)(Screen.height / 2 + 24), (float)(int)200, (float)(int)80), level.account.makedTx[(int)14], ScaleMode.StretchToFill, true, (float)0);
-                if (GUI.Button(new Rect(Screen.width * 0.5f - 101, (float)(int)(Screen.height / 2 + 96), (float)(int)200, (float)(int)80), string.Empty) && !shrdwnd.exwnd)
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 101, Screen.height / 2 + 24, 200, 80), level.account.makedTx[14], ScaleMode.StretchToFill, true, 0);
+                if (GUI.Button(new Rect(Screen.width * 0.5f - 101, Screen.height / 2 + 96, 200, 80), string.Empty) && !shrdwnd.exwnd)
                 {
                     audio.PlayOneShot(ClkSnd);
                     ismenu = false;
                     isrestart = true;
                 }
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 101, (float)(int)(Screen.height / 2 + 96), (float)(int)200, (float)(int)80), level.account.makedTx[(int)15], ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 101, Screen.height / 2 + 96, 200, 80), level.account.makedTx[15], ScaleMode.StretchToFill, true, 0);
             }
             if (isexitmap && !shrdwnd.exwnd)
             {
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 201, Screen.height * 0.5f - 119, (float)(int)402, (float)(int)238), ExitTx, ScaleMode.StretchToFill, true, (float)0);
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 201, Screen.height * 0.5f - 119, (float)(int)402, (float)(int)60), level.account.makedTx[(int)28], ScaleMode.StretchToFill, true, (float)0);
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 180, Screen.height * 0.5f - 30, (float)(int)350, (float)(int)40), level.account.makedTx[(int)29], ScaleMode.StretchToFill, true, (float)0);
-                if (GUI.Button(new Rect(Screen.width * 0.5f - 190, Screen.height * 0.5f + 34, (float)(int)180, (float)(int)80), string.Empty) && !shrdwnd.exwnd)
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 201, Screen.height * 0.5f - 119, 402, 238), ExitTx, ScaleMode.StretchToFill, true, 0);
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 201, Screen.height * 0.5f - 119, 402, 60), level.account.makedTx[28], ScaleMode.StretchToFill, true, 0);
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 180, Screen.height * 0.5f - 30, 350, 40), level.account.makedTx[29], ScaleMode.StretchToFill, true, 0);
+                if (GUI.Button(new Rect(Screen.width * 0.5f - 190, Screen.height * 0.5f + 34, 180, 80), string.Empty) && !shrdwnd.exwnd)
                 {
                     audio.PlayOneShot(ClkSnd);
                     Application.LoadLevel("MapScreen");
                 }
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 190, Screen.height * 0.5f + 34, (float)(int)180, (float)(int)80), level.account.makedTx[(int)1], ScaleMode.StretchToFill, true, (float)0);
-                if (GUI.Button(new Rect(Screen.width * 0.5f, Screen.height * 0.5f + 34, (float)(int)180, (float)(int)80), string.Empty) && !shrdwnd.exwnd)
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 190, Screen.height * 0.5f + 34, 180, 80), level.account.makedTx[1], ScaleMode.StretchToFill, true, 0);
+                if (GUI.Button(new Rect(Screen.width * 0.5f, Screen.height * 0.5f + 34, 180, 80), string.Empty) && !shrdwnd.exwnd)
                 {
                     audio.PlayOneShot(ClkSnd);
                     isexitmap = false;
                     ismenu = true;
                 }
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f, Screen.height * 0.5f + 34, (float)(int)180, (float)(int)80), level.account.makedTx[(int)3], ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f, Screen.height * 0.5f + 34, 180, 80), level.account.makedTx[3], ScaleMode.StretchToFill, true, 0);
             }
             if (isexitstarscr && !shrdwnd.exwnd)
             {
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 201, Screen.height * 0.5f - 119, (float)(int)402, (float)(int)238), ExitTx, ScaleMode.StretchToFill, true, (float)0);
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 201, Screen.height * 0.5f - 119, (float)(int)402, (float)(int)60), level.account.makedTx[(int)27], ScaleMode.StretchToFill, true, (float)0);
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 180, Screen.height * 0.5f - 30, (float)(int)350, (float)(int)40), level.account.makedTx[(int)29], ScaleMode.StretchToFill, true, (float)0);
-                if (GUI.Button(new Rect(Screen.width * 0.5f - 190, Screen.height * 0.5f + 34, (float)(int)180, (float)(int)80), string.Empty) && !shrdwnd.exwnd)
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 201, Screen.height * 0.5f - 119, 402, 238), ExitTx, ScaleMode.StretchToFill, true, 0);
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 201, Screen.height * 0.5f - 119, 402, 60), level.account.makedTx[27], ScaleMode.StretchToFill, true, 0);
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 180, Screen.height * 0.5f - 30, 350, 40), level.account.makedTx[29], ScaleMode.StretchToFill, true, 0);
+                if (GUI.Button(new Rect(Screen.width * 0.5f - 190, Screen.height * 0.5f + 34, 180, 80), string.Empty) && !shrdwnd.exwnd)
                 {
                     audio.PlayOneShot(ClkSnd);
                     Application.LoadLevel("StartScreen");
                 }
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 190, Screen.height * 0.5f + 34, (float)(int)180, (float)(int)80), level.account.makedTx[(int)1], ScaleMode.StretchToFill, true, (float)0);
-                if (GUI.Button(new Rect(Screen.width * 0.5f, Screen.height * 0.5f + 34, (float)(int)180, (float)(int)80), string.Empty) && !shrdwnd.exwnd)
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 190, Screen.height * 0.5f + 34, 180, 80), level.account.makedTx[1], ScaleMode.StretchToFill, true, 0);
+                if (GUI.Button(new Rect(Screen.width * 0.5f, Screen.height * 0.5f + 34, 180, 80), string.Empty) && !shrdwnd.exwnd)
                 {
                     audio.PlayOneShot(ClkSnd);
                     isexitstarscr = false;
                     ismenu = true;
                 }
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f, Screen.height * 0.5f + 34, (float)(int)180, (float)(int)80), level.account.makedTx[(int)3], ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f, Screen.height * 0.5f + 34, 180, 80), level.account.makedTx[3], ScaleMode.StretchToFill, true, 0);
             }
             if (isrestart && !shrdwnd.exwnd)
             {
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 201, Screen.height * 0.5f - 119, (float)(int)402, (float)(int)238), ExitTx, ScaleMode.StretchToFill, true, (float)0);
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 100, Screen.height * 0.5f - 129, (float)(int)200, (float)(int)80), level.account.makedTx[(int)15], ScaleMode.StretchToFill, true, (float)0);
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 180, Screen.height * 0.5f - 30, (float)(int)350, (float)(int)40), level.account.makedTx[(int)29], ScaleMode.StretchToFill, true, (float)0);
-                if (GUI.Button(new Rect(Screen.width * 0.5f - 190, Screen.height * 0.5f + 34, (float)(int)180, (float)(int)80), string.Empty) && !shrdwnd.exwnd)
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 201, Screen.height * 0.5f - 119, 402, 238), ExitTx, ScaleMode.StretchToFill, true, 0);
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 100, Screen.height * 0.5f - 129, 200, 80), level.account.makedTx[15], ScaleMode.StretchToFill, true, 0);
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 180, Screen.height * 0.5f - 30, 350, 40), level.account.makedTx[29], ScaleMode.StretchToFill, true, 0);
+                if (GUI.Button(new Rect(Screen.width * 0.5f - 190, Screen.height * 0.5f + 34, 180, 80), string.Empty) && !shrdwnd.exwnd)
                 {
                     audio.PlayOneShot(ClkSnd);
                     Time.timeScale = 1f;
                     Application.LoadLevel("Level1");
                 }
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 190, Screen.height * 0.5f + 34, (float)(int)180, (float)(int)80), level.account.makedTx[(int)1], ScaleMode.StretchToFill, true, (float)0);
-                if (GUI.Button(new Rect(Screen.width * 0.5f, Screen.height * 0.5f + 34, (float)(int)180, (float)(int)80), string.Empty) && !shrdwnd.exwnd)
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 190, Screen.height * 0.5f + 34, 180, 80), level.account.makedTx[1], ScaleMode.StretchToFill, true, 0);
+                if (GUI.Button(new Rect(Screen.width * 0.5f, Screen.height * 0.5f + 34, 180, 80), string.Empty) && !shrdwnd.exwnd)
                 {
                     audio.PlayOneShot(ClkSnd);
                     isrestart = false;
                     ismenu = true;
                 }
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f, Screen.height * 0.5f + 34, (float)(int)180, (float)(int)80), level.account.makedTx[(int)3], ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f, Screen.height * 0.5f + 34, 180, 80), level.account.makedTx[3], ScaleMode.StretchToFill, true, 0);
             }
             if (ishelp)
             {
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 400, Screen.height * 0.5f - 300, (float)(int)800, (float)(int)600), tmpHelpTx, ScaleMode.StretchToFill, true, (float)0);
-                if (GUI.Button(new Rect(Screen.width * 0.5f + 135, Screen.height * 0.5f + 220, (float)(int)200, (float)(int)60), string.Empty) && !shrdwnd.exwnd)
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 400, Screen.height * 0.5f - 300, 800, 600), tmpHelpTx, ScaleMode.StretchToFill, true, 0);
+                if (GUI.Button(new Rect(Screen.width * 0.5f + 135, Screen.height * 0.5f + 220, 200, 60), string.Empty) && !shrdwnd.exwnd)
                 {
                     audio.PlayOneShot(ClkSnd);
                     ishelp = false;
                     ismenu = true;
                 }
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f + 135, Screen.height * 0.5f + 213, (float)(int)200, (float)(int)80), level.account.makedTx[(int)8], ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f + 135, Screen.height * 0.5f + 213, 200, 80), level.account.makedTx[8], ScaleMode.StretchToFill, true, 0);
                 GUI.skin.button = BrefingSkin.customStyles[1];
                 if (hpages > 0)
                 {
-                    if (GUI.Button(new Rect(Screen.width * 0.5f + 80, Screen.height * 0.5f + 220, (float)(int)60, (float)(int)60), string.Empty) && !shrdwnd.exwnd)
+                    if (GUI.Button(new Rect(Screen.width * 0.5f + 80, Screen.height * 0.5f + 220, 60, 60), string.Empty) && !shrdwnd.exwnd)
                     {
                         audio.PlayOneShot(ClkSnd);
                         hpages = (byte)(hpages - 1);
@@ -2137,7 +2137,7 @@ public partial class GUIGroup : MonoBehaviour
                 }
                 if (hpages < HelpTx.Length - 1)
                 {
-                    if (GUI.Button(new Rect(Screen.width * 0.5f + 330, Screen.height * 0.5f + 220, (float)(int)60, (float)(int)60), string.Empty) && !shrdwnd.exwnd)
+                    if (GUI.Button(new Rect(Screen.width * 0.5f + 330, Screen.height * 0.5f + 220, 60, 60), string.Empty) && !shrdwnd.exwnd)
                     {
                         audio.PlayOneShot(ClkSnd);
                         hpages = (byte)(hpages + 1);
