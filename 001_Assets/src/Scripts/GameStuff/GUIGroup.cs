@@ -625,9 +625,9 @@ public partial class GUIGroup : MonoBehaviour
         yield break;
     }
 
-    public virtual IEnumerator CreditsBlink(bool @is)
+    public virtual IEnumerator CreditsBlink(bool income)
     {
-        if (@is)
+        if (income)
         {
             if (iscrblinkr)
             {
@@ -792,13 +792,13 @@ public partial class GUIGroup : MonoBehaviour
         yield break;
     }
 
-    public virtual IEnumerator StrMessage(bool bl)
+    public virtual IEnumerator StrMessage(bool storagefull)
     {
         if (isstoremsg)
         {
             yield break;
         }
-        if (bl)
+        if (storagefull)
         {
             audio.PlayOneShot(ErrorSnd1);
             strartext = "Storage Full";
@@ -859,8 +859,8 @@ public partial class GUIGroup : MonoBehaviour
 
     public virtual void BuyShot(Vector3 vc)
     {
-        Ray er = Camera.main.ScreenPointToRay(vc);
-        vc = er.GetPoint(0);
+        Ray ray = Camera.main.ScreenPointToRay(vc);
+        vc = ray.GetPoint(0);
         vc.y = 85f;
         GameObject go = (GameObject)Instantiate(prt[0], vc, prt[0].transform.rotation);
         Destroy(go, 2f);
