@@ -561,7 +561,7 @@ public class LevelStatus : MonoBehaviour
         StrUnder.enabled = StrArr.length > 0;
     }
 
-    public virtual void StorageUP(int id, int slot, bool flag)
+    public virtual void StorageUP(int id, int slot, bool replace)
     {
         GameObject prefab = id == 79 ? Trash : id >= 80 ? MixPrefab[id - 80] : ResPrefab[id - 30];
         GameObject go = (GameObject)Instantiate(prefab, convair.transform.Find("Storage/" + slot).position, prefab.transform.rotation);
@@ -571,7 +571,7 @@ public class LevelStatus : MonoBehaviour
         os.isDrag = true;
         os.isBlocked = false;
         go.tag = "Null";
-        if (flag)
+        if (replace)
         {
             StrIns[slot] = go;
         }
