@@ -340,18 +340,18 @@ public class SharedWindows : MonoBehaviour
             }
         }
     }
-    public virtual void OnApplicationFocus(bool @is)
+    public virtual void OnApplicationFocus(bool hasFocus)
     {
         if (!isexit)
         {
-            Correction(@is);
+            Correction(hasFocus);
         }
     }
-    public virtual void OnApplicationPause(bool @is)
+    public virtual void OnApplicationPause(bool pauseStatus)
     {
-        if (@is && !isexit)
+        if (pauseStatus && !isexit)
         {
-            Correction(!@is);
+            Correction(!pauseStatus);
         }
     }
     public virtual void ResetCursor()
@@ -361,9 +361,9 @@ public class SharedWindows : MonoBehaviour
             SysInter.SetCursorPos((int)(account.curres.width * 0.5f), (int)(account.curres.height * 0.5f));
         }
     }
-    public virtual void Correction(bool @is)
+    public virtual void Correction(bool hasFocus)
     {
-        if (@is)
+        if (hasFocus)
         {
             if (SysInter.ismin)
             {
