@@ -92,7 +92,7 @@ public class SharedWindows : MonoBehaviour
             }
             audio.volume = this.account.sndvol;
             Tmpmsk = GameObject.FindWithTag("Res");
-            if ((bool)Tmpmsk)
+            if (Tmpmsk)
             {
                 Tmpmsk.audio.volume = this.account.mskvol;
             }
@@ -242,7 +242,7 @@ public class SharedWindows : MonoBehaviour
                         Screen.SetResolution(resolutions[i].width, resolutions[i].height, account.tglfullscr, resolutions[i].refreshRate);
                         guicust.RescalePositions(resolutions[i].width, resolutions[i].height);
                         var tmpgui = (GUIGroup)UnityEngine.Object.FindObjectOfType(typeof(GUIGroup));
-                        if ((bool)tmpgui)
+                        if (tmpgui)
                         {
                             tmpgui.StartCoroutine(tmpgui.SetHeadPos());
                         }
@@ -292,15 +292,15 @@ public class SharedWindows : MonoBehaviour
                 guicust.RescalePositions(800, 600);
             }
             account.SaveAccount(this.account.lastaccount, this.account.accountsel);
-            if ((bool)tmpgui)
+            if (tmpgui)
             {
                 tmpgui.StartCoroutine(tmpgui.SetHeadPos());
             }
-            else if ((bool)tmpms)
+            else if (tmpms)
             {
                 tmpms.StartCoroutine(tmpms.DNABind());
             }
-            else if ((bool)tmpcm)
+            else if (tmpcm)
             {
                 tmpcm.ComixPos();
             }
@@ -325,15 +325,15 @@ public class SharedWindows : MonoBehaviour
                     }
                     yield return null;
                 }
-                if ((bool)tmpgui)
+                if (tmpgui)
                 {
                     tmpgui.StartCoroutine(tmpgui.SetHeadPos());
                 }
-                else if ((bool)tmpms)
+                else if (tmpms)
                 {
                     tmpms.StartCoroutine(tmpms.DNABind());
                 }
-                else if ((bool)tmpcm)
+                else if (tmpcm)
                 {
                     tmpcm.ComixPos();
                 }
