@@ -30,9 +30,9 @@ public class GZBitMask {
 		for (int i = 0; i < this.ysize; ) {
 			j = 0;
 			for (; j < this.xsize; ) {
-				for (float southc = Mathf.Floor((float)(checked(szy * i) / this.ysize)); southc < Mathf.Floor((float)(checked(szy * (i + 1)) / this.ysize)); ++southc) {
-					for (float nests = Mathf.Floor((float)(checked(szx * j) / this.xsize)); nests < Mathf.Floor((float)(checked(szx * (j + 1)) / this.xsize)); ++nests) {
-						idpix = (int)southc * szx + (int)nests;
+				for (float pixy = Mathf.Floor((float)(checked(szy * i) / this.ysize)); pixy < Mathf.Floor((float)(checked(szy * (i + 1)) / this.ysize)); ++pixy) {
+					for (float pixx = Mathf.Floor((float)(checked(szx * j) / this.xsize)); pixx < Mathf.Floor((float)(checked(szx * (j + 1)) / this.xsize)); ++pixx) {
+						idpix = (int)pixy * szx + (int)pixx;
 						Boo.Lang.Builtins.print(RuntimeServices.op_Addition("id ", idpix));
 						alpha_moy += tab_pix_color[idpix].a;
 						pixcnt = pixcnt + 1;
