@@ -78,9 +78,9 @@ public class ExitButton : MonoBehaviour
     coeff = UnityEngine.Random.Range(0f, 90f);
     while (true)
     {
-      Vector3 v32 = transform.position;
-      v32.z = oldz + Mathf.Sin(Time.time + coeff) * 1.6f;
-      transform.position = v32;
+      Vector3 pos = transform.position;
+      pos.z = oldz + Mathf.Sin(Time.time + coeff) * 1.6f;
+      transform.position = pos;
       yield return null;
     }
   }
