@@ -15,11 +15,11 @@ public class GZBitMask {
 
 	public virtual void CreateBitMask(Texture2D tx, int szx, int szy)
 	{
-		this.BitMask = new BitArray[(int)this.ysize];
-		int idpix = default(int);
+		this.BitMask = new BitArray[this.ysize];
+		int idpix = 0;
 		int j = 0;
 		for (; j < this.ysize; ) {
-			this.BitMask[j] = new BitArray(new bool[(int)this.xsize]);
+			this.BitMask[j] = new BitArray(new bool[this.xsize]);
 			++j;
 		}
 		Color[] tab_pix_color = tx.GetPixels(0);
