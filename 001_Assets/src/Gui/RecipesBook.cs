@@ -16,14 +16,14 @@ public class RecipesBook : MonoBehaviour
 		{
 				if (Input.GetButton("Fire1") && !level.gui.isGUI && ((Mixer)transform.parent.GetComponent(typeof(Mixer))).isDeployed && !level.isCtpld)
 				{
-						(transform.parent as Transform).audio.PlayOneShot(BookSnd);
+						transform.parent.audio.PlayOneShot(BookSnd);
 						level.gui.StartCoroutine(level.gui.AppearWnd(3));
 				}
 		}
 		
 		public void OnMouseEnter()
 		{
-				(transform.parent as Transform).audio.PlayOneShot(BookSnd);
+				transform.parent.audio.PlayOneShot(BookSnd);
 				renderer.material.color = new Color(1.1f, 1.1f, 1.1f, 1.0f);
 				renderer.material.mainTextureOffset = new Vector2(0.5f, 0);
 		}
