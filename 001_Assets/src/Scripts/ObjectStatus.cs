@@ -143,8 +143,7 @@ public class ObjectStatus : MonoBehaviour
         Vector3 curscale = transform.localScale;
         float hightjumpcoeff = 0.25f;
         Vector3 shootp = transform.position;
-        Vector3 dest = new Vector3();
-        dest = point;
+        Vector3 dest = point;
         float halfdst = Vector3.Distance(dest, shootp) * 0.5f;
         float lengthjump = Vector3.Distance(shootp, dest);
         float hcoeff = new float();
