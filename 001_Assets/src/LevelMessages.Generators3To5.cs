@@ -8,21 +8,21 @@ using UnityScript.Lang;
 
 public partial class LevelMessages : MonoBehaviour
 {
-	internal sealed partial class nj : Boo.Lang.GenericGenerator<YieldInstruction>
+	internal sealed partial class Messages3Generator : Boo.Lang.GenericGenerator<YieldInstruction>
 	{
 		internal LevelMessages self;
 
-		public nj(LevelMessages self_)
+		public Messages3Generator(LevelMessages self_)
 		{
 			self = self_;
 		}
 
 		public override IEnumerator<YieldInstruction> GetEnumerator()
 		{
-			return new nk(self);
+			return new Messages3Enumerator(self);
 		}
 
-		internal sealed partial class nk : Boo.Lang.GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
+		internal sealed partial class Messages3Enumerator : Boo.Lang.GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
 		{
 			internal Customer bte;
 			internal float btf;
@@ -35,7 +35,7 @@ public partial class LevelMessages : MonoBehaviour
 			internal Vector3 btm;
 			internal LevelMessages btn;
 
-			public nk(LevelMessages self_)
+			public Messages3Enumerator(LevelMessages self_)
 			{
 				btn = self_;
 			}
@@ -346,11 +346,11 @@ public partial class LevelMessages : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class nl : Boo.Lang.GenericGenerator<YieldInstruction>
+	internal sealed class Messages4Generator : Boo.Lang.GenericGenerator<YieldInstruction>
 	{
 		internal LevelMessages self;
 
-		public nl(LevelMessages self_)
+		public Messages4Generator(LevelMessages self_)
 		{
 			self = self_;
 		}
@@ -732,18 +732,18 @@ public partial class LevelMessages : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed partial class nn : Boo.Lang.GenericGenerator<YieldInstruction>
+	internal sealed partial class Messages5Generator : Boo.Lang.GenericGenerator<YieldInstruction>
 	{
 		internal LevelMessages self;
 
-		public nn(LevelMessages self_)
+		public Messages5Generator(LevelMessages self_)
 		{
 			self = self_;
 		}
 
 		public override IEnumerator<YieldInstruction> GetEnumerator()
 		{
-			return new no(self);
+			return new Messages5Enumerator(self);
 		}
 	}
 }

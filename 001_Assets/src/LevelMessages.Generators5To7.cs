@@ -4,10 +4,10 @@ using UnityScript.Lang;
 
 public partial class LevelMessages : MonoBehaviour
 {
-	internal sealed partial class nn : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
+	internal sealed partial class Messages5Generator : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
 	{
 		[System.Serializable]
-		internal sealed class no : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
+		internal sealed class Messages5Enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
 		{
 			internal float snapAngle;
 
@@ -27,7 +27,7 @@ public partial class LevelMessages : MonoBehaviour
 
 			internal LevelMessages owner;
 
-			public no(LevelMessages owner)
+			public Messages5Enumerator(LevelMessages owner)
 			{
 				this.owner = owner;
 			}
@@ -377,22 +377,22 @@ public partial class LevelMessages : MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class Messages6Routine : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
+	internal sealed class Messages6Generator : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
 	{
 		internal LevelMessages owner;
 
-		public Messages6Routine(LevelMessages owner)
+		public Messages6Generator(LevelMessages owner)
 		{
 			this.owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<YieldInstruction> GetEnumerator()
 		{
-			return new Enumerator(owner);
+			return new Messages6Enumerator(owner);
 		}
 
 		[System.Serializable]
-		internal sealed class Enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
+		internal sealed class Messages6Enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
 		{
 			internal float snapAngle;
 
@@ -416,7 +416,7 @@ public partial class LevelMessages : MonoBehaviour
 
 			internal LevelMessages owner;
 
-			public Enumerator(LevelMessages owner)
+			public Messages6Enumerator(LevelMessages owner)
 			{
 				this.owner = owner;
 			}
@@ -645,22 +645,22 @@ public partial class LevelMessages : MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed partial class Messages7Routine : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
+	internal sealed partial class Messages7Generator : Boo.Lang.GenericGenerator<UnityEngine.YieldInstruction>
 	{
 		internal LevelMessages owner;
 
-		public Messages7Routine(LevelMessages owner)
+		public Messages7Generator(LevelMessages owner)
 		{
 			this.owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<YieldInstruction> GetEnumerator()
 		{
-			return new Enumerator(owner);
+			return new Messages7Enumerator(owner);
 		}
 
 		[System.Serializable]
-		internal sealed partial class Enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
+		internal sealed partial class Messages7Enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
 		{
 			internal float bvh;
 
@@ -672,7 +672,7 @@ public partial class LevelMessages : MonoBehaviour
 
 			internal LevelMessages bvl;
 
-			public Enumerator(LevelMessages owner)
+			public Messages7Enumerator(LevelMessages owner)
 			{
 				bvl = owner;
 			}

@@ -6,9 +6,9 @@ using UnityEngine;
 
 public partial class LevelMessages : MonoBehaviour
 {
-    internal sealed partial class Messages7Routine : GenericGenerator<YieldInstruction>
+    internal sealed partial class Messages7Generator : GenericGenerator<YieldInstruction>
     {
-        internal sealed partial class Enumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
+        internal sealed partial class Messages7Enumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
         {
             public override bool MoveNext()
             {
@@ -119,22 +119,22 @@ public partial class LevelMessages : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed partial class nt : GenericGenerator<YieldInstruction>
+    internal sealed partial class Messages8Generator : GenericGenerator<YieldInstruction>
     {
         internal LevelMessages bvm;
 
-        public nt(LevelMessages self_)
+        public Messages8Generator(LevelMessages self_)
         {
             bvm = self_;
         }
 
         public override IEnumerator<YieldInstruction> GetEnumerator()
         {
-            return new nu(bvm);
+            return new Messages8Enumerator(bvm);
         }
 
         [Serializable]
-        internal sealed partial class nu : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
+        internal sealed partial class Messages8Enumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
         {
             internal float bvn;
             internal Vector3 bvo;
@@ -153,7 +153,7 @@ public partial class LevelMessages : MonoBehaviour
 
             internal LevelMessages bwb;
 
-            public nu(LevelMessages self_)
+            public Messages8Enumerator(LevelMessages self_)
             {
                 bwb = self_;
             }

@@ -8,9 +8,9 @@ using UnityScript.Lang;
 
 public partial class LevelMessages : MonoBehaviour
 {
-    internal sealed partial class nt : GenericGenerator<YieldInstruction>
+    internal sealed partial class Messages8Generator : GenericGenerator<YieldInstruction>
     {
-        internal sealed partial class nu : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
+        internal sealed partial class Messages8Enumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
         {
             // Steps that continue within the same call without yielding.
             private const int SayMessage1 = 20;
@@ -234,15 +234,15 @@ public partial class LevelMessages : MonoBehaviour
         }
     }
 
-    [Serializable] internal sealed partial class nv : GenericGenerator<YieldInstruction>
+    [Serializable] internal sealed partial class Messages9Generator : GenericGenerator<YieldInstruction>
     {
         internal LevelMessages bwc;
 
-        public nv(LevelMessages self_) => bwc = self_;
-        public override IEnumerator<YieldInstruction> GetEnumerator() => new nw(bwc);
+        public Messages9Generator(LevelMessages self_) => bwc = self_;
+        public override IEnumerator<YieldInstruction> GetEnumerator() => new Messages9Enumerator(bwc);
 
         [Serializable]
-        internal sealed partial class nw : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
+        internal sealed partial class Messages9Enumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
         {
             internal float bwd;
             internal UnityEngine.Vector3 bwe;
@@ -252,7 +252,7 @@ public partial class LevelMessages : MonoBehaviour
             internal UnityEngine.Vector3 bwi;
             internal LevelMessages bwj;
 
-            public nw(LevelMessages self_) => bwj = self_;
+            public Messages9Enumerator(LevelMessages self_) => bwj = self_;
         }
     }
 }

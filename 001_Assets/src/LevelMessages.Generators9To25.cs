@@ -8,9 +8,9 @@ using UnityScript.Lang;
 
 public partial class LevelMessages : MonoBehaviour
 {
-    internal sealed partial class nv : GenericGenerator<YieldInstruction>
+    internal sealed partial class Messages9Generator : GenericGenerator<YieldInstruction>
     {
-        internal sealed partial class nw : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
+        internal sealed partial class Messages9Enumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
         {
             public override bool MoveNext()
             {
@@ -677,26 +677,26 @@ public partial class LevelMessages : MonoBehaviour
     }
 
     [Serializable]
-    internal sealed partial class ob : GenericGenerator<YieldInstruction>
+    internal sealed partial class Messages25Generator : GenericGenerator<YieldInstruction>
     {
         internal LevelMessages bwu;
 
-        public ob(LevelMessages self)
+        public Messages25Generator(LevelMessages self)
         {
             this.bwu = self;
         }
 
         public override IEnumerator<YieldInstruction> GetEnumerator()
         {
-            return new oc(this.bwu);
+            return new Messages25Enumerator(this.bwu);
         }
 
         [Serializable]
-        internal sealed partial class oc : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
+        internal sealed partial class Messages25Enumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
         {
             internal LevelMessages bwv;
 
-            public oc(LevelMessages self)
+            public Messages25Enumerator(LevelMessages self)
             {
                 this.bwv = self;
             }

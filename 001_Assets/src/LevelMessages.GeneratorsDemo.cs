@@ -4,9 +4,9 @@ using UnityEngine;
 
 public partial class LevelMessages : MonoBehaviour
 {
-	internal sealed partial class ob : GenericGenerator<YieldInstruction>
+	internal sealed partial class Messages25Generator : GenericGenerator<YieldInstruction>
 	{
-		internal sealed partial class oc : GenericGeneratorEnumerator<YieldInstruction>, System.Collections.IEnumerator
+		internal sealed partial class Messages25Enumerator : GenericGeneratorEnumerator<YieldInstruction>, System.Collections.IEnumerator
 		{
 			public override bool MoveNext()
 			{
@@ -136,26 +136,26 @@ public partial class LevelMessages : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class od : GenericGenerator<YieldInstruction>
+	internal sealed class Messages47Generator : GenericGenerator<YieldInstruction>
 	{
 		internal LevelMessages owner;
 
-		public od(LevelMessages self_)
+		public Messages47Generator(LevelMessages self_)
 		{
 			owner = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<YieldInstruction> GetEnumerator()
 		{
-			return new oe(owner);
+			return new Messages47Enumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class oe : GenericGeneratorEnumerator<YieldInstruction>, System.Collections.IEnumerator
+		internal sealed class Messages47Enumerator : GenericGeneratorEnumerator<YieldInstruction>, System.Collections.IEnumerator
 		{
 			internal LevelMessages owner;
 
-			public oe(LevelMessages self_)
+			public Messages47Enumerator(LevelMessages self_)
 			{
 				owner = self_;
 			}
@@ -328,26 +328,26 @@ public partial class LevelMessages : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class of : GenericGenerator<YieldInstruction>
+	internal sealed class DemoMessageGenerator : GenericGenerator<YieldInstruction>
 	{
 		internal LevelMessages owner;
 
-		public of(LevelMessages self_)
+		public DemoMessageGenerator(LevelMessages self_)
 		{
 			owner = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<YieldInstruction> GetEnumerator()
 		{
-			return new og(owner);
+			return new DemoMessageEnumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class og : GenericGeneratorEnumerator<YieldInstruction>, System.Collections.IEnumerator
+		internal sealed class DemoMessageEnumerator : GenericGeneratorEnumerator<YieldInstruction>, System.Collections.IEnumerator
 		{
 			internal LevelMessages owner;
 
-			public og(LevelMessages self_)
+			public DemoMessageEnumerator(LevelMessages self_)
 			{
 				owner = self_;
 			}
