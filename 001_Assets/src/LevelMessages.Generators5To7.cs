@@ -662,19 +662,19 @@ public partial class LevelMessages : MonoBehaviour
 		[System.Serializable]
 		internal sealed partial class Messages7Enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
 		{
-			internal float bvh;
+			internal float snapAngle;
 
-			internal Vector3 bvi;
+			internal Vector3 snapEuler;
 
-			internal float bvj;
+			internal float secondSnapAngle;
 
-			internal Vector3 bvk;
+			internal Vector3 secondSnapEuler;
 
-			internal LevelMessages bvl;
+			internal LevelMessages owner;
 
 			public Messages7Enumerator(LevelMessages owner)
 			{
-				bvl = owner;
+				this.owner = owner;
 			}
 		}
 	}

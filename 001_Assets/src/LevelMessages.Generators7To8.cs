@@ -17,8 +17,8 @@ public partial class LevelMessages : MonoBehaviour
                     case 1:
                         return false;
                     case 2:
-                        bvl.level.tempstr = string.Empty;
-                        return Yield(3, bvl.level.gui.StartCoroutine_Auto(bvl.level.gui.CommunicatorDeploy(true)));
+                        owner.level.tempstr = string.Empty;
+                        return Yield(3, owner.level.gui.StartCoroutine_Auto(owner.level.gui.CommunicatorDeploy(true)));
                     case 3:
                         return ShowMessage(0);
                     case 19:
@@ -36,84 +36,84 @@ public partial class LevelMessages : MonoBehaviour
                 {
                     if (step == 0)
                     {
-                        bvl.level.gui.nextbten = true;
-                        bvl.level.gui.nxtbtrdy = false;
+                        owner.level.gui.nextbten = true;
+                        owner.level.gui.nxtbtrdy = false;
                     }
-                    if (bvl.level.gui.clsbtrdy)
+                    if (owner.level.gui.clsbtrdy)
                     {
                         CloseCommunicator(message, true);
                         return false;
                     }
-                    if (bvl.level.gui.nxtbtrdy)
+                    if (owner.level.gui.nxtbtrdy)
                     {
-                        bvl.jmp = true;
-                        bvl.level.gui.nextbten = false;
-                        bvl.level.gui.nxtbtrdy = false;
+                        owner.jmp = true;
+                        owner.level.gui.nextbten = false;
+                        owner.level.gui.nxtbtrdy = false;
                     }
-                    else if (bvl.accum < 2f)
+                    else if (owner.accum < 2f)
                     {
-                        bvl.accum += Time.deltaTime;
+                        owner.accum += Time.deltaTime;
                         return YieldDefault(first + 1);
                     }
-                    bvl.level.gui.StopCoroutine("Talking");
-                    bvl.level.gui.istlklips = false;
-                    if (!bvl.jmp)
+                    owner.level.gui.StopCoroutine("Talking");
+                    owner.level.gui.istlklips = false;
+                    if (!owner.jmp)
                         step = 2;
                 }
                 if (step == 2)
                 {
-                    if (bvl.level.gui.clsbtrdy)
+                    if (owner.level.gui.clsbtrdy)
                     {
                         CloseCommunicator(message, false);
                         return false;
                     }
-                    if (!bvl.level.gui.nxtbtrdy)
+                    if (!owner.level.gui.nxtbtrdy)
                         return YieldDefault(first + 2);
-                    bvl.level.gui.nextbten = false;
-                    bvl.level.gui.nxtbtrdy = false;
+                    owner.level.gui.nextbten = false;
+                    owner.level.gui.nxtbtrdy = false;
                 }
                 if (message < 4)
                     return ShowMessage(message + 1);
-                return Yield(19, bvl.level.gui.StartCoroutine_Auto(bvl.level.gui.CommunicatorDeploy(false)));
+                return Yield(19, owner.level.gui.StartCoroutine_Auto(owner.level.gui.CommunicatorDeploy(false)));
             }
 
             private bool ShowMessage(int message)
             {
                 if (message >= 3)
-                    bvl.ResetArrow(0);
-                bvl.level.tempstr = bvl.messages7[message];
-                bvl.level.gui.StartCoroutine("Talking");
+                    owner.ResetArrow(0);
+                owner.level.tempstr = owner.messages7[message];
+                owner.level.gui.StartCoroutine("Talking");
                 if (message == 2)
                 {
-                    bvh = bvl.HintArrowPos[6].z;
-                    bvi = bvl.HintArrows[0].eulerAngles;
-                    bvi.y = bvh;
-                    bvl.HintArrows[0].eulerAngles = bvi;
-                    bvl.crsnp = 2;
-                    bvl.StartCoroutine("SnapArrowHint", 0);
+                    snapAngle = owner.HintArrowPos[6].z;
+                    snapEuler = owner.HintArrows[0].eulerAngles;
+                    snapEuler.y = snapAngle;
+                    owner.HintArrows[0].eulerAngles = snapEuler;
+                    owner.crsnp = 2;
+                    owner.StartCoroutine("SnapArrowHint", 0);
                 }
                 else if (message == 3)
                 {
-                    bvj = bvl.HintArrowPos[11].z;
-                    bvk = bvl.HintArrows[0].eulerAngles;
-                    bvk.y = bvj;
-                    bvl.HintArrows[0].eulerAngles = bvk;
-                    bvl.crsnp = 3;
-                    bvl.StartCoroutine("SnapArrowHint", 0);
+                    secondSnapAngle = owner.HintArrowPos[11].z;
+                    secondSnapEuler = owner.HintArrows[0].eulerAngles;
+                    secondSnapEuler.y = secondSnapAngle;
+                    owner.HintArrows[0].eulerAngles = secondSnapEuler;
+                    owner.crsnp = 3;
+                    owner.StartCoroutine("SnapArrowHint", 0);
                 }
-                bvl.jmp = false;
-                bvl.accum = 0;
-                return Yield(4 + 3 * message, new WaitForSeconds(bvl.tmdel));
+                owner.jmp = false;
+                owner.accum = 0;
+                return Yield(4 + 3 * message, new WaitForSeconds(owner.tmdel));
             }
 
             private void CloseCommunicator(int message, bool talking)
             {
                 if (message == 3 || (message == 2 && !talking))
-                    bvl.ResetArrow(0);
-                bvl.level.gui.nextbten = false;
-                bvl.level.gui.StartCoroutine_Auto(bvl.level.gui.CommunicatorDeploy(false));
+                    owner.ResetArrow(0);
+                owner.level.gui.nextbten = false;
+                owner.level.gui.StartCoroutine_Auto(owner.level.gui.CommunicatorDeploy(false));
                 if (message == 2 && talking)
-                    bvl.ResetArrow(0);
+                    owner.ResetArrow(0);
             }
         }
     }
@@ -121,41 +121,41 @@ public partial class LevelMessages : MonoBehaviour
     [Serializable]
     internal sealed partial class Messages8Generator : GenericGenerator<YieldInstruction>
     {
-        internal LevelMessages bvm;
+        internal LevelMessages owner;
 
-        public Messages8Generator(LevelMessages self_)
+        public Messages8Generator(LevelMessages owner)
         {
-            bvm = self_;
+            this.owner = owner;
         }
 
         public override IEnumerator<YieldInstruction> GetEnumerator()
         {
-            return new Messages8Enumerator(bvm);
+            return new Messages8Enumerator(owner);
         }
 
         [Serializable]
         internal sealed partial class Messages8Enumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
         {
-            internal float bvn;
-            internal Vector3 bvo;
-            internal float bvp;
-            internal Vector3 bvq;
-            internal float bvr;
-            internal Vector3 bvs;
-            internal float bvt;
-            internal Vector3 bvu;
-            internal float bvv;
-            internal Vector3 bvw;
-            internal float bvx;
-            internal Vector3 bvy;
-            internal float bvz;
-            internal Vector3 bwa;
+            internal float snapAngle;
+            internal Vector3 snapEuler;
+            internal float hintX;
+            internal Vector3 hintPositionX;
+            internal float hintZ;
+            internal Vector3 hintPositionZ;
+            internal float hintAngle;
+            internal Vector3 hintEuler;
+            internal float secondHintX;
+            internal Vector3 secondHintPositionX;
+            internal float secondHintZ;
+            internal Vector3 secondHintPositionZ;
+            internal float secondHintAngle;
+            internal Vector3 secondHintEuler;
 
-            internal LevelMessages bwb;
+            internal LevelMessages owner;
 
-            public Messages8Enumerator(LevelMessages self_)
+            public Messages8Enumerator(LevelMessages owner)
             {
-                bwb = self_;
+                this.owner = owner;
             }
         }
     }

@@ -23,13 +23,13 @@ public partial class LevelMessages : MonoBehaviour
                 int step = _state;
                 while (true)
                 {
-                    var gui = bwb.level.gui;
+                    var gui = owner.level.gui;
                     switch (step)
                     {
                         case 0:
                             return Yield(2, new WaitForSeconds(1f));
                         case 2:
-                            bwb.level.tempstr = string.Empty;
+                            owner.level.tempstr = string.Empty;
                             return Yield(3, gui.StartCoroutine_Auto(gui.CommunicatorDeploy(true)));
                         case 3:
                             Say(0);
@@ -56,16 +56,16 @@ public partial class LevelMessages : MonoBehaviour
                                 return Abort(step);
                             if (gui.nxtbtrdy)
                             {
-                                bwb.jmp = true;
+                                owner.jmp = true;
                                 HideNext();
                             }
-                            else if (bwb.accum < 2f)
+                            else if (owner.accum < 2f)
                             {
-                                bwb.accum = bwb.accum + Time.deltaTime;
+                                owner.accum = owner.accum + Time.deltaTime;
                                 return YieldDefault(step);
                             }
                             StopTalking();
-                            step = bwb.jmp ? StepAfter(step + 1) : step + 1;
+                            step = owner.jmp ? StepAfter(step + 1) : step + 1;
                             break;
                         case 6:
                         case 9:
@@ -81,25 +81,25 @@ public partial class LevelMessages : MonoBehaviour
                         case ShowMixingHint:
                             StoreIngredients();
                             Say(3);
-                            bvn = bwb.HintArrowPos[11].z;
-                            bvo = bwb.HintArrows[0].eulerAngles;
-                            bvo.y = bvn;
-                            bwb.HintArrows[0].eulerAngles = bvo;
-                            bwb.crsnp = 3;
-                            bwb.StartCoroutine("SnapArrowHint", 0);
-                            bvp = bwb.HintArrowPos[14].x;
-                            bvq = bwb.HintArrows[1].position;
-                            bvq.x = bvp;
-                            bwb.HintArrows[1].position = bvq;
-                            bvr = bwb.HintArrowPos[14].y;
-                            bvs = bwb.HintArrows[1].position;
-                            bvs.z = bvr;
-                            bwb.HintArrows[1].position = bvs;
-                            bvt = bwb.HintArrowPos[14].z;
-                            bvu = bwb.HintArrows[1].eulerAngles;
-                            bvu.y = bvt;
-                            bwb.HintArrows[1].eulerAngles = bvu;
-                            bwb.StartCoroutine("ArrowHint", 1);
+                            snapAngle = owner.HintArrowPos[11].z;
+                            snapEuler = owner.HintArrows[0].eulerAngles;
+                            snapEuler.y = snapAngle;
+                            owner.HintArrows[0].eulerAngles = snapEuler;
+                            owner.crsnp = 3;
+                            owner.StartCoroutine("SnapArrowHint", 0);
+                            hintX = owner.HintArrowPos[14].x;
+                            hintPositionX = owner.HintArrows[1].position;
+                            hintPositionX.x = hintX;
+                            owner.HintArrows[1].position = hintPositionX;
+                            hintZ = owner.HintArrowPos[14].y;
+                            hintPositionZ = owner.HintArrows[1].position;
+                            hintPositionZ.z = hintZ;
+                            owner.HintArrows[1].position = hintPositionZ;
+                            hintAngle = owner.HintArrowPos[14].z;
+                            hintEuler = owner.HintArrows[1].eulerAngles;
+                            hintEuler.y = hintAngle;
+                            owner.HintArrows[1].eulerAngles = hintEuler;
+                            owner.StartCoroutine("ArrowHint", 1);
                             return Yield(13, new WaitForSeconds(2f));
                         case 13:
                             StopTalking();
@@ -108,38 +108,38 @@ public partial class LevelMessages : MonoBehaviour
                         case 14:
                             if (gui.clsbtrdy)
                             {
-                                bwb.ResetArrow(0);
-                                bwb.ResetArrow(1);
+                                owner.ResetArrow(0);
+                                owner.ResetArrow(1);
                                 return CloseCommunicator();
                             }
-                            if (IsFilled(bwb.level.mixer.slot1) && IsFilled(bwb.level.mixer.slot2)
-                                && (HasId(bwb.level.mixer.slot1, 42) && HasId(bwb.level.mixer.slot2, 45)
-                                    || HasId(bwb.level.mixer.slot2, 42) && HasId(bwb.level.mixer.slot1, 45))
-                                && bwb.level.mixer.isMixing)
+                            if (IsFilled(owner.level.mixer.slot1) && IsFilled(owner.level.mixer.slot2)
+                                && (HasId(owner.level.mixer.slot1, 42) && HasId(owner.level.mixer.slot2, 45)
+                                    || HasId(owner.level.mixer.slot2, 42) && HasId(owner.level.mixer.slot1, 45))
+                                && owner.level.mixer.isMixing)
                             {
-                                bwb.ResetArrow(0);
-                                bwb.ResetArrow(1);
+                                owner.ResetArrow(0);
+                                owner.ResetArrow(1);
                                 return Yield(15, new WaitForSeconds(4f));
                             }
                             return YieldDefault(14);
                         case 15:
                             Say(4);
-                            bvv = bwb.HintArrowPos[16].x;
-                            bvw = bwb.HintArrows[0].position;
-                            bvw.x = bvv;
-                            bwb.HintArrows[0].position = bvw;
-                            bvx = bwb.HintArrowPos[16].y;
-                            bvy = bwb.HintArrows[0].position;
-                            bvy.z = bvx;
-                            bwb.HintArrows[0].position = bvy;
-                            bvz = bwb.HintArrowPos[16].z;
-                            bwa = bwb.HintArrows[0].eulerAngles;
-                            bwa.y = bvz;
-                            bwb.HintArrows[0].eulerAngles = bwa;
-                            bwb.StartCoroutine("ArrowHint", 0);
+                            secondHintX = owner.HintArrowPos[16].x;
+                            secondHintPositionX = owner.HintArrows[0].position;
+                            secondHintPositionX.x = secondHintX;
+                            owner.HintArrows[0].position = secondHintPositionX;
+                            secondHintZ = owner.HintArrowPos[16].y;
+                            secondHintPositionZ = owner.HintArrows[0].position;
+                            secondHintPositionZ.z = secondHintZ;
+                            owner.HintArrows[0].position = secondHintPositionZ;
+                            secondHintAngle = owner.HintArrowPos[16].z;
+                            secondHintEuler = owner.HintArrows[0].eulerAngles;
+                            secondHintEuler.y = secondHintAngle;
+                            owner.HintArrows[0].eulerAngles = secondHintEuler;
+                            owner.StartCoroutine("ArrowHint", 0);
                             return WaitForReader(16);
                         case FinishBriefing:
-                            bwb.ResetArrow(0);
+                            owner.ResetArrow(0);
                             return Yield(19, gui.StartCoroutine_Auto(gui.CommunicatorDeploy(false)));
                         case 19:
                             YieldDefault(1);
@@ -167,34 +167,34 @@ public partial class LevelMessages : MonoBehaviour
 
             private void Say(int index)
             {
-                bwb.level.tempstr = bwb.messages8[index];
-                bwb.level.gui.StartCoroutine("Talking");
+                owner.level.tempstr = owner.messages8[index];
+                owner.level.gui.StartCoroutine("Talking");
             }
 
             private bool WaitForReader(int state)
             {
-                bwb.jmp = false;
-                bwb.accum = 0;
-                return Yield(state, new WaitForSeconds(bwb.tmdel));
+                owner.jmp = false;
+                owner.accum = 0;
+                return Yield(state, new WaitForSeconds(owner.tmdel));
             }
 
             private void StopTalking()
             {
-                bwb.level.gui.StopCoroutine("Talking");
-                bwb.level.gui.istlklips = false;
+                owner.level.gui.StopCoroutine("Talking");
+                owner.level.gui.istlklips = false;
             }
 
             private void HideNext()
             {
-                bwb.level.gui.nextbten = false;
-                bwb.level.gui.nxtbtrdy = false;
+                owner.level.gui.nextbten = false;
+                owner.level.gui.nxtbtrdy = false;
             }
 
             // Closing early still leaves the level in the state the briefing would have set up.
             private bool Abort(int step)
             {
                 if (step > 12)
-                    bwb.ResetArrow(0);
+                    owner.ResetArrow(0);
                 else
                     StoreIngredients();
                 return CloseCommunicator();
@@ -202,8 +202,8 @@ public partial class LevelMessages : MonoBehaviour
 
             private bool CloseCommunicator()
             {
-                bwb.level.gui.nextbten = false;
-                bwb.level.gui.StartCoroutine_Auto(bwb.level.gui.CommunicatorDeploy(false));
+                owner.level.gui.nextbten = false;
+                owner.level.gui.StartCoroutine_Auto(owner.level.gui.CommunicatorDeploy(false));
                 return false;
             }
 
@@ -215,11 +215,11 @@ public partial class LevelMessages : MonoBehaviour
 
             private void StoreIngredient(int objectId, byte slot)
             {
-                bwb.Elems = new UnityScript.Lang.Array(2);
-                bwb.Elems[0] = objectId;
-                bwb.Elems[1] = 15;
-                bwb.level.StrArr.Add(bwb.Elems);
-                bwb.level.StorageUP(RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(bwb.level.StrArr[slot], string.Empty, new object[] { 0 })), slot, false);
+                owner.Elems = new UnityScript.Lang.Array(2);
+                owner.Elems[0] = objectId;
+                owner.Elems[1] = 15;
+                owner.level.StrArr.Add(owner.Elems);
+                owner.level.StorageUP(RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(owner.level.StrArr[slot], string.Empty, new object[] { 0 })), slot, false);
             }
 
             private static bool IsFilled(object slot)
@@ -236,23 +236,23 @@ public partial class LevelMessages : MonoBehaviour
 
     [Serializable] internal sealed partial class Messages9Generator : GenericGenerator<YieldInstruction>
     {
-        internal LevelMessages bwc;
+        internal LevelMessages owner;
 
-        public Messages9Generator(LevelMessages self_) => bwc = self_;
-        public override IEnumerator<YieldInstruction> GetEnumerator() => new Messages9Enumerator(bwc);
+        public Messages9Generator(LevelMessages owner) => this.owner = owner;
+        public override IEnumerator<YieldInstruction> GetEnumerator() => new Messages9Enumerator(owner);
 
         [Serializable]
         internal sealed partial class Messages9Enumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
         {
-            internal float bwd;
-            internal UnityEngine.Vector3 bwe;
-            internal float bwf;
-            internal UnityEngine.Vector3 bwg;
-            internal float bwh;
-            internal UnityEngine.Vector3 bwi;
-            internal LevelMessages bwj;
+            internal float hintX;
+            internal UnityEngine.Vector3 hintPositionX;
+            internal float hintZ;
+            internal UnityEngine.Vector3 hintPositionZ;
+            internal float hintAngle;
+            internal UnityEngine.Vector3 hintEuler;
+            internal LevelMessages owner;
 
-            public Messages9Enumerator(LevelMessages self_) => bwj = self_;
+            public Messages9Enumerator(LevelMessages owner) => this.owner = owner;
         }
     }
 }

@@ -22,246 +22,246 @@ public partial class LevelMessages : MonoBehaviour
                         case 1:
                             return false;
                         case 2:
-                            this.bwj.level.tempstr = string.Empty;
-                            return this.Yield(3, this.bwj.level.gui.StartCoroutine_Auto(this.bwj.level.gui.CommunicatorDeploy(true)));
+                            this.owner.level.tempstr = string.Empty;
+                            return this.Yield(3, this.owner.level.gui.StartCoroutine_Auto(this.owner.level.gui.CommunicatorDeploy(true)));
                         case 3:
-                            this.bwj.level.tempstr = this.bwj.messages9[0];
-                            this.bwj.level.gui.StartCoroutine("Talking");
-                            this.bwj.jmp = false;
-                            this.bwj.accum = 0;
-                            return this.Yield(4, new WaitForSeconds(this.bwj.tmdel));
+                            this.owner.level.tempstr = this.owner.messages9[0];
+                            this.owner.level.gui.StartCoroutine("Talking");
+                            this.owner.jmp = false;
+                            this.owner.accum = 0;
+                            return this.Yield(4, new WaitForSeconds(this.owner.tmdel));
                         case 4:
-                            this.bwj.level.gui.nextbten = true;
-                            this.bwj.level.gui.nxtbtrdy = false;
+                            this.owner.level.gui.nextbten = true;
+                            this.owner.level.gui.nxtbtrdy = false;
                             step = 5;
                             break;
                         case 5:
-                            if (this.bwj.level.gui.clsbtrdy)
+                            if (this.owner.level.gui.clsbtrdy)
                             {
                                 step = 100;
                                 break;
                             }
-                            if (this.bwj.level.gui.nxtbtrdy)
+                            if (this.owner.level.gui.nxtbtrdy)
                             {
-                                this.bwj.jmp = true;
-                                this.bwj.level.gui.nextbten = false;
-                                this.bwj.level.gui.nxtbtrdy = false;
+                                this.owner.jmp = true;
+                                this.owner.level.gui.nextbten = false;
+                                this.owner.level.gui.nxtbtrdy = false;
                                 step = 101;
                                 break;
                             }
-                            if (this.bwj.accum < 2f)
+                            if (this.owner.accum < 2f)
                             {
-                                this.bwj.accum += Time.deltaTime;
+                                this.owner.accum += Time.deltaTime;
                                 return this.YieldDefault(5);
                             }
                             step = 101;
                             break;
                         case 101:
-                            this.bwj.level.gui.StopCoroutine("Talking");
-                            this.bwj.level.gui.istlklips = false;
-                            step = this.bwj.jmp ? 102 : 6;
+                            this.owner.level.gui.StopCoroutine("Talking");
+                            this.owner.level.gui.istlklips = false;
+                            step = this.owner.jmp ? 102 : 6;
                             break;
                         case 6:
-                            if (this.bwj.level.gui.clsbtrdy)
+                            if (this.owner.level.gui.clsbtrdy)
                             {
                                 step = 100;
                                 break;
                             }
-                            if (this.bwj.level.gui.nxtbtrdy)
+                            if (this.owner.level.gui.nxtbtrdy)
                             {
-                                this.bwj.level.gui.nextbten = false;
-                                this.bwj.level.gui.nxtbtrdy = false;
+                                this.owner.level.gui.nextbten = false;
+                                this.owner.level.gui.nxtbtrdy = false;
                                 step = 102;
                                 break;
                             }
                             return this.YieldDefault(6);
                         case 102:
-                            this.bwj.level.tempstr = this.bwj.messages9[1];
-                            this.bwj.level.gui.StartCoroutine("Talking");
-                            this.bwj.jmp = false;
-                            this.bwj.accum = 0;
-                            return this.Yield(7, new WaitForSeconds(this.bwj.tmdel));
+                            this.owner.level.tempstr = this.owner.messages9[1];
+                            this.owner.level.gui.StartCoroutine("Talking");
+                            this.owner.jmp = false;
+                            this.owner.accum = 0;
+                            return this.Yield(7, new WaitForSeconds(this.owner.tmdel));
                         case 7:
-                            this.bwj.level.gui.nextbten = true;
-                            this.bwj.level.gui.nxtbtrdy = false;
+                            this.owner.level.gui.nextbten = true;
+                            this.owner.level.gui.nxtbtrdy = false;
                             step = 8;
                             break;
                         case 8:
-                            if (this.bwj.level.gui.clsbtrdy)
+                            if (this.owner.level.gui.clsbtrdy)
                             {
                                 step = 100;
                                 break;
                             }
-                            if (this.bwj.level.gui.nxtbtrdy)
+                            if (this.owner.level.gui.nxtbtrdy)
                             {
-                                this.bwj.jmp = true;
-                                this.bwj.level.gui.nextbten = false;
-                                this.bwj.level.gui.nxtbtrdy = false;
+                                this.owner.jmp = true;
+                                this.owner.level.gui.nextbten = false;
+                                this.owner.level.gui.nxtbtrdy = false;
                                 step = 103;
                                 break;
                             }
-                            if (this.bwj.accum < 2f)
+                            if (this.owner.accum < 2f)
                             {
-                                this.bwj.accum += Time.deltaTime;
+                                this.owner.accum += Time.deltaTime;
                                 return this.YieldDefault(8);
                             }
                             step = 103;
                             break;
                         case 103:
-                            this.bwj.level.gui.StopCoroutine("Talking");
-                            this.bwj.level.gui.istlklips = false;
-                            step = this.bwj.jmp ? 104 : 9;
+                            this.owner.level.gui.StopCoroutine("Talking");
+                            this.owner.level.gui.istlklips = false;
+                            step = this.owner.jmp ? 104 : 9;
                             break;
                         case 9:
-                            if (this.bwj.level.gui.clsbtrdy)
+                            if (this.owner.level.gui.clsbtrdy)
                             {
                                 step = 100;
                                 break;
                             }
-                            if (this.bwj.level.gui.nxtbtrdy)
+                            if (this.owner.level.gui.nxtbtrdy)
                             {
-                                this.bwj.level.gui.nextbten = false;
-                                this.bwj.level.gui.nxtbtrdy = false;
+                                this.owner.level.gui.nextbten = false;
+                                this.owner.level.gui.nxtbtrdy = false;
                                 step = 104;
                                 break;
                             }
                             return this.YieldDefault(9);
                         case 104:
-                            this.bwj.level.tempstr = this.bwj.messages9[2];
-                            this.bwj.level.gui.StartCoroutine("Talking");
-                            this.bwd = this.bwj.HintArrowPos[8].x;
-                            this.bwe = this.bwj.HintArrows[0].position;
-                            this.bwe.x = this.bwd;
-                            this.bwj.HintArrows[0].position = this.bwe;
-                            this.bwf = this.bwj.HintArrowPos[8].y;
-                            this.bwg = this.bwj.HintArrows[0].position;
-                            this.bwg.z = this.bwf;
-                            this.bwj.HintArrows[0].position = this.bwg;
-                            this.bwh = this.bwj.HintArrowPos[8].z;
-                            this.bwi = this.bwj.HintArrows[0].eulerAngles;
-                            this.bwi.y = this.bwh;
-                            this.bwj.HintArrows[0].eulerAngles = this.bwi;
-                            this.bwj.StartCoroutine("ArrowHint", 0);
-                            this.bwj.jmp = false;
-                            this.bwj.accum = 0;
-                            return this.Yield(10, new WaitForSeconds(this.bwj.tmdel));
+                            this.owner.level.tempstr = this.owner.messages9[2];
+                            this.owner.level.gui.StartCoroutine("Talking");
+                            this.hintX = this.owner.HintArrowPos[8].x;
+                            this.hintPositionX = this.owner.HintArrows[0].position;
+                            this.hintPositionX.x = this.hintX;
+                            this.owner.HintArrows[0].position = this.hintPositionX;
+                            this.hintZ = this.owner.HintArrowPos[8].y;
+                            this.hintPositionZ = this.owner.HintArrows[0].position;
+                            this.hintPositionZ.z = this.hintZ;
+                            this.owner.HintArrows[0].position = this.hintPositionZ;
+                            this.hintAngle = this.owner.HintArrowPos[8].z;
+                            this.hintEuler = this.owner.HintArrows[0].eulerAngles;
+                            this.hintEuler.y = this.hintAngle;
+                            this.owner.HintArrows[0].eulerAngles = this.hintEuler;
+                            this.owner.StartCoroutine("ArrowHint", 0);
+                            this.owner.jmp = false;
+                            this.owner.accum = 0;
+                            return this.Yield(10, new WaitForSeconds(this.owner.tmdel));
                         case 10:
-                            this.bwj.level.gui.nextbten = true;
-                            this.bwj.level.gui.nxtbtrdy = false;
+                            this.owner.level.gui.nextbten = true;
+                            this.owner.level.gui.nxtbtrdy = false;
                             step = 11;
                             break;
                         case 11:
-                            if (this.bwj.level.gui.clsbtrdy)
+                            if (this.owner.level.gui.clsbtrdy)
                             {
-                                this.bwj.ResetArrow(0);
+                                this.owner.ResetArrow(0);
                                 step = 100;
                                 break;
                             }
-                            if (this.bwj.level.gui.nxtbtrdy)
+                            if (this.owner.level.gui.nxtbtrdy)
                             {
-                                this.bwj.ResetArrow(0);
-                                this.bwj.jmp = true;
-                                this.bwj.level.gui.nextbten = false;
-                                this.bwj.level.gui.nxtbtrdy = false;
+                                this.owner.ResetArrow(0);
+                                this.owner.jmp = true;
+                                this.owner.level.gui.nextbten = false;
+                                this.owner.level.gui.nxtbtrdy = false;
                                 step = 105;
                                 break;
                             }
-                            if (this.bwj.accum < 2f)
+                            if (this.owner.accum < 2f)
                             {
-                                this.bwj.accum += Time.deltaTime;
+                                this.owner.accum += Time.deltaTime;
                                 return this.YieldDefault(11);
                             }
                             step = 105;
                             break;
                         case 105:
-                            this.bwj.level.gui.StopCoroutine("Talking");
-                            this.bwj.level.gui.istlklips = false;
-                            step = this.bwj.jmp ? 106 : 12;
+                            this.owner.level.gui.StopCoroutine("Talking");
+                            this.owner.level.gui.istlklips = false;
+                            step = this.owner.jmp ? 106 : 12;
                             break;
                         case 12:
-                            if (this.bwj.level.gui.clsbtrdy)
+                            if (this.owner.level.gui.clsbtrdy)
                             {
-                                this.bwj.ResetArrow(0);
+                                this.owner.ResetArrow(0);
                                 step = 100;
                                 break;
                             }
-                            if (this.bwj.level.gui.nxtbtrdy)
+                            if (this.owner.level.gui.nxtbtrdy)
                             {
-                                this.bwj.ResetArrow(0);
-                                this.bwj.level.gui.nextbten = false;
-                                this.bwj.level.gui.nxtbtrdy = false;
+                                this.owner.ResetArrow(0);
+                                this.owner.level.gui.nextbten = false;
+                                this.owner.level.gui.nxtbtrdy = false;
                                 step = 106;
                                 break;
                             }
                             return this.YieldDefault(12);
                         case 106:
-                            this.bwj.level.gui.StartCoroutine_Auto(this.bwj.level.gui.CommunicatorDeploy(false));
+                            this.owner.level.gui.StartCoroutine_Auto(this.owner.level.gui.CommunicatorDeploy(false));
                             step = 13;
                             break;
                         case 13:
-                            if (this.bwj.level.ResCount[30] <= 0)
+                            if (this.owner.level.ResCount[30] <= 0)
                             {
                                 return this.YieldDefault(13);
                             }
-                            this.bwj.level.tempstr = this.bwj.messages9[3];
-                            this.bwj.level.gui.StartCoroutine_Auto(this.bwj.level.gui.CommunicatorDeploy(true));
-                            this.bwj.level.gui.StartCoroutine("Talking");
-                            this.bwj.jmp = false;
-                            this.bwj.accum = 0;
-                            return this.Yield(14, new WaitForSeconds(this.bwj.tmdel));
+                            this.owner.level.tempstr = this.owner.messages9[3];
+                            this.owner.level.gui.StartCoroutine_Auto(this.owner.level.gui.CommunicatorDeploy(true));
+                            this.owner.level.gui.StartCoroutine("Talking");
+                            this.owner.jmp = false;
+                            this.owner.accum = 0;
+                            return this.Yield(14, new WaitForSeconds(this.owner.tmdel));
                         case 14:
-                            this.bwj.level.gui.nextbten = true;
-                            this.bwj.level.gui.nxtbtrdy = false;
+                            this.owner.level.gui.nextbten = true;
+                            this.owner.level.gui.nxtbtrdy = false;
                             step = 15;
                             break;
                         case 15:
-                            if (this.bwj.level.gui.clsbtrdy)
+                            if (this.owner.level.gui.clsbtrdy)
                             {
                                 step = 100;
                                 break;
                             }
-                            if (this.bwj.level.gui.nxtbtrdy)
+                            if (this.owner.level.gui.nxtbtrdy)
                             {
-                                this.bwj.jmp = true;
-                                this.bwj.level.gui.nextbten = false;
-                                this.bwj.level.gui.nxtbtrdy = false;
+                                this.owner.jmp = true;
+                                this.owner.level.gui.nextbten = false;
+                                this.owner.level.gui.nxtbtrdy = false;
                                 step = 107;
                                 break;
                             }
-                            if (this.bwj.accum < 2f)
+                            if (this.owner.accum < 2f)
                             {
-                                this.bwj.accum += Time.deltaTime;
+                                this.owner.accum += Time.deltaTime;
                                 return this.YieldDefault(15);
                             }
                             step = 107;
                             break;
                         case 107:
-                            this.bwj.level.gui.StopCoroutine("Talking");
-                            this.bwj.level.gui.istlklips = false;
-                            step = this.bwj.jmp ? 108 : 16;
+                            this.owner.level.gui.StopCoroutine("Talking");
+                            this.owner.level.gui.istlklips = false;
+                            step = this.owner.jmp ? 108 : 16;
                             break;
                         case 16:
-                            if (this.bwj.level.gui.clsbtrdy)
+                            if (this.owner.level.gui.clsbtrdy)
                             {
                                 step = 100;
                                 break;
                             }
-                            if (this.bwj.level.gui.nxtbtrdy)
+                            if (this.owner.level.gui.nxtbtrdy)
                             {
-                                this.bwj.level.gui.nextbten = false;
-                                this.bwj.level.gui.nxtbtrdy = false;
+                                this.owner.level.gui.nextbten = false;
+                                this.owner.level.gui.nxtbtrdy = false;
                                 step = 108;
                                 break;
                             }
                             return this.YieldDefault(16);
                         case 108:
-                            return this.Yield(17, this.bwj.level.gui.StartCoroutine_Auto(this.bwj.level.gui.CommunicatorDeploy(false)));
+                            return this.Yield(17, this.owner.level.gui.StartCoroutine_Auto(this.owner.level.gui.CommunicatorDeploy(false)));
                         case 17:
                             this.YieldDefault(1);
                             return false;
                         case 100:
-                            this.bwj.level.gui.nextbten = false;
-                            this.bwj.level.gui.StartCoroutine_Auto(this.bwj.level.gui.CommunicatorDeploy(false));
+                            this.owner.level.gui.nextbten = false;
+                            this.owner.level.gui.StartCoroutine_Auto(this.owner.level.gui.CommunicatorDeploy(false));
                             return false;
                         default:
                             return this.Yield(2, new WaitForSeconds(1f));
@@ -274,32 +274,32 @@ public partial class LevelMessages : MonoBehaviour
     [Serializable]
     internal sealed class Messages10Generator : GenericGenerator<YieldInstruction>
     {
-        internal LevelMessages self;
+        internal LevelMessages owner;
 
-        public Messages10Generator(LevelMessages self)
+        public Messages10Generator(LevelMessages owner)
         {
-            this.self = self;
+            this.owner = owner;
         }
 
         public override IEnumerator<YieldInstruction> GetEnumerator()
         {
-            return new Messages10Enumerator(this.self);
+            return new Messages10Enumerator(this.owner);
         }
 
         [Serializable]
         internal sealed class Messages10Enumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
         {
-            internal float arrowX;
-            internal Vector3 arrowPosition;
-            internal float arrowZ;
-            internal Vector3 arrowDepthPosition;
-            internal float arrowYaw;
-            internal Vector3 arrowAngles;
-            internal LevelMessages self;
+            internal float hintX;
+            internal Vector3 hintPositionX;
+            internal float hintZ;
+            internal Vector3 hintPositionZ;
+            internal float hintAngle;
+            internal Vector3 hintEuler;
+            internal LevelMessages owner;
 
-            public Messages10Enumerator(LevelMessages self)
+            public Messages10Enumerator(LevelMessages owner)
             {
-                this.self = self;
+                this.owner = owner;
             }
 
             public override bool MoveNext()
@@ -312,256 +312,256 @@ public partial class LevelMessages : MonoBehaviour
                         case 1:
                             return false;
                         case 2:
-                            this.self.level.tempstr = string.Empty;
-                            return this.Yield(3, this.self.level.gui.StartCoroutine_Auto(this.self.level.gui.CommunicatorDeploy(true)));
+                            this.owner.level.tempstr = string.Empty;
+                            return this.Yield(3, this.owner.level.gui.StartCoroutine_Auto(this.owner.level.gui.CommunicatorDeploy(true)));
                         case 3:
-                            this.self.level.tempstr = this.self.messages10[0];
-                            this.self.level.gui.StartCoroutine("Talking");
-                            this.self.jmp = false;
-                            this.self.accum = 0;
-                            return this.Yield(4, new WaitForSeconds(this.self.tmdel));
+                            this.owner.level.tempstr = this.owner.messages10[0];
+                            this.owner.level.gui.StartCoroutine("Talking");
+                            this.owner.jmp = false;
+                            this.owner.accum = 0;
+                            return this.Yield(4, new WaitForSeconds(this.owner.tmdel));
                         case 4:
-                            this.self.level.gui.nextbten = true;
-                            this.self.level.gui.nxtbtrdy = false;
+                            this.owner.level.gui.nextbten = true;
+                            this.owner.level.gui.nxtbtrdy = false;
                             step = 5;
                             break;
                         case 5:
-                            if (this.self.level.gui.clsbtrdy)
+                            if (this.owner.level.gui.clsbtrdy)
                             {
                                 step = 100;
                                 break;
                             }
-                            if (this.self.level.gui.nxtbtrdy)
+                            if (this.owner.level.gui.nxtbtrdy)
                             {
-                                this.self.jmp = true;
-                                this.self.level.gui.nextbten = false;
-                                this.self.level.gui.nxtbtrdy = false;
+                                this.owner.jmp = true;
+                                this.owner.level.gui.nextbten = false;
+                                this.owner.level.gui.nxtbtrdy = false;
                                 step = 101;
                                 break;
                             }
-                            if (this.self.accum < 2f)
+                            if (this.owner.accum < 2f)
                             {
-                                this.self.accum += Time.deltaTime;
+                                this.owner.accum += Time.deltaTime;
                                 return this.YieldDefault(5);
                             }
                             step = 101;
                             break;
                         case 101:
-                            this.self.level.gui.StopCoroutine("Talking");
-                            this.self.level.gui.istlklips = false;
-                            step = this.self.jmp ? 102 : 6;
+                            this.owner.level.gui.StopCoroutine("Talking");
+                            this.owner.level.gui.istlklips = false;
+                            step = this.owner.jmp ? 102 : 6;
                             break;
                         case 6:
-                            if (this.self.level.gui.clsbtrdy)
+                            if (this.owner.level.gui.clsbtrdy)
                             {
                                 step = 100;
                                 break;
                             }
-                            if (this.self.level.gui.nxtbtrdy)
+                            if (this.owner.level.gui.nxtbtrdy)
                             {
-                                this.self.level.gui.nextbten = false;
-                                this.self.level.gui.nxtbtrdy = false;
+                                this.owner.level.gui.nextbten = false;
+                                this.owner.level.gui.nxtbtrdy = false;
                                 step = 102;
                                 break;
                             }
                             return this.YieldDefault(6);
                         case 102:
-                            this.self.level.tempstr = this.self.messages10[1];
-                            this.self.level.gui.StartCoroutine("Talking");
-                            this.self.jmp = false;
-                            this.self.accum = 0;
-                            return this.Yield(7, new WaitForSeconds(this.self.tmdel));
+                            this.owner.level.tempstr = this.owner.messages10[1];
+                            this.owner.level.gui.StartCoroutine("Talking");
+                            this.owner.jmp = false;
+                            this.owner.accum = 0;
+                            return this.Yield(7, new WaitForSeconds(this.owner.tmdel));
                         case 7:
-                            this.self.level.gui.nextbten = true;
-                            this.self.level.gui.nxtbtrdy = false;
+                            this.owner.level.gui.nextbten = true;
+                            this.owner.level.gui.nxtbtrdy = false;
                             step = 8;
                             break;
                         case 8:
-                            if (this.self.level.gui.clsbtrdy)
+                            if (this.owner.level.gui.clsbtrdy)
                             {
                                 step = 100;
                                 break;
                             }
-                            if (this.self.level.gui.nxtbtrdy)
+                            if (this.owner.level.gui.nxtbtrdy)
                             {
-                                this.self.jmp = true;
-                                this.self.level.gui.nextbten = false;
-                                this.self.level.gui.nxtbtrdy = false;
+                                this.owner.jmp = true;
+                                this.owner.level.gui.nextbten = false;
+                                this.owner.level.gui.nxtbtrdy = false;
                                 step = 103;
                                 break;
                             }
-                            if (this.self.accum < 2f)
+                            if (this.owner.accum < 2f)
                             {
-                                this.self.accum += Time.deltaTime;
+                                this.owner.accum += Time.deltaTime;
                                 return this.YieldDefault(8);
                             }
                             step = 103;
                             break;
                         case 103:
-                            this.self.level.gui.StopCoroutine("Talking");
-                            this.self.level.gui.istlklips = false;
-                            step = this.self.jmp ? 104 : 9;
+                            this.owner.level.gui.StopCoroutine("Talking");
+                            this.owner.level.gui.istlklips = false;
+                            step = this.owner.jmp ? 104 : 9;
                             break;
                         case 9:
-                            if (this.self.level.gui.clsbtrdy)
+                            if (this.owner.level.gui.clsbtrdy)
                             {
                                 step = 100;
                                 break;
                             }
-                            if (this.self.level.gui.nxtbtrdy)
+                            if (this.owner.level.gui.nxtbtrdy)
                             {
-                                this.self.level.gui.nextbten = false;
-                                this.self.level.gui.nxtbtrdy = false;
+                                this.owner.level.gui.nextbten = false;
+                                this.owner.level.gui.nxtbtrdy = false;
                                 step = 104;
                                 break;
                             }
                             return this.YieldDefault(9);
                         case 104:
-                            this.self.level.tempstr = this.self.messages10[2];
-                            this.self.level.gui.StartCoroutine("Talking");
-                            this.self.jmp = false;
-                            this.self.accum = 0;
-                            return this.Yield(10, new WaitForSeconds(this.self.tmdel));
+                            this.owner.level.tempstr = this.owner.messages10[2];
+                            this.owner.level.gui.StartCoroutine("Talking");
+                            this.owner.jmp = false;
+                            this.owner.accum = 0;
+                            return this.Yield(10, new WaitForSeconds(this.owner.tmdel));
                         case 10:
-                            this.self.level.gui.nextbten = true;
-                            this.self.level.gui.nxtbtrdy = false;
+                            this.owner.level.gui.nextbten = true;
+                            this.owner.level.gui.nxtbtrdy = false;
                             step = 11;
                             break;
                         case 11:
-                            if (this.self.level.gui.clsbtrdy)
+                            if (this.owner.level.gui.clsbtrdy)
                             {
                                 step = 100;
                                 break;
                             }
-                            if (this.self.level.gui.nxtbtrdy)
+                            if (this.owner.level.gui.nxtbtrdy)
                             {
-                                this.self.jmp = true;
-                                this.self.level.gui.nextbten = false;
-                                this.self.level.gui.nxtbtrdy = false;
+                                this.owner.jmp = true;
+                                this.owner.level.gui.nextbten = false;
+                                this.owner.level.gui.nxtbtrdy = false;
                                 step = 105;
                                 break;
                             }
-                            if (this.self.accum < 2f)
+                            if (this.owner.accum < 2f)
                             {
-                                this.self.accum += Time.deltaTime;
+                                this.owner.accum += Time.deltaTime;
                                 return this.YieldDefault(11);
                             }
                             step = 105;
                             break;
                         case 105:
-                            this.self.level.gui.StopCoroutine("Talking");
-                            this.self.level.gui.istlklips = false;
-                            step = this.self.jmp ? 106 : 12;
+                            this.owner.level.gui.StopCoroutine("Talking");
+                            this.owner.level.gui.istlklips = false;
+                            step = this.owner.jmp ? 106 : 12;
                             break;
                         case 12:
-                            if (this.self.level.gui.clsbtrdy)
+                            if (this.owner.level.gui.clsbtrdy)
                             {
                                 step = 100;
                                 break;
                             }
-                            if (this.self.level.gui.nxtbtrdy)
+                            if (this.owner.level.gui.nxtbtrdy)
                             {
-                                this.self.level.gui.nextbten = false;
-                                this.self.level.gui.nxtbtrdy = false;
+                                this.owner.level.gui.nextbten = false;
+                                this.owner.level.gui.nxtbtrdy = false;
                                 step = 106;
                                 break;
                             }
                             return this.YieldDefault(12);
                         case 106:
-                            this.self.level.tempstr = this.self.messages10[3];
-                            this.self.level.gui.StartCoroutine("Talking");
-                            this.arrowX = this.self.HintArrowPos[15].x;
-                            this.arrowPosition = this.self.HintArrows[0].position;
-                            this.arrowPosition.x = this.arrowX;
-                            this.self.HintArrows[0].position = this.arrowPosition;
-                            this.arrowZ = this.self.HintArrowPos[15].y;
-                            this.arrowDepthPosition = this.self.HintArrows[0].position;
-                            this.arrowDepthPosition.z = this.arrowZ;
-                            this.self.HintArrows[0].position = this.arrowDepthPosition;
-                            this.arrowYaw = this.self.HintArrowPos[15].z;
-                            this.arrowAngles = this.self.HintArrows[0].eulerAngles;
-                            this.arrowAngles.y = this.arrowYaw;
-                            this.self.HintArrows[0].eulerAngles = this.arrowAngles;
-                            this.self.StartCoroutine("ArrowHint", 0);
+                            this.owner.level.tempstr = this.owner.messages10[3];
+                            this.owner.level.gui.StartCoroutine("Talking");
+                            this.hintX = this.owner.HintArrowPos[15].x;
+                            this.hintPositionX = this.owner.HintArrows[0].position;
+                            this.hintPositionX.x = this.hintX;
+                            this.owner.HintArrows[0].position = this.hintPositionX;
+                            this.hintZ = this.owner.HintArrowPos[15].y;
+                            this.hintPositionZ = this.owner.HintArrows[0].position;
+                            this.hintPositionZ.z = this.hintZ;
+                            this.owner.HintArrows[0].position = this.hintPositionZ;
+                            this.hintAngle = this.owner.HintArrowPos[15].z;
+                            this.hintEuler = this.owner.HintArrows[0].eulerAngles;
+                            this.hintEuler.y = this.hintAngle;
+                            this.owner.HintArrows[0].eulerAngles = this.hintEuler;
+                            this.owner.StartCoroutine("ArrowHint", 0);
                             return this.Yield(13, new WaitForSeconds(2f));
                         case 13:
-                            this.self.level.gui.StopCoroutine("Talking");
-                            this.self.level.gui.istlklips = false;
+                            this.owner.level.gui.StopCoroutine("Talking");
+                            this.owner.level.gui.istlklips = false;
                             step = 14;
                             break;
                         case 14:
-                            if (this.self.level.gui.clsbtrdy)
+                            if (this.owner.level.gui.clsbtrdy)
                             {
-                                this.self.ResetArrow(0);
+                                this.owner.ResetArrow(0);
                                 step = 100;
                                 break;
                             }
-                            if (this.self.level.shop1.slot && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.self.level.shop1.slot.GetComponent(typeof(ObjectStatus)), "ObjectID"), 37) || (this.self.level.shop1.slot2 && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.self.level.shop1.slot2.GetComponent(typeof(ObjectStatus)), "ObjectID"), 37)) || (this.self.level.shop1.slot3 && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.self.level.shop1.slot3.GetComponent(typeof(ObjectStatus)), "ObjectID"), 37)))
+                            if (this.owner.level.shop1.slot && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.owner.level.shop1.slot.GetComponent(typeof(ObjectStatus)), "ObjectID"), 37) || (this.owner.level.shop1.slot2 && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.owner.level.shop1.slot2.GetComponent(typeof(ObjectStatus)), "ObjectID"), 37)) || (this.owner.level.shop1.slot3 && RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(this.owner.level.shop1.slot3.GetComponent(typeof(ObjectStatus)), "ObjectID"), 37)))
                             {
-                                this.self.ResetArrow(0);
+                                this.owner.ResetArrow(0);
                                 step = 107;
                                 break;
                             }
                             return this.YieldDefault(14);
                         case 107:
-                            this.self.level.tempstr = this.self.messages10[4];
-                            this.self.level.gui.StartCoroutine("Talking");
-                            this.self.jmp = false;
-                            this.self.accum = 0;
-                            return this.Yield(15, new WaitForSeconds(this.self.tmdel));
+                            this.owner.level.tempstr = this.owner.messages10[4];
+                            this.owner.level.gui.StartCoroutine("Talking");
+                            this.owner.jmp = false;
+                            this.owner.accum = 0;
+                            return this.Yield(15, new WaitForSeconds(this.owner.tmdel));
                         case 15:
-                            this.self.level.gui.nextbten = true;
-                            this.self.level.gui.nxtbtrdy = false;
+                            this.owner.level.gui.nextbten = true;
+                            this.owner.level.gui.nxtbtrdy = false;
                             step = 16;
                             break;
                         case 16:
-                            if (this.self.level.gui.clsbtrdy)
+                            if (this.owner.level.gui.clsbtrdy)
                             {
                                 step = 100;
                                 break;
                             }
-                            if (this.self.level.gui.nxtbtrdy)
+                            if (this.owner.level.gui.nxtbtrdy)
                             {
-                                this.self.jmp = true;
-                                this.self.level.gui.nextbten = false;
-                                this.self.level.gui.nxtbtrdy = false;
+                                this.owner.jmp = true;
+                                this.owner.level.gui.nextbten = false;
+                                this.owner.level.gui.nxtbtrdy = false;
                                 step = 108;
                                 break;
                             }
-                            if (this.self.accum < 2f)
+                            if (this.owner.accum < 2f)
                             {
-                                this.self.accum += Time.deltaTime;
+                                this.owner.accum += Time.deltaTime;
                                 return this.YieldDefault(16);
                             }
                             step = 108;
                             break;
                         case 108:
-                            this.self.level.gui.StopCoroutine("Talking");
-                            this.self.level.gui.istlklips = false;
-                            step = this.self.jmp ? 109 : 17;
+                            this.owner.level.gui.StopCoroutine("Talking");
+                            this.owner.level.gui.istlklips = false;
+                            step = this.owner.jmp ? 109 : 17;
                             break;
                         case 17:
-                            if (this.self.level.gui.clsbtrdy)
+                            if (this.owner.level.gui.clsbtrdy)
                             {
                                 step = 100;
                                 break;
                             }
-                            if (this.self.level.gui.nxtbtrdy)
+                            if (this.owner.level.gui.nxtbtrdy)
                             {
-                                this.self.level.gui.nextbten = false;
-                                this.self.level.gui.nxtbtrdy = false;
+                                this.owner.level.gui.nextbten = false;
+                                this.owner.level.gui.nxtbtrdy = false;
                                 step = 109;
                                 break;
                             }
                             return this.YieldDefault(17);
                         case 109:
-                            return this.Yield(18, this.self.level.gui.StartCoroutine_Auto(this.self.level.gui.CommunicatorDeploy(false)));
+                            return this.Yield(18, this.owner.level.gui.StartCoroutine_Auto(this.owner.level.gui.CommunicatorDeploy(false)));
                         case 18:
                             this.YieldDefault(1);
                             return false;
                         case 100:
-                            this.self.level.gui.nextbten = false;
-                            this.self.level.gui.StartCoroutine_Auto(this.self.level.gui.CommunicatorDeploy(false));
+                            this.owner.level.gui.nextbten = false;
+                            this.owner.level.gui.StartCoroutine_Auto(this.owner.level.gui.CommunicatorDeploy(false));
                             return false;
                         default:
                             return this.Yield(2, new WaitForSeconds(1f));
@@ -574,26 +574,26 @@ public partial class LevelMessages : MonoBehaviour
     [Serializable]
     internal sealed class Messages15Generator : GenericGenerator<YieldInstruction>
     {
-        internal LevelMessages self;
+        internal LevelMessages owner;
 
-        public Messages15Generator(LevelMessages self)
+        public Messages15Generator(LevelMessages owner)
         {
-            this.self = self;
+            this.owner = owner;
         }
 
         public override IEnumerator<YieldInstruction> GetEnumerator()
         {
-            return new Messages15Enumerator(this.self);
+            return new Messages15Enumerator(this.owner);
         }
 
         [Serializable]
         internal sealed class Messages15Enumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
         {
-            internal LevelMessages self;
+            internal LevelMessages owner;
 
-            public Messages15Enumerator(LevelMessages self)
+            public Messages15Enumerator(LevelMessages owner)
             {
-                this.self = self;
+                this.owner = owner;
             }
 
             public override bool MoveNext()
@@ -606,67 +606,67 @@ public partial class LevelMessages : MonoBehaviour
                         case 1:
                             return false;
                         case 2:
-                            this.self.level.tempstr = string.Empty;
-                            return this.Yield(3, this.self.level.gui.StartCoroutine_Auto(this.self.level.gui.CommunicatorDeploy(true)));
+                            this.owner.level.tempstr = string.Empty;
+                            return this.Yield(3, this.owner.level.gui.StartCoroutine_Auto(this.owner.level.gui.CommunicatorDeploy(true)));
                         case 3:
-                            this.self.level.tempstr = this.self.messages15[0];
-                            this.self.level.gui.StartCoroutine("Talking");
-                            this.self.jmp = false;
-                            this.self.accum = 0;
-                            return this.Yield(4, new WaitForSeconds(this.self.tmdel));
+                            this.owner.level.tempstr = this.owner.messages15[0];
+                            this.owner.level.gui.StartCoroutine("Talking");
+                            this.owner.jmp = false;
+                            this.owner.accum = 0;
+                            return this.Yield(4, new WaitForSeconds(this.owner.tmdel));
                         case 4:
-                            this.self.level.gui.nextbten = true;
-                            this.self.level.gui.nxtbtrdy = false;
+                            this.owner.level.gui.nextbten = true;
+                            this.owner.level.gui.nxtbtrdy = false;
                             step = 5;
                             break;
                         case 5:
-                            if (this.self.level.gui.clsbtrdy)
+                            if (this.owner.level.gui.clsbtrdy)
                             {
                                 step = 100;
                                 break;
                             }
-                            if (this.self.level.gui.nxtbtrdy)
+                            if (this.owner.level.gui.nxtbtrdy)
                             {
-                                this.self.jmp = true;
-                                this.self.level.gui.nextbten = false;
-                                this.self.level.gui.nxtbtrdy = false;
+                                this.owner.jmp = true;
+                                this.owner.level.gui.nextbten = false;
+                                this.owner.level.gui.nxtbtrdy = false;
                                 step = 101;
                                 break;
                             }
-                            if (this.self.accum < 2f)
+                            if (this.owner.accum < 2f)
                             {
-                                this.self.accum += Time.deltaTime;
+                                this.owner.accum += Time.deltaTime;
                                 return this.YieldDefault(5);
                             }
                             step = 101;
                             break;
                         case 101:
-                            this.self.level.gui.StopCoroutine("Talking");
-                            this.self.level.gui.istlklips = false;
-                            step = this.self.jmp ? 102 : 6;
+                            this.owner.level.gui.StopCoroutine("Talking");
+                            this.owner.level.gui.istlklips = false;
+                            step = this.owner.jmp ? 102 : 6;
                             break;
                         case 6:
-                            if (this.self.level.gui.clsbtrdy)
+                            if (this.owner.level.gui.clsbtrdy)
                             {
                                 step = 100;
                                 break;
                             }
-                            if (this.self.level.gui.nxtbtrdy)
+                            if (this.owner.level.gui.nxtbtrdy)
                             {
-                                this.self.level.gui.nextbten = false;
-                                this.self.level.gui.nxtbtrdy = false;
+                                this.owner.level.gui.nextbten = false;
+                                this.owner.level.gui.nxtbtrdy = false;
                                 step = 102;
                                 break;
                             }
                             return this.YieldDefault(6);
                         case 102:
-                            return this.Yield(7, this.self.level.gui.StartCoroutine_Auto(this.self.level.gui.CommunicatorDeploy(false)));
+                            return this.Yield(7, this.owner.level.gui.StartCoroutine_Auto(this.owner.level.gui.CommunicatorDeploy(false)));
                         case 7:
                             this.YieldDefault(1);
                             return false;
                         case 100:
-                            this.self.level.gui.nextbten = false;
-                            this.self.level.gui.StartCoroutine_Auto(this.self.level.gui.CommunicatorDeploy(false));
+                            this.owner.level.gui.nextbten = false;
+                            this.owner.level.gui.StartCoroutine_Auto(this.owner.level.gui.CommunicatorDeploy(false));
                             return false;
                         default:
                             return this.Yield(2, new WaitForSeconds(1f));
@@ -679,26 +679,26 @@ public partial class LevelMessages : MonoBehaviour
     [Serializable]
     internal sealed partial class Messages25Generator : GenericGenerator<YieldInstruction>
     {
-        internal LevelMessages bwu;
+        internal LevelMessages owner;
 
-        public Messages25Generator(LevelMessages self)
+        public Messages25Generator(LevelMessages owner)
         {
-            this.bwu = self;
+            this.owner = owner;
         }
 
         public override IEnumerator<YieldInstruction> GetEnumerator()
         {
-            return new Messages25Enumerator(this.bwu);
+            return new Messages25Enumerator(this.owner);
         }
 
         [Serializable]
         internal sealed partial class Messages25Enumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
         {
-            internal LevelMessages bwv;
+            internal LevelMessages owner;
 
-            public Messages25Enumerator(LevelMessages self)
+            public Messages25Enumerator(LevelMessages owner)
             {
-                this.bwv = self;
+                this.owner = owner;
             }
         }
     }

@@ -18,90 +18,90 @@ public partial class LevelMessages : MonoBehaviour
 					case 1:
 						return false;
 					case 2:
-						bwv.level.tempstr = string.Empty;
-						return Yield(3, bwv.level.gui.StartCoroutine_Auto(bwv.level.gui.CommunicatorDeploy(true)));
+						owner.level.tempstr = string.Empty;
+						return Yield(3, owner.level.gui.StartCoroutine_Auto(owner.level.gui.CommunicatorDeploy(true)));
 					case 3:
-						return Say(bwv.messages15[0], 4);
+						return Say(owner.messages15[0], 4);
 					case 4:
-						bwv.level.gui.nextbten = true;
-						bwv.level.gui.nxtbtrdy = false;
+						owner.level.gui.nextbten = true;
+						owner.level.gui.nxtbtrdy = false;
 						state = 5;
 						break;
 					case 5:
-						if (bwv.level.gui.clsbtrdy)
+						if (owner.level.gui.clsbtrdy)
 						{
 							return CloseCommunicator();
 						}
-						if (bwv.level.gui.nxtbtrdy)
+						if (owner.level.gui.nxtbtrdy)
 						{
-							bwv.jmp = true;
-							bwv.level.gui.nextbten = false;
-							bwv.level.gui.nxtbtrdy = false;
+							owner.jmp = true;
+							owner.level.gui.nextbten = false;
+							owner.level.gui.nxtbtrdy = false;
 						}
-						else if (bwv.accum < 2f)
+						else if (owner.accum < 2f)
 						{
-							bwv.accum = bwv.accum + Time.deltaTime;
+							owner.accum = owner.accum + Time.deltaTime;
 							return YieldDefault(5);
 						}
 						StopTalking();
-						if (bwv.jmp)
+						if (owner.jmp)
 						{
-							return Say(bwv.messages15[1], 7);
+							return Say(owner.messages15[1], 7);
 						}
 						state = 6;
 						break;
 					case 6:
-						if (bwv.level.gui.clsbtrdy)
+						if (owner.level.gui.clsbtrdy)
 						{
 							return CloseCommunicator();
 						}
-						if (!bwv.level.gui.nxtbtrdy)
+						if (!owner.level.gui.nxtbtrdy)
 						{
 							return YieldDefault(6);
 						}
-						bwv.level.gui.nextbten = false;
-						bwv.level.gui.nxtbtrdy = false;
-						return Say(bwv.messages15[1], 7);
+						owner.level.gui.nextbten = false;
+						owner.level.gui.nxtbtrdy = false;
+						return Say(owner.messages15[1], 7);
 					case 7:
-						bwv.level.gui.nextbten = true;
-						bwv.level.gui.nxtbtrdy = false;
+						owner.level.gui.nextbten = true;
+						owner.level.gui.nxtbtrdy = false;
 						state = 8;
 						break;
 					case 8:
-						if (bwv.level.gui.clsbtrdy)
+						if (owner.level.gui.clsbtrdy)
 						{
 							return CloseCommunicator();
 						}
-						if (bwv.level.gui.nxtbtrdy)
+						if (owner.level.gui.nxtbtrdy)
 						{
-							bwv.jmp = true;
-							bwv.level.gui.nextbten = false;
-							bwv.level.gui.nxtbtrdy = false;
+							owner.jmp = true;
+							owner.level.gui.nextbten = false;
+							owner.level.gui.nxtbtrdy = false;
 						}
-						else if (bwv.accum < 2f)
+						else if (owner.accum < 2f)
 						{
-							bwv.accum = bwv.accum + Time.deltaTime;
+							owner.accum = owner.accum + Time.deltaTime;
 							return YieldDefault(8);
 						}
 						StopTalking();
-						if (bwv.jmp)
+						if (owner.jmp)
 						{
-							return Yield(10, bwv.level.gui.StartCoroutine_Auto(bwv.level.gui.CommunicatorDeploy(false)));
+							return Yield(10, owner.level.gui.StartCoroutine_Auto(owner.level.gui.CommunicatorDeploy(false)));
 						}
 						state = 9;
 						break;
 					case 9:
-						if (bwv.level.gui.clsbtrdy)
+						if (owner.level.gui.clsbtrdy)
 						{
 							return CloseCommunicator();
 						}
-						if (!bwv.level.gui.nxtbtrdy)
+						if (!owner.level.gui.nxtbtrdy)
 						{
 							return YieldDefault(9);
 						}
-						bwv.level.gui.nextbten = false;
-						bwv.level.gui.nxtbtrdy = false;
-						return Yield(10, bwv.level.gui.StartCoroutine_Auto(bwv.level.gui.CommunicatorDeploy(false)));
+						owner.level.gui.nextbten = false;
+						owner.level.gui.nxtbtrdy = false;
+						return Yield(10, owner.level.gui.StartCoroutine_Auto(owner.level.gui.CommunicatorDeploy(false)));
 					case 10:
 						YieldDefault(1);
 						return false;
@@ -113,23 +113,23 @@ public partial class LevelMessages : MonoBehaviour
 
 			private bool Say(string message, int nextState)
 			{
-				bwv.level.tempstr = message;
-				bwv.level.gui.StartCoroutine("Talking");
-				bwv.jmp = false;
-				bwv.accum = 0;
-				return Yield(nextState, new WaitForSeconds(bwv.tmdel));
+				owner.level.tempstr = message;
+				owner.level.gui.StartCoroutine("Talking");
+				owner.jmp = false;
+				owner.accum = 0;
+				return Yield(nextState, new WaitForSeconds(owner.tmdel));
 			}
 
 			private void StopTalking()
 			{
-				bwv.level.gui.StopCoroutine("Talking");
-				bwv.level.gui.istlklips = false;
+				owner.level.gui.StopCoroutine("Talking");
+				owner.level.gui.istlklips = false;
 			}
 
 			private bool CloseCommunicator()
 			{
-				bwv.level.gui.nextbten = false;
-				bwv.level.gui.StartCoroutine_Auto(bwv.level.gui.CommunicatorDeploy(false));
+				owner.level.gui.nextbten = false;
+				owner.level.gui.StartCoroutine_Auto(owner.level.gui.CommunicatorDeploy(false));
 				return false;
 			}
 		}
@@ -140,9 +140,9 @@ public partial class LevelMessages : MonoBehaviour
 	{
 		internal LevelMessages owner;
 
-		public Messages47Generator(LevelMessages self_)
+		public Messages47Generator(LevelMessages owner)
 		{
-			owner = self_;
+			this.owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<YieldInstruction> GetEnumerator()
@@ -155,9 +155,9 @@ public partial class LevelMessages : MonoBehaviour
 		{
 			internal LevelMessages owner;
 
-			public Messages47Enumerator(LevelMessages self_)
+			public Messages47Enumerator(LevelMessages owner)
 			{
-				owner = self_;
+				this.owner = owner;
 			}
 
 			public override bool MoveNext()
@@ -332,9 +332,9 @@ public partial class LevelMessages : MonoBehaviour
 	{
 		internal LevelMessages owner;
 
-		public DemoMessageGenerator(LevelMessages self_)
+		public DemoMessageGenerator(LevelMessages owner)
 		{
-			owner = self_;
+			this.owner = owner;
 		}
 
 		public override System.Collections.Generic.IEnumerator<YieldInstruction> GetEnumerator()
@@ -347,9 +347,9 @@ public partial class LevelMessages : MonoBehaviour
 		{
 			internal LevelMessages owner;
 
-			public DemoMessageEnumerator(LevelMessages self_)
+			public DemoMessageEnumerator(LevelMessages owner)
 			{
-				owner = self_;
+				this.owner = owner;
 			}
 
 			public override bool MoveNext()
