@@ -25,13 +25,9 @@ public partial class LevelMessages : MonoBehaviour
 		internal sealed partial class Messages3Enumerator : Boo.Lang.GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
 		{
 			internal Customer customer;
-			internal float snapAngle;
 			internal Vector3 snapEuler;
-			internal float hintX;
 			internal Vector3 hintPositionX;
-			internal float hintZ;
 			internal Vector3 hintPositionZ;
-			internal float hintAngle;
 			internal Vector3 hintEuler;
 			internal LevelMessages owner;
 
@@ -121,9 +117,8 @@ public partial class LevelMessages : MonoBehaviour
 							owner.level.StorageUP(RuntimeServices.UnboxInt32(RuntimeServices.GetSlice(owner.level.StrArr[0], string.Empty, new object[] { 0 })), 0, false);
 							owner.level.tempstr = owner.messages3[1];
 							owner.level.gui.StartCoroutine("Talking");
-							snapAngle = owner.HintArrowPos[11].z;
 							snapEuler = owner.HintArrows[0].eulerAngles;
-							snapEuler.y = snapAngle;
+							snapEuler.y = owner.HintArrowPos[11].z;
 							owner.HintArrows[0].eulerAngles = snapEuler;
 							owner.crsnp = 3;
 							owner.StartCoroutine("SnapArrowHint", 0);
@@ -184,17 +179,14 @@ public partial class LevelMessages : MonoBehaviour
 						case 10:
 							owner.level.tempstr = owner.messages3[2];
 							owner.level.gui.StartCoroutine("Talking");
-							hintX = owner.HintArrowPos[7].x;
 							hintPositionX = owner.HintArrows[0].position;
-							hintPositionX.x = hintX;
+							hintPositionX.x = owner.HintArrowPos[7].x;
 							owner.HintArrows[0].position = hintPositionX;
-							hintZ = owner.HintArrowPos[7].y;
 							hintPositionZ = owner.HintArrows[0].position;
-							hintPositionZ.z = hintZ;
+							hintPositionZ.z = owner.HintArrowPos[7].y;
 							owner.HintArrows[0].position = hintPositionZ;
-							hintAngle = owner.HintArrowPos[7].z;
 							hintEuler = owner.HintArrows[0].eulerAngles;
-							hintEuler.y = hintAngle;
+							hintEuler.y = owner.HintArrowPos[7].z;
 							owner.HintArrows[0].eulerAngles = hintEuler;
 							owner.StartCoroutine("ArrowHint", 0);
 							return Yield(11, new WaitForSeconds(2f));
@@ -365,39 +357,21 @@ public partial class LevelMessages : MonoBehaviour
 		{
 			internal Transform fleaClone;
 
-			internal float hintX;
-
 			internal Vector3 hintPositionX;
-
-			internal float hintZ;
 
 			internal Vector3 hintPositionZ;
 
-			internal float hintAngle;
-
 			internal Vector3 hintEuler;
-
-			internal float secondHintX;
 
 			internal Vector3 secondHintPositionX;
 
-			internal float secondHintZ;
-
 			internal Vector3 secondHintPositionZ;
-
-			internal float secondHintAngle;
 
 			internal Vector3 secondHintEuler;
 
-			internal float thirdHintX;
-
 			internal Vector3 thirdHintPositionX;
 
-			internal float thirdHintZ;
-
 			internal Vector3 thirdHintPositionZ;
-
-			internal float thirdHintAngle;
 
 			internal Vector3 thirdHintEuler;
 
@@ -534,17 +508,14 @@ public partial class LevelMessages : MonoBehaviour
 						case 13:
 							owner.level.tempstr = owner.messages4[2];
 							owner.level.gui.StartCoroutine("Talking");
-							hintX = owner.HintArrowPos[8].x;
 							hintPositionX = owner.HintArrows[0].position;
-							hintPositionX.x = hintX;
+							hintPositionX.x = owner.HintArrowPos[8].x;
 							owner.HintArrows[0].position = hintPositionX;
-							hintZ = owner.HintArrowPos[8].y;
 							hintPositionZ = owner.HintArrows[0].position;
-							hintPositionZ.z = hintZ;
+							hintPositionZ.z = owner.HintArrowPos[8].y;
 							owner.HintArrows[0].position = hintPositionZ;
-							hintAngle = owner.HintArrowPos[8].z;
 							hintEuler = owner.HintArrows[0].eulerAngles;
-							hintEuler.y = hintAngle;
+							hintEuler.y = owner.HintArrowPos[8].z;
 							owner.HintArrows[0].eulerAngles = hintEuler;
 							owner.StartCoroutine("ArrowHint", 0);
 							return Yield(14, new WaitForSeconds(2f));
@@ -576,17 +547,14 @@ public partial class LevelMessages : MonoBehaviour
 							owner.level.tempstr = string.Empty;
 							owner.level.tempstr = owner.messages4[3];
 							owner.level.gui.StartCoroutine("Talking");
-							secondHintX = owner.HintArrowPos[12].x;
 							secondHintPositionX = owner.HintArrows[0].position;
-							secondHintPositionX.x = secondHintX;
+							secondHintPositionX.x = owner.HintArrowPos[12].x;
 							owner.HintArrows[0].position = secondHintPositionX;
-							secondHintZ = owner.HintArrowPos[12].y;
 							secondHintPositionZ = owner.HintArrows[0].position;
-							secondHintPositionZ.z = secondHintZ;
+							secondHintPositionZ.z = owner.HintArrowPos[12].y;
 							owner.HintArrows[0].position = secondHintPositionZ;
-							secondHintAngle = owner.HintArrowPos[12].z;
 							secondHintEuler = owner.HintArrows[0].eulerAngles;
-							secondHintEuler.y = secondHintAngle;
+							secondHintEuler.y = owner.HintArrowPos[12].z;
 							owner.HintArrows[0].eulerAngles = secondHintEuler;
 							owner.StartCoroutine("ArrowHint", 0);
 							owner.jmp = false;
@@ -656,17 +624,14 @@ public partial class LevelMessages : MonoBehaviour
 							fleaClone = (Transform)UnityEngine.Object.Instantiate(owner.level.Flea, owner.level.Flea.position, owner.level.Flea.rotation);
 							return Yield(22, new WaitForSeconds(1f));
 						case 22:
-							thirdHintX = owner.HintArrowPos[17].x;
 							thirdHintPositionX = owner.HintArrows[0].position;
-							thirdHintPositionX.x = thirdHintX;
+							thirdHintPositionX.x = owner.HintArrowPos[17].x;
 							owner.HintArrows[0].position = thirdHintPositionX;
-							thirdHintZ = owner.HintArrowPos[17].y;
 							thirdHintPositionZ = owner.HintArrows[0].position;
-							thirdHintPositionZ.z = thirdHintZ;
+							thirdHintPositionZ.z = owner.HintArrowPos[17].y;
 							owner.HintArrows[0].position = thirdHintPositionZ;
-							thirdHintAngle = owner.HintArrowPos[17].z;
 							thirdHintEuler = owner.HintArrows[0].eulerAngles;
-							thirdHintEuler.y = thirdHintAngle;
+							thirdHintEuler.y = owner.HintArrowPos[17].z;
 							owner.HintArrows[0].eulerAngles = thirdHintEuler;
 							owner.StartCoroutine("ArrowHint", 0);
 							owner.level.tempstr = string.Empty;

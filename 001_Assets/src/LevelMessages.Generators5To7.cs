@@ -9,19 +9,11 @@ public partial class LevelMessages : MonoBehaviour
 		[System.Serializable]
 		internal sealed class Messages5Enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
 		{
-			internal float snapAngle;
-
 			internal Vector3 snapEuler;
-
-			internal float hintX;
 
 			internal Vector3 hintPositionX;
 
-			internal float hintZ;
-
 			internal Vector3 hintPositionZ;
-
-			internal float hintAngle;
 
 			internal Vector3 hintEuler;
 
@@ -143,9 +135,8 @@ public partial class LevelMessages : MonoBehaviour
 					case 102:
 						owner.level.tempstr = owner.messages5[2];
 						owner.level.gui.StartCoroutine("Talking");
-						snapAngle = owner.HintArrowPos[11].z;
 						snapEuler = owner.HintArrows[0].eulerAngles;
-						snapEuler.y = snapAngle;
+						snapEuler.y = owner.HintArrowPos[11].z;
 						owner.HintArrows[0].eulerAngles = snapEuler;
 						owner.crsnp = 3;
 						owner.StartCoroutine("SnapArrowHint", 0);
@@ -200,17 +191,14 @@ public partial class LevelMessages : MonoBehaviour
 						owner.ResetArrow(0);
 						owner.level.tempstr = owner.messages5[3];
 						owner.level.gui.StartCoroutine("Talking");
-						hintX = owner.HintArrowPos[13].x;
 						hintPositionX = owner.HintArrows[0].position;
-						hintPositionX.x = hintX;
+						hintPositionX.x = owner.HintArrowPos[13].x;
 						owner.HintArrows[0].position = hintPositionX;
-						hintZ = owner.HintArrowPos[13].y;
 						hintPositionZ = owner.HintArrows[0].position;
-						hintPositionZ.z = hintZ;
+						hintPositionZ.z = owner.HintArrowPos[13].y;
 						owner.HintArrows[0].position = hintPositionZ;
-						hintAngle = owner.HintArrowPos[13].z;
 						hintEuler = owner.HintArrows[0].eulerAngles;
-						hintEuler.y = hintAngle;
+						hintEuler.y = owner.HintArrowPos[13].z;
 						owner.HintArrows[0].eulerAngles = hintEuler;
 						owner.StartCoroutine("ArrowHint", 0);
 						owner.accum = 0;
@@ -394,23 +382,13 @@ public partial class LevelMessages : MonoBehaviour
 		[System.Serializable]
 		internal sealed class Messages6Enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
 		{
-			internal float snapAngle;
-
 			internal Vector3 snapEuler;
-
-			internal float hintX;
 
 			internal Vector3 hintPositionX;
 
-			internal float hintZ;
-
 			internal Vector3 hintPositionZ;
 
-			internal float hintAngle;
-
 			internal Vector3 hintEuler;
-
-			internal float secondSnapAngle;
 
 			internal Vector3 secondSnapEuler;
 
@@ -484,23 +462,19 @@ public partial class LevelMessages : MonoBehaviour
 					case 101:
 						owner.level.tempstr = owner.messages6[1];
 						owner.level.gui.StartCoroutine("Talking");
-						snapAngle = owner.HintArrowPos[11].z;
 						snapEuler = owner.HintArrows[0].eulerAngles;
-						snapEuler.y = snapAngle;
+						snapEuler.y = owner.HintArrowPos[11].z;
 						owner.HintArrows[0].eulerAngles = snapEuler;
 						owner.crsnp = 3;
 						owner.StartCoroutine("SnapArrowHint", 0);
-						hintX = owner.HintArrowPos[10].x;
 						hintPositionX = owner.HintArrows[1].position;
-						hintPositionX.x = hintX;
+						hintPositionX.x = owner.HintArrowPos[10].x;
 						owner.HintArrows[1].position = hintPositionX;
-						hintZ = owner.HintArrowPos[10].y;
 						hintPositionZ = owner.HintArrows[1].position;
-						hintPositionZ.z = hintZ;
+						hintPositionZ.z = owner.HintArrowPos[10].y;
 						owner.HintArrows[1].position = hintPositionZ;
-						hintAngle = owner.HintArrowPos[10].z;
 						hintEuler = owner.HintArrows[1].eulerAngles;
-						hintEuler.y = hintAngle;
+						hintEuler.y = owner.HintArrowPos[10].z;
 						owner.HintArrows[1].eulerAngles = hintEuler;
 						owner.StartCoroutine("ArrowHint", 1);
 						return Yield(7, new WaitForSeconds(2f));
@@ -577,9 +551,8 @@ public partial class LevelMessages : MonoBehaviour
 					case 103:
 						owner.level.tempstr = owner.messages6[3];
 						owner.level.gui.StartCoroutine("Talking");
-						secondSnapAngle = owner.HintArrowPos[6].z;
 						secondSnapEuler = owner.HintArrows[0].eulerAngles;
-						secondSnapEuler.y = secondSnapAngle;
+						secondSnapEuler.y = owner.HintArrowPos[6].z;
 						owner.HintArrows[0].eulerAngles = secondSnapEuler;
 						owner.crsnp = 2;
 						owner.StartCoroutine("SnapArrowHint", 0);
@@ -662,11 +635,7 @@ public partial class LevelMessages : MonoBehaviour
 		[System.Serializable]
 		internal sealed partial class Messages7Enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.YieldInstruction>, System.Collections.IEnumerator
 		{
-			internal float snapAngle;
-
 			internal Vector3 snapEuler;
-
-			internal float secondSnapAngle;
 
 			internal Vector3 secondSnapEuler;
 

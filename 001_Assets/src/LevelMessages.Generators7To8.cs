@@ -85,18 +85,16 @@ public partial class LevelMessages : MonoBehaviour
                 owner.level.gui.StartCoroutine("Talking");
                 if (message == 2)
                 {
-                    snapAngle = owner.HintArrowPos[6].z;
                     snapEuler = owner.HintArrows[0].eulerAngles;
-                    snapEuler.y = snapAngle;
+                    snapEuler.y = owner.HintArrowPos[6].z;
                     owner.HintArrows[0].eulerAngles = snapEuler;
                     owner.crsnp = 2;
                     owner.StartCoroutine("SnapArrowHint", 0);
                 }
                 else if (message == 3)
                 {
-                    secondSnapAngle = owner.HintArrowPos[11].z;
                     secondSnapEuler = owner.HintArrows[0].eulerAngles;
-                    secondSnapEuler.y = secondSnapAngle;
+                    secondSnapEuler.y = owner.HintArrowPos[11].z;
                     owner.HintArrows[0].eulerAngles = secondSnapEuler;
                     owner.crsnp = 3;
                     owner.StartCoroutine("SnapArrowHint", 0);
@@ -136,19 +134,12 @@ public partial class LevelMessages : MonoBehaviour
         [Serializable]
         internal sealed partial class Messages8Enumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
         {
-            internal float snapAngle;
             internal Vector3 snapEuler;
-            internal float hintX;
             internal Vector3 hintPositionX;
-            internal float hintZ;
             internal Vector3 hintPositionZ;
-            internal float hintAngle;
             internal Vector3 hintEuler;
-            internal float secondHintX;
             internal Vector3 secondHintPositionX;
-            internal float secondHintZ;
             internal Vector3 secondHintPositionZ;
-            internal float secondHintAngle;
             internal Vector3 secondHintEuler;
 
             internal LevelMessages owner;

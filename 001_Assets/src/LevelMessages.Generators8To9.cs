@@ -81,23 +81,19 @@ public partial class LevelMessages : MonoBehaviour
                         case ShowMixingHint:
                             StoreIngredients();
                             Say(3);
-                            snapAngle = owner.HintArrowPos[11].z;
                             snapEuler = owner.HintArrows[0].eulerAngles;
-                            snapEuler.y = snapAngle;
+                            snapEuler.y = owner.HintArrowPos[11].z;
                             owner.HintArrows[0].eulerAngles = snapEuler;
                             owner.crsnp = 3;
                             owner.StartCoroutine("SnapArrowHint", 0);
-                            hintX = owner.HintArrowPos[14].x;
                             hintPositionX = owner.HintArrows[1].position;
-                            hintPositionX.x = hintX;
+                            hintPositionX.x = owner.HintArrowPos[14].x;
                             owner.HintArrows[1].position = hintPositionX;
-                            hintZ = owner.HintArrowPos[14].y;
                             hintPositionZ = owner.HintArrows[1].position;
-                            hintPositionZ.z = hintZ;
+                            hintPositionZ.z = owner.HintArrowPos[14].y;
                             owner.HintArrows[1].position = hintPositionZ;
-                            hintAngle = owner.HintArrowPos[14].z;
                             hintEuler = owner.HintArrows[1].eulerAngles;
-                            hintEuler.y = hintAngle;
+                            hintEuler.y = owner.HintArrowPos[14].z;
                             owner.HintArrows[1].eulerAngles = hintEuler;
                             owner.StartCoroutine("ArrowHint", 1);
                             return Yield(13, new WaitForSeconds(2f));
@@ -124,17 +120,14 @@ public partial class LevelMessages : MonoBehaviour
                             return YieldDefault(14);
                         case 15:
                             Say(4);
-                            secondHintX = owner.HintArrowPos[16].x;
                             secondHintPositionX = owner.HintArrows[0].position;
-                            secondHintPositionX.x = secondHintX;
+                            secondHintPositionX.x = owner.HintArrowPos[16].x;
                             owner.HintArrows[0].position = secondHintPositionX;
-                            secondHintZ = owner.HintArrowPos[16].y;
                             secondHintPositionZ = owner.HintArrows[0].position;
-                            secondHintPositionZ.z = secondHintZ;
+                            secondHintPositionZ.z = owner.HintArrowPos[16].y;
                             owner.HintArrows[0].position = secondHintPositionZ;
-                            secondHintAngle = owner.HintArrowPos[16].z;
                             secondHintEuler = owner.HintArrows[0].eulerAngles;
-                            secondHintEuler.y = secondHintAngle;
+                            secondHintEuler.y = owner.HintArrowPos[16].z;
                             owner.HintArrows[0].eulerAngles = secondHintEuler;
                             owner.StartCoroutine("ArrowHint", 0);
                             return WaitForReader(16);
@@ -244,11 +237,8 @@ public partial class LevelMessages : MonoBehaviour
         [Serializable]
         internal sealed partial class Messages9Enumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
         {
-            internal float hintX;
             internal UnityEngine.Vector3 hintPositionX;
-            internal float hintZ;
             internal UnityEngine.Vector3 hintPositionZ;
-            internal float hintAngle;
             internal UnityEngine.Vector3 hintEuler;
             internal LevelMessages owner;
 

@@ -129,17 +129,14 @@ public partial class LevelMessages : MonoBehaviour
                         case 104:
                             this.owner.level.tempstr = this.owner.messages9[2];
                             this.owner.level.gui.StartCoroutine("Talking");
-                            this.hintX = this.owner.HintArrowPos[8].x;
                             this.hintPositionX = this.owner.HintArrows[0].position;
-                            this.hintPositionX.x = this.hintX;
+                            this.hintPositionX.x = this.owner.HintArrowPos[8].x;
                             this.owner.HintArrows[0].position = this.hintPositionX;
-                            this.hintZ = this.owner.HintArrowPos[8].y;
                             this.hintPositionZ = this.owner.HintArrows[0].position;
-                            this.hintPositionZ.z = this.hintZ;
+                            this.hintPositionZ.z = this.owner.HintArrowPos[8].y;
                             this.owner.HintArrows[0].position = this.hintPositionZ;
-                            this.hintAngle = this.owner.HintArrowPos[8].z;
                             this.hintEuler = this.owner.HintArrows[0].eulerAngles;
-                            this.hintEuler.y = this.hintAngle;
+                            this.hintEuler.y = this.owner.HintArrowPos[8].z;
                             this.owner.HintArrows[0].eulerAngles = this.hintEuler;
                             this.owner.StartCoroutine("ArrowHint", 0);
                             this.owner.jmp = false;
@@ -289,11 +286,8 @@ public partial class LevelMessages : MonoBehaviour
         [Serializable]
         internal sealed class Messages10Enumerator : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
         {
-            internal float hintX;
             internal Vector3 hintPositionX;
-            internal float hintZ;
             internal Vector3 hintPositionZ;
-            internal float hintAngle;
             internal Vector3 hintEuler;
             internal LevelMessages owner;
 
@@ -470,17 +464,14 @@ public partial class LevelMessages : MonoBehaviour
                         case 106:
                             this.owner.level.tempstr = this.owner.messages10[3];
                             this.owner.level.gui.StartCoroutine("Talking");
-                            this.hintX = this.owner.HintArrowPos[15].x;
                             this.hintPositionX = this.owner.HintArrows[0].position;
-                            this.hintPositionX.x = this.hintX;
+                            this.hintPositionX.x = this.owner.HintArrowPos[15].x;
                             this.owner.HintArrows[0].position = this.hintPositionX;
-                            this.hintZ = this.owner.HintArrowPos[15].y;
                             this.hintPositionZ = this.owner.HintArrows[0].position;
-                            this.hintPositionZ.z = this.hintZ;
+                            this.hintPositionZ.z = this.owner.HintArrowPos[15].y;
                             this.owner.HintArrows[0].position = this.hintPositionZ;
-                            this.hintAngle = this.owner.HintArrowPos[15].z;
                             this.hintEuler = this.owner.HintArrows[0].eulerAngles;
-                            this.hintEuler.y = this.hintAngle;
+                            this.hintEuler.y = this.owner.HintArrowPos[15].z;
                             this.owner.HintArrows[0].eulerAngles = this.hintEuler;
                             this.owner.StartCoroutine("ArrowHint", 0);
                             return this.Yield(13, new WaitForSeconds(2f));
