@@ -19,7 +19,7 @@ public class Planet : MonoBehaviour
         coeff = UnityEngine.Random.Range(0,90f);
         while (true)
         {
-            transform.position = transform.position = new Vector3(transform.position.x,
+            transform.position = new Vector3(transform.position.x,
                 transform.position.y, oldz + Mathf.Sin(Time.time + coeff) * 0.6f);
             yield return null;
         }
