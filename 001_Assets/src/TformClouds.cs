@@ -13,7 +13,7 @@ public class TformClouds : MonoBehaviour
         stepz = transform.position.z - tr.position.z;
         while (true)
         {
-            if (ang == 359 && dir != false || ang == 0 && !dir) ang = 360;
+            if (ang == 359 && dir || ang == 0 && !dir) ang = 360;
 
             if (dir) ang += st;
             else ang -= st;
