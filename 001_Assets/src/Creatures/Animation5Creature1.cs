@@ -15,8 +15,8 @@ public class Animation5Creature1 : UnityEngine.MonoBehaviour
 	private int i;
 	private int j;
 	private bool stop;
-	private UnityEngine.Vector3 comps = new UnityEngine.Vector3((float)1, (float)0, (float)0);
-	private UnityEngine.Vector3 compsy = new UnityEngine.Vector3((float)0, (float)0, (float)(-1));
+	private UnityEngine.Vector3 comps = new UnityEngine.Vector3(1, 0, 0);
+	private UnityEngine.Vector3 compsy = new UnityEngine.Vector3(0, 0, -1);
 	private float anglex;
 	private float angley;
 	public AI5 caracterinfo;
@@ -24,19 +24,19 @@ public class Animation5Creature1 : UnityEngine.MonoBehaviour
 
 	public Animation5Creature1()
 	{
-		scale = new UnityEngine.Vector2((float)frameoffset, (float)frameoffset);
-		Mscale = new UnityEngine.Vector2((float)(-frameoffset), (float)frameoffset);
+		scale = new UnityEngine.Vector2(frameoffset, frameoffset);
+		Mscale = new UnityEngine.Vector2(-frameoffset, frameoffset);
 	}
 
 	public void Awake()
 	{
-		caracterinfo = (AI5)((UnityEngine.Component)this).gameObject.GetComponent(typeof(AI5));
-		if (!(bool)caracterinfo) UnityEngine.Debug.Log((object)"No AI Found");
+		caracterinfo = (AI5)gameObject.GetComponent(typeof(AI5));
+		if (!caracterinfo) UnityEngine.Debug.Log("No AI Found");
 		framespeed = 0.05f;
-		index = (int)((ObjectStatus)((UnityEngine.Component)this).GetComponent(typeof(ObjectStatus))).ObjectID;
-		if (!(bool)res) res = (CreatureRes)UnityEngine.Object.FindObjectOfType(typeof(CreatureRes));
-		if (!(bool)AI5.alres) AI5.alres = res;
-		((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.MoveNE[index];
+		index = ((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID;
+		if (!res) res = (CreatureRes)UnityEngine.Object.FindObjectOfType(typeof(CreatureRes));
+		if (!AI5.alres) AI5.alres = res;
+		renderer.material.mainTexture = res.MoveNE[index];
 	}
 
 	public void Start() => StartCoroutine("AnimationLoop");
@@ -54,12 +54,12 @@ public class Animation5Creature1 : UnityEngine.MonoBehaviour
 				j = 0;
 				while (j < 4)
 				{
-					yield return new UnityEngine.WaitForSeconds((float)framespeed);
+					yield return new UnityEngine.WaitForSeconds(framespeed);
 					offsetX = (j * frameoffset + moffset);
-					((UnityEngine.Component)this).renderer.material.mainTextureOffset = (new UnityEngine.Vector2((float)offsetX, (float)offsetY));
-					j = (int)(j + 1);
+					renderer.material.mainTextureOffset = new UnityEngine.Vector2(offsetX, offsetY);
+					j = j + 1;
 				}
-				i = (int)(i - 1);
+				i = i - 1;
 			}
 			yield return null;
 		}
@@ -69,7 +69,7 @@ public class Animation5Creature1 : UnityEngine.MonoBehaviour
 	{
 		offsetY = (3 * frameoffset);
 		offsetX = (0 * frameoffset + moffset);
-		((UnityEngine.Component)this).renderer.material.mainTextureOffset = (new UnityEngine.Vector2((float)offsetX, (float)offsetY));
+		renderer.material.mainTextureOffset = new UnityEngine.Vector2(offsetX, offsetY);
 		i = 3;
 		while (i > -1)
 		{
@@ -77,12 +77,12 @@ public class Animation5Creature1 : UnityEngine.MonoBehaviour
 			j = 0;
 			while (j < 4)
 			{
-				yield return new UnityEngine.WaitForSeconds((float)framespeed);
+				yield return new UnityEngine.WaitForSeconds(framespeed);
 				offsetX = (j * frameoffset + moffset);
-				((UnityEngine.Component)this).renderer.material.mainTextureOffset = (new UnityEngine.Vector2((float)offsetX, (float)offsetY));
-				j = (int)(j + 1);
+				renderer.material.mainTextureOffset = new UnityEngine.Vector2(offsetX, offsetY);
+				j = j + 1;
 			}
-			i = (int)(i - 1);
+			i = i - 1;
 		}
 		UnityEngine.Object.Destroy(this);
 	}
@@ -94,7 +94,7 @@ public class Animation5Creature1 : UnityEngine.MonoBehaviour
 			Creatstatus status = caracterinfo.status;
 			if (status == Creatstatus.Idle)
 			{
-				((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.Idle[index];
+				renderer.material.mainTexture = res.Idle[index];
 			}
 			else if (status == Creatstatus.Moving)
 			{
@@ -102,94 +102,94 @@ public class Animation5Creature1 : UnityEngine.MonoBehaviour
 				angley = UnityEngine.Vector3.Angle(caracterinfo.dir, compsy);
 				if (!(anglex < 0) && !(anglex > 22.5) && !(angley < 90))
 				{
-					((UnityEngine.Component)this).renderer.material.mainTextureScale = (new UnityEngine.Vector2((float)scale.x, (float)scale.y));
+					renderer.material.mainTextureScale = new UnityEngine.Vector2(scale.x, scale.y);
 					moffset = 0;
-					if (!caracterinfo.isCollect) ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.MoveN[index]; else ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.Collect[0];
+					if (!caracterinfo.isCollect) renderer.material.mainTexture = res.MoveN[index]; else renderer.material.mainTexture = res.Collect[0];
 				}
 				else if (!(anglex <= 0) && !(anglex > 22.5) && !(angley >= 90))
 				{
-					((UnityEngine.Component)this).renderer.material.mainTextureScale = (new UnityEngine.Vector2((float)scale.x, (float)scale.y));
+					renderer.material.mainTextureScale = new UnityEngine.Vector2(scale.x, scale.y);
 					moffset = 0;
-					if (!caracterinfo.isCollect) ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.MoveN[index]; else ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.Collect[0];
+					if (!caracterinfo.isCollect) renderer.material.mainTexture = res.MoveN[index]; else renderer.material.mainTexture = res.Collect[0];
 				}
 				else if (!(anglex <= 157.5) && !(anglex > 180) && !(angley >= 90))
 				{
-					((UnityEngine.Component)this).renderer.material.mainTextureScale = (new UnityEngine.Vector2((float)scale.x, (float)scale.y));
+					renderer.material.mainTextureScale = new UnityEngine.Vector2(scale.x, scale.y);
 					moffset = 0;
-					if (!caracterinfo.isCollect) ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.MoveS[index]; else ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.Collect[4];
+					if (!caracterinfo.isCollect) renderer.material.mainTexture = res.MoveS[index]; else renderer.material.mainTexture = res.Collect[4];
 				}
 				else if (!(anglex < 157.5) && !(anglex > 180) && !(angley < 90))
 				{
-					((UnityEngine.Component)this).renderer.material.mainTextureScale = (new UnityEngine.Vector2((float)scale.x, (float)scale.y));
+					renderer.material.mainTextureScale = new UnityEngine.Vector2(scale.x, scale.y);
 					moffset = 0;
-					if (!caracterinfo.isCollect) ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.MoveS[index]; else ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.Collect[4];
+					if (!caracterinfo.isCollect) renderer.material.mainTexture = res.MoveS[index]; else renderer.material.mainTexture = res.Collect[4];
 				}
 				else if (!(anglex <= 22.5) && !(anglex > 67.5) && !(angley >= 90))
 				{
-					((UnityEngine.Component)this).renderer.material.mainTextureScale = (new UnityEngine.Vector2((float)scale.x, (float)scale.y));
+					renderer.material.mainTextureScale = new UnityEngine.Vector2(scale.x, scale.y);
 					moffset = 0;
-					if (!caracterinfo.isCollect) ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.MoveNE[index]; else ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.Collect[1];
+					if (!caracterinfo.isCollect) renderer.material.mainTexture = res.MoveNE[index]; else renderer.material.mainTexture = res.Collect[1];
 				}
 				else if (!(anglex <= 67.5) && !(anglex > 112.5) && !(angley >= 90))
 				{
-					((UnityEngine.Component)this).renderer.material.mainTextureScale = (new UnityEngine.Vector2((float)scale.x, (float)scale.y));
+					renderer.material.mainTextureScale = new UnityEngine.Vector2(scale.x, scale.y);
 					moffset = 0;
-					if (!caracterinfo.isCollect) ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.MoveE[index]; else ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.Collect[2];
+					if (!caracterinfo.isCollect) renderer.material.mainTexture = res.MoveE[index]; else renderer.material.mainTexture = res.Collect[2];
 				}
 				else if (!(anglex <= 112.5) && !(anglex > 157.5) && !(angley >= 90))
 				{
-					((UnityEngine.Component)this).renderer.material.mainTextureScale = (new UnityEngine.Vector2((float)scale.x, (float)scale.y));
+					renderer.material.mainTextureScale = new UnityEngine.Vector2(scale.x, scale.y);
 					moffset = 0;
-					if (!caracterinfo.isCollect) ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.MoveSE[index]; else ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.Collect[3];
+					if (!caracterinfo.isCollect) renderer.material.mainTexture = res.MoveSE[index]; else renderer.material.mainTexture = res.Collect[3];
 				}
 				else if (!(anglex <= 112.5) && !(anglex >= 157.5) && !(angley < 90))
 				{
-					((UnityEngine.Component)this).renderer.material.mainTextureScale = (new UnityEngine.Vector2((float)Mscale.x, (float)Mscale.y));
+					renderer.material.mainTextureScale = new UnityEngine.Vector2(Mscale.x, Mscale.y);
 					moffset = frameoffset;
-					if (!caracterinfo.isCollect) ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.MoveSE[index]; else ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.Collect[3];
+					if (!caracterinfo.isCollect) renderer.material.mainTexture = res.MoveSE[index]; else renderer.material.mainTexture = res.Collect[3];
 				}
 				else if (!(anglex <= 67.5) && !(anglex > 112.5) && !(angley < 90))
 				{
-					((UnityEngine.Component)this).renderer.material.mainTextureScale = (new UnityEngine.Vector2((float)Mscale.x, (float)Mscale.y));
+					renderer.material.mainTextureScale = new UnityEngine.Vector2(Mscale.x, Mscale.y);
 					moffset = frameoffset;
-					if (!caracterinfo.isCollect) ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.MoveE[index]; else ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.Collect[2];
+					if (!caracterinfo.isCollect) renderer.material.mainTexture = res.MoveE[index]; else renderer.material.mainTexture = res.Collect[2];
 				}
 				else if (!(anglex <= 22.5) && !(anglex > 67.5) && !(angley < 90))
 				{
-					((UnityEngine.Component)this).renderer.material.mainTextureScale = (new UnityEngine.Vector2((float)Mscale.x, (float)Mscale.y));
+					renderer.material.mainTextureScale = new UnityEngine.Vector2(Mscale.x, Mscale.y);
 					moffset = frameoffset;
-					if (!caracterinfo.isCollect) ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.MoveNE[index]; else ((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.Collect[1];
+					if (!caracterinfo.isCollect) renderer.material.mainTexture = res.MoveNE[index]; else renderer.material.mainTexture = res.Collect[1];
 				}
 			}
 			else if (status == Creatstatus.Death)
 			{
 				StopCoroutine("AnimationLoop");
-				((UnityEngine.Component)this).renderer.material.mainTextureScale = (new UnityEngine.Vector2((float)scale.x, (float)scale.y));
+				renderer.material.mainTextureScale = new UnityEngine.Vector2(scale.x, scale.y);
 				moffset = 0;
-				((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.Death[index];
+				renderer.material.mainTexture = res.Death[index];
 				StartCoroutine(AnimationDeath());
 			}
 			else if (status == Creatstatus.Eating)
 			{
-				((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.Feed[index];
+				renderer.material.mainTexture = res.Feed[index];
 			}
 			else if (status == Creatstatus.Singing)
 			{
-				((UnityEngine.Component)this).renderer.material.mainTextureScale = (new UnityEngine.Vector2((float)scale.x, (float)scale.y));
+				renderer.material.mainTextureScale = new UnityEngine.Vector2(scale.x, scale.y);
 				moffset = 0;
-				((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.Sing[index];
+				renderer.material.mainTexture = res.Sing[index];
 			}
 			else if (status == Creatstatus.Fly)
 			{
-				((UnityEngine.Component)this).renderer.material.mainTextureScale = (new UnityEngine.Vector2((float)scale.x, (float)scale.y));
+				renderer.material.mainTextureScale = new UnityEngine.Vector2(scale.x, scale.y);
 				moffset = 0;
-				((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.Fly[index];
+				renderer.material.mainTexture = res.Fly[index];
 			}
 			else if (status == Creatstatus.Drag)
 			{
-				((UnityEngine.Component)this).renderer.material.mainTextureScale = (new UnityEngine.Vector2((float)scale.x, (float)scale.y));
+				renderer.material.mainTextureScale = new UnityEngine.Vector2(scale.x, scale.y);
 				moffset = 0;
-				((UnityEngine.Component)this).renderer.material.mainTexture = (UnityEngine.Texture)res.MoveN[index];
+				renderer.material.mainTexture = res.MoveN[index];
 			}
 			caracterinfo.statschanged = false;
 		}
