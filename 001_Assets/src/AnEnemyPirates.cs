@@ -35,7 +35,7 @@ public class AnEnemyPirates : UnityEngine.MonoBehaviour
     public virtual void Awake()
     {
         caracterinfo = (AIEnemyPirates) this.gameObject.GetComponent(typeof(AIEnemyPirates));
-        if (!(caracterinfo!=null))
+        if (!caracterinfo)
         {
             UnityEngine.MonoBehaviour.print("No AI Found");
         }
@@ -111,10 +111,9 @@ public class AnEnemyPirates : UnityEngine.MonoBehaviour
 
     public virtual void SwitchLoop()
     {
-        if (caracterinfo.statschanged == true)
+        if (caracterinfo.statschanged)
         {
-            Creatstatus switchTemp1 = caracterinfo.status;
-            switch (switchTemp1)
+            switch (caracterinfo.status)
             {
                 case Creatstatus.Moving :
                 {
