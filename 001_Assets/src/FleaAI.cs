@@ -132,16 +132,14 @@ public class FleaAI : MonoBehaviour
 		
 		if(transform.position.z < curWayPoint.z)
 		{
-			float tmpflock = Mathf.Abs(transform.localScale.x)*(1);
 			Vector3 tmp = transform.localScale;
-			 tmp.x = tmpflock;
+			 tmp.x = Mathf.Abs(transform.localScale.x)*(1);
 			transform.localScale = tmp;
 		}
 		else
 		{
-			float tmpflock = Mathf.Abs(transform.localScale.x)*(-1);
 			Vector3 tmp = transform.localScale;
-			 tmp.x = tmpflock;
+			 tmp.x = Mathf.Abs(transform.localScale.x)*(-1);
 			transform.localScale = tmp;
 		}
 		
@@ -306,16 +304,14 @@ public class FleaAI : MonoBehaviour
 
 		if(transform.position.z < dest.z)
 		{
-			float tmpflock = Mathf.Abs(transform.localScale.x)*(1);
 			Vector3 tmp = transform.localScale;
-			 tmp.x = tmpflock;
+			 tmp.x = Mathf.Abs(transform.localScale.x)*(1);
 			transform.localScale = tmp;
 		}
 		else
 		{
-			float tmpflock = Mathf.Abs(transform.localScale.x)*(-1);
 			Vector3 tmp = transform.localScale;
-			 tmp.x = tmpflock;
+			 tmp.x = Mathf.Abs(transform.localScale.x)*(-1);
 			transform.localScale = tmp;
 		}
 		 
@@ -362,7 +358,7 @@ public class FleaAI : MonoBehaviour
 	{	
 		if(Input.GetButtonDown("Fire1") && !isDead)
 		{	
-			if(level.isCtpld == false)
+			if(!level.isCtpld)
 			{
 				if(isfrag) level.lvmess.fleafrag = true;
 			
