@@ -127,9 +127,8 @@ public class MouseWormAI : MonoBehaviour
 		{
 			int x = Random.Range(0,level.arr.length);
 			transform.position = ((GameObject)level.arr[x]).transform.position;
-			float npposy = posy;
 			Vector3 npv3 = transform.position;
-			npv3.y = npposy;
+			npv3.y = posy;
 			transform.position=npv3;
 			
 			
@@ -144,9 +143,8 @@ public class MouseWormAI : MonoBehaviour
 					else grass.ammount=0;
 					
 					Starpoints +=1;
-					float npx = StatusBar.localScale.x + statusbarstep;
 					Vector3 nv3 = StatusBar.localScale;
-					nv3.x = npx;
+					nv3.x = StatusBar.localScale.x + statusbarstep;
 					StatusBar.localScale = nv3;
 					
 					
@@ -163,9 +161,8 @@ public class MouseWormAI : MonoBehaviour
 					else gradka.StartCoroutine(gradka.Upd(59));
 					
 					Starpoints +=1;
-					float npx = StatusBar.localScale.x + statusbarstep;
 					Vector3 nv3 = StatusBar.localScale;
-					nv3.x = npx;
+					nv3.x = StatusBar.localScale.x + statusbarstep;
 					StatusBar.localScale = nv3;
 					
 					if(Starpoints >= 4)
@@ -192,9 +189,8 @@ public class MouseWormAI : MonoBehaviour
 			}
 			yield return new WaitForSeconds(18f);
 			Starpoints -=1;
-			float npx = StatusBar.localScale.x - statusbarstep;
 			Vector3 nv3 = StatusBar.localScale;
-			nv3.x = npx;
+			nv3.x = StatusBar.localScale.x - statusbarstep;
 			StatusBar.localScale = nv3;		
 			yield return null;
 		}
