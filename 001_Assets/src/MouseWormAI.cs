@@ -44,7 +44,7 @@ public class MouseWormAI : MonoBehaviour
 	IEnumerator Start ()
 	{
 		audio.volume = level.account.sndvol;
-		level.ResCount[(int)((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID]++;
+		level.ResCount[((ObjectStatus)GetComponent(typeof(ObjectStatus))).ObjectID]++;
 		level.UpdateGoals();
 		
 		statusbarstep = StatusBar.localScale.x / MaxStarpoints;
@@ -78,7 +78,7 @@ public class MouseWormAI : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		dust.particleEmitter.emit = false;
 
-		if(ishunger==false)
+		if(!ishunger)
 			runstar = Random.Range(3,MaxStarpoints);
 		
 		if (Starpoints <= runstar)
@@ -104,7 +104,7 @@ public class MouseWormAI : MonoBehaviour
 			GameObject GooClone = (GameObject)Instantiate(level.ResPrefab[6], transform.position + new Vector3(-25,0.5f,0), level.ResPrefab[6].transform.rotation);
 			((Resource)GooClone.GetComponent(typeof(Resource))).StartCoroutine("TimedDeath");
 			level.UpdateRes();
-			level.ResCount[(int)((ObjectStatus)level.ResPrefab[6].GetComponent(typeof(ObjectStatus))).ObjectID]++;
+			level.ResCount[((ObjectStatus)level.ResPrefab[6].GetComponent(typeof(ObjectStatus))).ObjectID]++;
 			level.UpdateGoals();		
 		}
 		else lstcnt++;
