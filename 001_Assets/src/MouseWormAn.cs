@@ -55,8 +55,8 @@ public class MouseWormAn : MonoBehaviour
 			case Creatstatus.Moving:
 				if (this.caracterinfo.incave)
 				{
-					int num = UnityEngine.Random.Range(0, 2);
-					if (num == 1)
+					int side = UnityEngine.Random.Range(0, 2);
+					if (side == 1)
 					{
 						this.renderer.material.mainTextureScale = new Vector2(this.scale.x, this.scale.y);
 						this.moffset = 0f;
