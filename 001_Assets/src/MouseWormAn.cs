@@ -105,12 +105,12 @@ public class MouseWormAn : MonoBehaviour
 			this.i = 3;
 			while (this.i > -1)
 			{
-				this.offsetY = (float)this.i * this.frameoffset;
+				this.offsetY = this.i * this.frameoffset;
 				this.j = 0;
 				while (this.j < 4)
 				{
 					yield return new WaitForSeconds(0.05f);
-					this.offsetX = (float)this.j * this.frameoffset + this.moffset;
+					this.offsetX = this.j * this.frameoffset + this.moffset;
 					this.renderer.material.mainTextureOffset = new Vector2(this.offsetX, this.offsetY);
 					this.j = checked(this.j + 1);
 				}
@@ -134,12 +134,12 @@ public class MouseWormAn : MonoBehaviour
 		this.i = 3;
 		while (this.i > -1)
 		{
-			this.offsetY = (float)this.i * this.frameoffset;
+			this.offsetY = this.i * this.frameoffset;
 			this.j = 0;
 			while (this.j < 4)
 			{
 				yield return new WaitForSeconds(0.05f);
-				this.offsetX = (float)this.j * this.frameoffset + this.moffset;
+				this.offsetX = this.j * this.frameoffset + this.moffset;
 				this.renderer.material.mainTextureOffset = new Vector2(this.offsetX, this.offsetY);
 				this.j = checked(this.j + 1);
 			}
