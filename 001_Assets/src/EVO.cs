@@ -94,25 +94,25 @@ public class EVO : MonoBehaviour
 
         if (ID == 1)
         {
-            Instantiate(level.EggsPrefab[0] as GameObject, new Vector3(10, 40, 220), level.EggsPrefab[0].transform.rotation);
+            Instantiate(level.EggsPrefab[0], new Vector3(10, 40, 220), level.EggsPrefab[0].transform.rotation);
             level.ResCount[65]++;
             level.UpdateGoals();
         }
         else if (ID == 2)
         {
-            Instantiate(level.EggsPrefab[1] as GameObject, new Vector3(10, 40, 220), level.EggsPrefab[1].transform.rotation);
+            Instantiate(level.EggsPrefab[1], new Vector3(10, 40, 220), level.EggsPrefab[1].transform.rotation);
             level.ResCount[66]++;
             level.UpdateGoals();
         }
         else if (ID == 3)
         {
-            Instantiate(level.EggsPrefab[2] as GameObject, new Vector3(10, 40, 220), level.EggsPrefab[2].transform.rotation);
+            Instantiate(level.EggsPrefab[2], new Vector3(10, 40, 220), level.EggsPrefab[2].transform.rotation);
             level.ResCount[67]++;
             level.UpdateGoals();
         }
         else if (ID == 4)
         {
-            Instantiate(level.EggsPrefab[3] as GameObject, new Vector3(10, 40, 220), level.EggsPrefab[3].transform.rotation);
+            Instantiate(level.EggsPrefab[3], new Vector3(10, 40, 220), level.EggsPrefab[3].transform.rotation);
             level.ResCount[68]++;
             level.UpdateGoals();
         }
