@@ -88,7 +88,7 @@ public class BoomBaloon : MonoBehaviour
     public virtual System.Collections.IEnumerator GrassPlaz()
     {
         Transform TmpObj = null;
-        var tmppos = default(Vector3);
+        Vector3 tmppos;
         level.RainPrtcls[0].emit = true;
         level.RainPrtcls[1].emit = true;
         this.audio.clip = RainLoop;

@@ -57,7 +57,7 @@ public class EVO : MonoBehaviour
 
     public virtual IEnumerator EventLightning()
     {
-        var idletime = default(float);
+        float idletime;
         while (true)
         {
             idletime = UnityEngine.Random.Range(5, 10);
@@ -196,7 +196,7 @@ public class EVO : MonoBehaviour
 
     public virtual IEnumerator Byed()
     {
-        var pos = default(Vector3);
+        Vector3 pos;
         audio.PlayOneShot(level.mnyspnd);
         txt.guiText.enabled = true;
         txt.guiText.text = "-" + level.BldCost[4];
