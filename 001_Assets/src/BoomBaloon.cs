@@ -58,9 +58,8 @@ public class BoomBaloon : MonoBehaviour
                 this.renderer.material.color = color;
                 break;
             }
-            float alpha = this.renderer.material.color.a + Time.deltaTime * 5f;
             color = this.renderer.material.color;
-            color.a = alpha;
+            color.a = this.renderer.material.color.a + Time.deltaTime * 5f;
             this.renderer.material.color = color;
             yield return null;
         }
@@ -150,9 +149,8 @@ public class BoomBaloon : MonoBehaviour
                 this.renderer.material.color = color;
                 break;
             }
-            float alpha = this.renderer.material.color.a - Time.deltaTime * 5f;
             color = this.renderer.material.color;
-            color.a = alpha;
+            color.a = this.renderer.material.color.a - Time.deltaTime * 5f;
             this.renderer.material.color = color;
             yield return null;
         }
@@ -166,9 +164,8 @@ public class BoomBaloon : MonoBehaviour
                 this.renderer.material.color = color;
                 break;
             }
-            float alpha = this.renderer.material.color.a + Time.deltaTime * 5f;
             color = this.renderer.material.color;
-            color.a = alpha;
+            color.a = this.renderer.material.color.a + Time.deltaTime * 5f;
             this.renderer.material.color = color;
             yield return null;
         }
@@ -181,9 +178,8 @@ public class BoomBaloon : MonoBehaviour
         coeff = UnityEngine.Random.Range(0f, 90f);
         for (; ; )
         {
-            float x = oldx + Mathf.Sin(Time.time + coeff) * 1.3f;
             Vector3 position = this.transform.position;
-            position.x = x;
+            position.x = oldx + Mathf.Sin(Time.time + coeff) * 1.3f;
             this.transform.position = position;
             yield return null;
         }
