@@ -47,21 +47,21 @@ public class SatelliteCril : MonoBehaviour {
       	
   	if(angle>=360){if(dir)angle=0;}
   	if(angle<=0 && !dir)angle=360;
-     float t=(oldx+Mathf.Sin(angle*Mathf.Deg2Rad)*wid); Vector3 p=transform.position; p.x=t; transform.position=p;
-     float t2=(oldz+Mathf.Cos(angle*Mathf.Deg2Rad)*hid); p=transform.position; p.z=t2; transform.position=p;
-     float t3=(1-Mathf.Cos(angle*Mathf.Deg2Rad)); Color c=renderer.material.color; c.a=t3; renderer.material.color=c;
+     Vector3 p=transform.position; p.x=oldx+Mathf.Sin(angle*Mathf.Deg2Rad)*wid; transform.position=p;
+     p=transform.position; p.z=oldz+Mathf.Cos(angle*Mathf.Deg2Rad)*hid; transform.position=p;
+     Color c=renderer.material.color; c.a=1-Mathf.Cos(angle*Mathf.Deg2Rad); renderer.material.color=c;
       
       
       if(renderer.material.HasProperty("_Color"))
       {
-	  float t4=(1-Mathf.Cos(angle*Mathf.Deg2Rad)); Color tc=tRd.material.color; tc.a=t4; tRd.material.color=tc;
+	  Color tc=tRd.material.color; tc.a=1-Mathf.Cos(angle*Mathf.Deg2Rad); tRd.material.color=tc;
 	  }
 	  else
       tRd.material.SetColor("_TintColor", new Color(0.5f,0.3f,1f,1-Mathf.Cos(angle*Mathf.Deg2Rad)*0.5f));  
       
        transform.localScale = oldscale + (-Mathf.Cos(angle*Mathf.Deg2Rad))*oldscale*0.5f;
    
-     float t5=(oldy-Mathf.Cos(angle*Mathf.Deg2Rad)*hid); p=transform.position; p.y=t5; transform.position=p;
+     p=transform.position; p.y=oldy-Mathf.Cos(angle*Mathf.Deg2Rad)*hid; transform.position=p;
 
 		if(dir)
 		angle += Time.deltaTime*spd;
@@ -81,14 +81,14 @@ public class SatelliteCril : MonoBehaviour {
       	
   	if(angle>=360)angle=0;
   
-     float t=(oldx+Mathf.Sin(angle*Mathf.Deg2Rad)*10); Vector3 p=transform.position; p.x=t; transform.position=p;
-     float t2=(oldy+Mathf.Cos(angle*Mathf.Deg2Rad)*3); p=transform.position; p.y=t2; transform.position=p;
+     Vector3 p=transform.position; p.x=oldx+Mathf.Sin(angle*Mathf.Deg2Rad)*10; transform.position=p;
+     p=transform.position; p.y=oldy+Mathf.Cos(angle*Mathf.Deg2Rad)*3; transform.position=p;
     
      transform.localScale = oldscale + (3-transform.position.y)*oldscale*0.42f;
-     float t3=(transform.position.y); p=transform.position; p.z=t3; transform.position=p;
+     p=transform.position; p.z=transform.position.y; transform.position=p;
 	   if(renderer.material.HasProperty("_Color"))
 	   {
-	    float t4=((3.0f-transform.position.y)/6); Color c=renderer.material.color; c.a=t4; renderer.material.color=c;
+	    Color c=renderer.material.color; c.a=(3.0f-transform.position.y)/6; renderer.material.color=c;
 	   }
        renderer.material.SetColor("_TintColor", new Color(0.5f,0.3f,1f,(3.0f-transform.position.y)/6)*0.5f);  
 		angle += Time.deltaTime*30.0f;
