@@ -102,7 +102,7 @@ public class BoomBaloon : MonoBehaviour
         this.audio.PlayOneShot(RainDone);
         for (var i = 0; i < grasscnt; i++)
         {
-            tmppos = new Vector3((float)UnityEngine.Random.Range(-80, 80), -0.5f, (float)UnityEngine.Random.Range(-80, 80));
+            tmppos = new Vector3(UnityEngine.Random.Range(-80, 80), -0.5f, UnityEngine.Random.Range(-80, 80));
             UnityEngine.Object.Instantiate(level.res.grass, tmppos, level.res.grass.transform.rotation);
             TmpObj = (Transform)UnityEngine.Object.Instantiate(prt, tmppos + new Vector3(0f, 2f, 0f), prt.rotation);
             UnityEngine.Object.Destroy(TmpObj.gameObject, 3f);
@@ -113,7 +113,7 @@ public class BoomBaloon : MonoBehaviour
     {
         for (; ; )
         {
-            UnityEngine.Object.Instantiate(level.RainPrtcls[2], new Vector3((float)UnityEngine.Random.Range(-110, 100), 50f, (float)UnityEngine.Random.Range(-100, 100)), level.RainPrtcls[2].transform.rotation);
+            UnityEngine.Object.Instantiate(level.RainPrtcls[2], new Vector3(UnityEngine.Random.Range(-110, 100), 50f, UnityEngine.Random.Range(-100, 100)), level.RainPrtcls[2].transform.rotation);
             yield return new WaitForSeconds(UnityEngine.Random.Range(0.1f, 0.2f));
         }
     }

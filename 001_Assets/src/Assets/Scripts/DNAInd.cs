@@ -55,7 +55,7 @@ public class DNAInd : MonoBehaviour {
 				yield return null;
 			} 
 			Vector3 reset = transform.eulerAngles;
-			reset.y = (float) 0;
+			reset.y = 0;
 			transform.eulerAngles = reset;
 			yield return new WaitForSeconds(Random.Range(2f, 7f));
 		}
