@@ -24,23 +24,15 @@ public class Toper : MonoBehaviour
 			renderer.material.mainTextureOffset=new Vector2(0.75f,0.5f);
 			yield return new WaitForSeconds(0.05f);
 			
-			{
-				var _f_i=1;
-				for(;_f_i>0;--_f_i){
-					var i=_f_i;
+			for(var i=1;i>0;--i){
+				
+				var offsetY=i*0.25f;
+				
+				for(var j=0;j<4;++j){
+					yield return new WaitForSeconds(0.05f);
+					var offsetX=j*0.25f;
 					
-					var offsetY=i*0.25f;
-					
-					{
-						var _f_j=0;
-						for(;_f_j<4;++_f_j){
-							var j=_f_j;
-							yield return new WaitForSeconds(0.05f);
-							var offsetX=j*0.25f;
-							
-							renderer.material.mainTextureOffset=new Vector2(offsetX,offsetY);
-						}
-					}
+					renderer.material.mainTextureOffset=new Vector2(offsetX,offsetY);
 				}
 			}
 			yield return null;
