@@ -26,8 +26,8 @@ public class CreatureAI : MonoBehaviour
 		
 		void OnMouseDrag()
 			{
-				Ray z = Camera.main.ScreenPointToRay(Input.mousePosition);
-				Vector3 P0 = z.GetPoint(0);
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+				Vector3 P0 = ray.GetPoint(0);
 				P0.y=1;
 				transform.position=P0;
 			}
