@@ -28,13 +28,11 @@ public class ArrUnlock:MonoBehaviour {
 	
 	public virtual void OnMouseEnter() {
 		if (isactive&&!ctrl.shrdwnd.exwnd) {
-			var go = transform.position.x;
 			var v = ctrl.ArrowTable.position;
-			var vl = v.x = go;
+			v.x = transform.position.x;
 			ctrl.ArrowTable.position = v;
-			go = (transform.position.z+16);//offset
 			v = ctrl.ArrowTable.position;
-			vl = v.z = go;
+			v.z = transform.position.z+16;//offset
 			ctrl.ArrowTable.position = v;
 			ctrl.ArrowTable.renderer.enabled = true;
 			ctrl.ArrowTableTxt.renderer.enabled = true;
@@ -94,9 +92,8 @@ public class ArrUnlock:MonoBehaviour {
 		oldz = transform.position.z;
 		coeff = Random.Range(0.0F,90.0F);
 		while(true) {
-			var io = oldz+Mathf.Sin(Time.time+coeff)*0.6F;
 			var v = transform.position;
-			var vl = v.z = io;
+			v.z = oldz+Mathf.Sin(Time.time+coeff)*0.6F;
 			transform.position = v;
 		    yield return null;
 		}
