@@ -39,7 +39,7 @@ public class Pins : MonoBehaviour
         coeff = UnityEngine.Random.Range(0, 90f);
         while (true)
         {
-            transform.position = transform.position = new Vector3(transform.position.x,
+            transform.position = new Vector3(transform.position.x,
                 transform.position.y, oldz + Mathf.Sin(Time.time + coeff) * 0.4f);
             yield return null;
         }
