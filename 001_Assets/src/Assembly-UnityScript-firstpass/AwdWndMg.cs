@@ -61,18 +61,15 @@ public class AwdWndMg : MonoBehaviour
 		renderer.enabled = true;
 		for (int _ = 0; _ <= 49; _++)
 		{
-			Color color = ico.renderer.material.color;
-			float a = color.a;
-			color.a = a + 0.02f;
-			ico.renderer.material.color = color;
-			Color color2 = txt.renderer.material.color;
-			float a2 = color2.a;
-			color2.a = a2 + 0.02f;
-			txt.renderer.material.color = color2;
-			Color color3 = renderer.material.color;
-			float a3 = color3.a;
-			color3.a = a3 + 0.02f;
-			renderer.material.color = color3;
+			Color icoclr = ico.renderer.material.color;
+			icoclr.a += 0.02f;
+			ico.renderer.material.color = icoclr;
+			Color txtclr = txt.renderer.material.color;
+			txtclr.a += 0.02f;
+			txt.renderer.material.color = txtclr;
+			Color wndclr = renderer.material.color;
+			wndclr.a += 0.02f;
+			renderer.material.color = wndclr;
 			GClr.a += 0.02f;
 			yield return null;
 		}
@@ -83,18 +80,15 @@ public class AwdWndMg : MonoBehaviour
 		isrdy = false;
 		for (int _ = 0; _ <= 49; _++)
 		{
-			Color color = ico.renderer.material.color;
-			float a = color.a;
-			color.a = a - 0.02f;
-			ico.renderer.material.color = color;
-			Color color2 = txt.renderer.material.color;
-			float a2 = color2.a;
-			color2.a = a2 - 0.02f;
-			txt.renderer.material.color = color2;
-			Color color3 = renderer.material.color;
-			float a3 = color3.a;
-			color3.a = a3 - 0.02f;
-			renderer.material.color = color3;
+			Color icoclr = ico.renderer.material.color;
+			icoclr.a -= 0.02f;
+			ico.renderer.material.color = icoclr;
+			Color txtclr = txt.renderer.material.color;
+			txtclr.a -= 0.02f;
+			txt.renderer.material.color = txtclr;
+			Color wndclr = renderer.material.color;
+			wndclr.a -= 0.02f;
+			renderer.material.color = wndclr;
 			GClr.a -= 0.02f;
 			yield return null;
 		}
