@@ -63,14 +63,12 @@ public class LevelCursor : MonoBehaviour
 		isrot = true;
 		tmpoff = aimoff;
 		angleA = 0f;
-		float tmpang = default(float);
 		StartCoroutine("ScaleAim");
 		while (true)
 		{
 			if (angleA >= 360f)
 			{
-				tmpang = angleA;
-				angleA = tmpang - 360f;
+				angleA -= 360f;
 			}
 			angleA += 240f * Time.deltaTime;
 			yield return null;
@@ -110,7 +108,7 @@ public class LevelCursor : MonoBehaviour
 	{
 		GUI.depth = -10;
 		ray = GUIUtility.ScreenToGUIPoint(Input.mousePosition);
-		ray.y = 0f - ray.y + (float)Screen.height;
+		ray.y = -ray.y + Screen.height;
 		if (isrot)
 		{
 			GUIUtility.RotateAroundPivot(angleA, new Vector2(ray.x, ray.y));
