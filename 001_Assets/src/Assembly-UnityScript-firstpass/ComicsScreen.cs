@@ -67,16 +67,15 @@ public class ComicsScreen : MonoBehaviour
 	{
 		if (account.tglfullscr)
 		{
-			scalefactor = (float)account.curres.height * 1.2f / 1200f;
+			scalefactor = account.curres.height * 1.2f / 1200f;
 		}
 		else
 		{
 			scalefactor = 0.75f;
 		}
-		Vector3 vector = gtext.transform.position;
-		float y = 1f - (0.5f * (float)Camera.main.pixelHeight + (float)Tx.height * scalefactor * 0.5f + 10f) / (float)Camera.main.pixelHeight;
-		vector.y = y;
-		gtext.transform.position = vector;
+		Vector3 position = gtext.transform.position;
+		position.y = 1f - (0.5f * Camera.main.pixelHeight + Tx.height * scalefactor * 0.5f + 10f) / Camera.main.pixelHeight;
+		gtext.transform.position = position;
 	}
 
 	public virtual IEnumerator Start()
@@ -240,10 +239,9 @@ public class ComicsScreen : MonoBehaviour
 	{
 		if (@is)
 		{
-			Vector3 vector = gtext.transform.position;
-			float y = 1f - (0.5f * (float)Camera.main.pixelHeight + (float)Tx.height * scalefactor * 0.5f + 10f) / (float)Camera.main.pixelHeight;
-			vector.y = y;
-			gtext.transform.position = vector;
+			Vector3 position = gtext.transform.position;
+			position.y = 1f - (0.5f * Camera.main.pixelHeight + Tx.height * scalefactor * 0.5f + 10f) / Camera.main.pixelHeight;
+			gtext.transform.position = position;
 			while (true)
 			{
 				if (!(gcolor.a < 1f))
@@ -276,7 +274,7 @@ public class ComicsScreen : MonoBehaviour
 	{
 		gtext.material.color = gcolor;
 		GUI.color = gcolor;
-		GUI.DrawTexture(new Rect(0.5f * (float)Screen.width - (float)Tx.width * scalefactor * 0.5f, 0.5f * (float)Screen.height - (float)Tx.height * scalefactor * 0.5f, (float)Tx.width * scalefactor, (float)Tx.height * scalefactor), Tx);
+		GUI.DrawTexture(new Rect(0.5f * Screen.width - Tx.width * scalefactor * 0.5f, 0.5f * Screen.height - Tx.height * scalefactor * 0.5f, Tx.width * scalefactor, Tx.height * scalefactor), Tx);
 	}
 
 	public virtual void Main()
