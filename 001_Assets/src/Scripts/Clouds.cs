@@ -10,7 +10,7 @@ public class Clouds : MonoBehaviour {
 	
 	void Awake () {
 
-	   float t=(0); Color c=renderer.material.color; c.a=t; renderer.material.color=c;
+	   Color c=renderer.material.color; c.a=0; renderer.material.color=c;
 	   renderer.enabled=false;
 
 	}
@@ -20,7 +20,7 @@ public class Clouds : MonoBehaviour {
 	   coeff = Random.Range(0f,90f);
 	    
 	    for(;;){
-		float t=(oldx+Mathf.Sin(Time.time+coeff)*1.3f); Vector3 p=transform.position; p.x=t; transform.position=p;
+		Vector3 p=transform.position; p.x=oldx+Mathf.Sin(Time.time+coeff)*1.3f; transform.position=p;
 
 		yield return null;
 	    }
@@ -64,11 +64,11 @@ public class Clouds : MonoBehaviour {
   
   
   if(transform.position.z<=randz){
-  float t=(Random.Range(280,350)); Vector3 p=transform.position; p.z=t; transform.position=p;
+  Vector3 p=transform.position; p.z=Random.Range(280,350); transform.position=p;
   randz = Random.Range(-280,-350);
   }
   
-  float t2=(transform.position.z-spd*Time.deltaTime*0.25f); Vector3 p2=transform.position; p2.z=t2; transform.position=p2;
+  Vector3 p2=transform.position; p2.z=transform.position.z-spd*Time.deltaTime*0.25f; transform.position=p2;
   yield return null;   		    
     }
    }
