@@ -63,7 +63,6 @@ public class TAward : MonoBehaviour
 	}
 	
 	public IEnumerator MoveToPos (bool @is){
-		var timemul = 6.0f;
 		isMove = true;
 		
 		if (pos >= 1 && pos <= 7){
@@ -82,12 +81,12 @@ public class TAward : MonoBehaviour
 						tmpch = 0;
 					}else if (oldpos == 9 && st > 1){
 						while (true){
-							if (ischk==true && tmpch>0) break;
+							if (ischk && tmpch>0) break;
 							yield return null;
 						}
 					}else if (oldpos == 10 && st > 2){
 						while (true){
-							if (ischk==true && tmpch>1) break;
+							if (ischk && tmpch>1) break;
 							yield return null;
 						}
 					}
@@ -146,29 +145,23 @@ public class TAward : MonoBehaviour
 				isMove = false;
 				ActTest();
 				
-				timemul = 1.0f;
-				
 				yield break;}
 			
-			float x = oldx+Mathf.Sin(angle*Mathf.PI/180)*60;
 			Vector3 position = transform.position;
-			position.x = x;
+			position.x = oldx+Mathf.Sin(angle*Mathf.PI/180)*60;
 			transform.position = position;
-			float z = oldz+Mathf.Cos(angle*Mathf.PI/180)*15;
 			position = transform.position;
-			position.z = z;
+			position.z = oldz+Mathf.Cos(angle*Mathf.PI/180)*15;
 			transform.position = position;
 			
 			transform.localScale = oldscale + (-Mathf.Cos(angle*Mathf.PI/180))*oldscale*0.5f;
 			
-			float y = oldy-Mathf.Cos(angle*Mathf.PI/180)*15;
 			position = transform.position;
-			position.y = y;
+			position.y = oldy-Mathf.Cos(angle*Mathf.PI/180)*15;
 			transform.position = position;
 			
-			float a = 1-Mathf.Cos(angle*Mathf.PI/180);
 			Color color = renderer.material.color;
-			color.a = a;
+			color.a = 1-Mathf.Cos(angle*Mathf.PI/180);
 			renderer.material.color = color;
 			
 			if (!isDeployed) angle+=Time.deltaTime*mspd;
