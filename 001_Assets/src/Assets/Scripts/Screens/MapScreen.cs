@@ -182,11 +182,11 @@ public class MapScreen : MonoBehaviour
 		SetupPlanets();
 		RuntimeServices.SetProperty(((Pins)pins[(int)0].GetComponent(typeof(Pins))), "lastsel", accinfo.lastlevel);
 		UnityRuntimeServices.Invoke(((Pins)pins[(int)accinfo.lastlevel].GetComponent(typeof(Pins))), "Select", new object[]{(bool)true}, typeof(MonoBehaviour));
-		starsst1 = (GameObject)GameObject.FindWithTag("MpScrSt1");
-		starsst2 = (GameObject)GameObject.FindWithTag("MpScrSt2");
-		starsst3 = (GameObject)GameObject.FindWithTag("MpScrSt3");
-		starssp = (GameObject)GameObject.FindWithTag("StScrSt");
-		starssp1 = (GameObject)GameObject.FindWithTag("StScrSt1");
+		starsst1 = GameObject.FindWithTag("MpScrSt1");
+		starsst2 = GameObject.FindWithTag("MpScrSt2");
+		starsst3 = GameObject.FindWithTag("MpScrSt3");
+		starssp = GameObject.FindWithTag("StScrSt");
+		starssp1 = GameObject.FindWithTag("StScrSt1");
 		if (starssp != null)
 		{
 			UnityRuntimeServices.Invoke(((CombineChildren)starssp.GetComponent(typeof(CombineChildren))), "Visibility", new object[]{(bool)false}, typeof(MonoBehaviour));
@@ -282,11 +282,11 @@ public class MapScreen : MonoBehaviour
 		{
 			if (tmpBonus >= accinfo.Bonus)
 			{
-				((GUIText)dnaInd.gtxt.guiText).text = (RuntimeServices.op_Addition(((string)""), accinfo.Bonus));
+				dnaInd.gtxt.guiText.text = (RuntimeServices.op_Addition("", accinfo.Bonus));
 				yield break;
 			}
 			tmpBonus = (int)((tmpBonus) + ((int)1));
-			((GUIText)dnaInd.gtxt.guiText).text = (RuntimeServices.op_Addition(((string)""), tmpBonus));
+			dnaInd.gtxt.guiText.text = (RuntimeServices.op_Addition("", tmpBonus));
 			yield return new WaitForSeconds(0.016f);
 		}
 	}
@@ -375,9 +375,9 @@ public class MapScreen : MonoBehaviour
 			tmpvc = GTableBy2.position;
 			tmpvc.z = transform.position.z + 35;
 			GTableBy2.position = tmpvc;
-			((GUIText)GTableBytxt.guiText).text = ((string)messages1[(int)0]);
+			GTableBytxt.guiText.text = messages1[0];
 			GTableBy2.renderer.enabled = (bool)true;
-			((GUIText)GTableBytxt.guiText).enabled = (bool)true;
+			GTableBytxt.guiText.enabled = true;
 			ishpbtrdy = (bool)true;
 			StartCoroutine("ArrowHint", (int)0);
 			while (true)
@@ -388,7 +388,7 @@ public class MapScreen : MonoBehaviour
 				}
 				if (isfly == (bool)true)
 				{
-					((GUIText)GTableBytxt.guiText).enabled = (bool)false;
+					GTableBytxt.guiText.enabled = false;
 					GTableBy2.renderer.enabled = (bool)false;
 					ishpbtrdy = (bool)false;
 					ismessagehelp = (bool)false;
@@ -398,7 +398,7 @@ public class MapScreen : MonoBehaviour
 				yield return null;
 			}
 			ResetArrow();
-			((GUIText)GTableBytxt.guiText).text = ((string)messages1[(int)1]);
+			GTableBytxt.guiText.text = messages1[1];
 			ishpbtrdy = (bool)true;
 			StartCoroutine("ArrowHint", (int)1);
 			while (true)
@@ -415,13 +415,13 @@ public class MapScreen : MonoBehaviour
 			}
 			ResetArrow();
 			ismessagehelp = (bool)false;
-			((GUIText)GTableBytxt.guiText).enabled = (bool)false;
+			GTableBytxt.guiText.enabled = false;
 			GTableBy2.renderer.enabled = (bool)false;
 			if (isfly == (bool)false)
 			{
 				ShopTable.renderer.enabled = (bool)false;
 				ShopTableTxt.renderer.enabled = (bool)false;
-				clouds[(int)5].renderer.material.mainTexture = (Texture)((Texture)RuntimeServices.Coerce(((MapShop)clouds[(int)5].GetComponent(typeof(MapShop))).Tx[(int)1], typeof(Texture)));
+				clouds[5].renderer.material.mainTexture = (Texture)RuntimeServices.Coerce(((MapShop)clouds[5].GetComponent(typeof(MapShop))).Tx[1], typeof(Texture));
 				StartCoroutine(FlyToShop());
 			}
 		}
@@ -1280,7 +1280,7 @@ public class MapScreen : MonoBehaviour
 	
 	public virtual IEnumerator ChangeTx(Renderer Mr)
 	{
-		tempmat.mainTexture = (Texture)((Texture)RuntimeServices.Coerce(Mr.material.mainTexture, typeof(Texture)));
+		tempmat.mainTexture = (Texture)RuntimeServices.Coerce(Mr.material.mainTexture, typeof(Texture));
 		tempmat.mainTextureScale = Mr.material.mainTextureScale;
 		matstwo[(int)0] = tempmat;
 		matstwo[(int)1] = Mr.material;
@@ -1700,7 +1700,7 @@ public class MapScreen : MonoBehaviour
 				transform.position = startpos;
 				clouds[(int)5].position = startposshop;
 				clouds[(int)5].localScale = new Vector3((float)50, (float)1, (float)50);
-				clouds[(int)5].renderer.material.mainTexture = (Texture)((Texture)RuntimeServices.Coerce(((MapShop)clouds[(int)5].GetComponent(typeof(MapShop))).Tx[(int)0], typeof(Texture)));
+				clouds[5].renderer.material.mainTexture = (Texture)RuntimeServices.Coerce(((MapShop)clouds[5].GetComponent(typeof(MapShop))).Tx[0], typeof(Texture));
 				isfly = (bool)false;
 				for (int i = (int)0; i < (int)5; ++i)
 				{
@@ -1846,7 +1846,7 @@ public class MapScreen : MonoBehaviour
 		tmpclr = GTableBytxt.guiText.material.color;
 		tmpclr.a = ((float)0);
 		GTableBytxt.guiText.material.color = tmpclr;
-		((GUIText)GTableBytxt.guiText).enabled = (bool)true;
+		GTableBytxt.guiText.enabled = true;
 		GTableBy.renderer.enabled = (bool)true;
 		isTblby = (bool)false;
 		if (ItemArr.length > (int)0)
@@ -2193,9 +2193,9 @@ public class MapScreen : MonoBehaviour
 		if (@is == (bool)true)
 		{
 			isTblby = (bool)true;
-			((GUIText)GTableBytxt.guiText).enabled = (bool)true;
+			GTableBytxt.guiText.enabled = true;
 			GTableBy.renderer.enabled = (bool)true;
-			((GUIText)GTableBytxt.guiText).text = ((string)GHintTx[(int)id]);
+			GTableBytxt.guiText.text = GHintTx[(int)id];
 			tmpclr = GTableBy.renderer.material.color;
 			tmpclr.a = 1;
 			GTableBy.renderer.material.color = tmpclr;
@@ -2212,7 +2212,7 @@ public class MapScreen : MonoBehaviour
 			tmpclr = GTableBytxt.guiText.material.color;
 			tmpclr.a = ((float)0);
 			GTableBytxt.guiText.material.color = tmpclr;
-			((GUIText)GTableBytxt.guiText).enabled = (bool)true;
+			GTableBytxt.guiText.enabled = true;
 			GTableBy.renderer.enabled = (bool)true;
 		}
 	}
@@ -2228,7 +2228,7 @@ public class MapScreen : MonoBehaviour
 			delaytime = Random.Range(0.01f, 0.03f);
 			yield return new WaitForSeconds(delaytime);
 			starpos = new Vector3(transform.position.x + Random.Range(-130, 120), (int)0, transform.position.z + Random.Range(-80, 70));
-			StarClone = (GameObject)((GameObject)Instantiate(Star, starpos, Star.transform.rotation));
+			StarClone = (GameObject)Instantiate(Star, starpos, Star.transform.rotation);
 			starscale = Random.Range(0.6f, 1.2f);
 			StarClone.transform.localScale = new Vector3(starscale, (float)1, starscale);
 			idletime = Random.Range(1f, 2f);
