@@ -2244,149 +2244,149 @@ public class MapScreen : MonoBehaviour
 		{
 			GUI.skin = gSkin;
 		}
-		if (isstore == (bool)true && isfly == (bool)false)
+		if (isstore && !isfly)
 		{
-			if (GUI.Button(new Rect((float)Screen.width * 0.5f - 75, (int)(Screen.height - 60), (float)150, (float)60), "") && shrdwnd.exwnd == (bool)false)
+			if (GUI.Button(new Rect(Screen.width * 0.5f - 75, Screen.height - 60, 150, 60), "") && !shrdwnd.exwnd)
 			{
 				if (ishelp)
 				{
-					ishelp = (bool)false;
+					ishelp = false;
 					ResetArrow();
 				}
 				audio.Stop();
 				audio.PlayOneShot(shrdwnd.ClkSnd);
 				StartCoroutine(FlyOutShop());
 			}
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.5f - 75, (int)(Screen.height - 60), (float)150, (float)60), (Texture)accinfo.makedTx[(int)4], ScaleMode.StretchToFill, (bool)true, (float)0);
-			if (isTblby == (bool)true)
+			GUI.DrawTexture(new Rect(Screen.width * 0.5f - 75, Screen.height - 60, 150, 60), accinfo.makedTx[4], ScaleMode.StretchToFill, true, 0);
+			if (isTblby)
 			{
-				if (ishelp == (bool)false)
+				if (!ishelp)
 				{
 					if (!(GI == null))
 					{
-						if (accinfo.GadjetsAv[(int)GI.id] == (bool)false)
+						if (!accinfo.GadjetsAv[(int)GI.id])
 						{
-							if (GUI.Button(new Rect((float)Screen.width * 0.5f - 150, btpos.y - 30, (float)150, (float)60), "") && shrdwnd.exwnd == (bool)false)
+							if (GUI.Button(new Rect(Screen.width * 0.5f - 150, btpos.y - 30, 150, 60), "") && !shrdwnd.exwnd)
 							{
 								if (accinfo.Bonus >= GadjetPrice[(int)GI.id])
 								{
-									audio.PlayOneShot(GJSnd[(int)0]);
-									accinfo.GadjetsAv[(int)GI.id] = (bool)true;
-									accinfo.Bonus = (int)(accinfo.Bonus - GadjetPrice[(int)GI.id]);
+									audio.PlayOneShot(GJSnd[0]);
+									accinfo.GadjetsAv[(int)GI.id] = true;
+									accinfo.Bonus = accinfo.Bonus - GadjetPrice[(int)GI.id];
 									accinfo.SaveAccount(accinfo.lastaccount, accinfo.accountsel);
 									dnaInd.UpdateTxt();
-									TableBySpwn((bool)false, (byte)0);
-									GI.StartCoroutine(GI.Hatch((bool)false));
+									TableBySpwn(false, (byte)0);
+									GI.StartCoroutine(GI.Hatch(false));
 									GI.StartCoroutine(GI.Bying());
-									StartCoroutine(RollDna((bool)false));
+									StartCoroutine(RollDna(false));
 								}
 								else
 								{
-									audio.PlayOneShot(GJSnd[(int)2]);
+									audio.PlayOneShot(GJSnd[2]);
 								}
 							}
-							GUI.DrawTexture(new Rect((float)Screen.width * 0.5f - 150, btpos.y - 30, (float)150, (float)60), (Texture)accinfo.makedTx[(int)6], ScaleMode.StretchToFill, (bool)true, (float)0);
-							if (GUI.Button(new Rect((float)Screen.width * 0.5f, btpos.y - 30, (float)150, (float)60), "") && shrdwnd.exwnd == (bool)false)
+							GUI.DrawTexture(new Rect(Screen.width * 0.5f - 150, btpos.y - 30, 150, 60), accinfo.makedTx[6], ScaleMode.StretchToFill, true, 0);
+							if (GUI.Button(new Rect(Screen.width * 0.5f, btpos.y - 30, 150, 60), "") && !shrdwnd.exwnd)
 							{
 								audio.PlayOneShot(shrdwnd.ClkSnd);
-								GI.StartCoroutine(GI.Hatch((bool)false));
-								TableBySpwn((bool)false, (byte)0);
+								GI.StartCoroutine(GI.Hatch(false));
+								TableBySpwn(false, (byte)0);
 							}
-							GUI.DrawTexture(new Rect((float)Screen.width * 0.5f, btpos.y - 30, (float)150, (float)60), (Texture)accinfo.makedTx[(int)7], ScaleMode.StretchToFill, (bool)true, (float)0);
+							GUI.DrawTexture(new Rect(Screen.width * 0.5f, btpos.y - 30, 150, 60), accinfo.makedTx[7], ScaleMode.StretchToFill, true, 0);
 						}
 						else
 						{
-							if (GUI.Button(new Rect((float)Screen.width * 0.5f - 75, btpos.y - 30, (float)150, (float)60), "") && shrdwnd.exwnd == (bool)false)
+							if (GUI.Button(new Rect(Screen.width * 0.5f - 75, btpos.y - 30, 150, 60), "") && !shrdwnd.exwnd)
 							{
 								audio.PlayOneShot(shrdwnd.ClkSnd);
-								TableBySpwn((bool)false, (byte)0);
+								TableBySpwn(false, (byte)0);
 							}
-							GUI.DrawTexture(new Rect((float)Screen.width * 0.5f - 75, btpos.y - 30, (float)150, (float)60), (Texture)accinfo.makedTx[(int)8], ScaleMode.StretchToFill, (bool)true, (float)0);
+							GUI.DrawTexture(new Rect(Screen.width * 0.5f - 75, btpos.y - 30, 150, 60), accinfo.makedTx[8], ScaleMode.StretchToFill, true, 0);
 						}
 					}
 					else
 					{
-						if (GUI.Button(new Rect((float)Screen.width * 0.5f - 75, btpos.y - 30, (float)150, (float)60), "") && shrdwnd.exwnd == (bool)false)
+						if (GUI.Button(new Rect(Screen.width * 0.5f - 75, btpos.y - 30, 150, 60), "") && !shrdwnd.exwnd)
 						{
 							audio.PlayOneShot(shrdwnd.ClkSnd);
-							TableBySpwn((bool)false, (byte)0);
+							TableBySpwn(false, (byte)0);
 						}
-						GUI.DrawTexture(new Rect((float)Screen.width * 0.5f - 75, btpos.y - 30, (float)150, (float)60), (Texture)accinfo.makedTx[(int)8], ScaleMode.StretchToFill, (bool)true, (float)0);
+						GUI.DrawTexture(new Rect(Screen.width * 0.5f - 75, btpos.y - 30, 150, 60), accinfo.makedTx[8], ScaleMode.StretchToFill, true, 0);
 					}
 				}
 				else
 				{
 					if (!(GI == null))
 					{
-						if (GUI.Button(new Rect((float)Screen.width * 0.5f - 75, btpos.y - 30, (float)150, (float)60), "") && shrdwnd.exwnd == (bool)false)
+						if (GUI.Button(new Rect(Screen.width * 0.5f - 75, btpos.y - 30, 150, 60), "") && !shrdwnd.exwnd)
 						{
 							if (accinfo.Bonus >= GadjetPrice[(int)GI.id])
 							{
-								audio.PlayOneShot(GJSnd[(int)0]);
-								accinfo.GadjetsAv[(int)GI.id] = (bool)true;
-								accinfo.Bonus = (int)(accinfo.Bonus - GadjetPrice[(int)GI.id]);
+								audio.PlayOneShot(GJSnd[0]);
+								accinfo.GadjetsAv[(int)GI.id] = true;
+								accinfo.Bonus = accinfo.Bonus - GadjetPrice[(int)GI.id];
 								accinfo.SaveAccount(accinfo.lastaccount, accinfo.accountsel);
 								dnaInd.UpdateTxt();
-								TableBySpwn((bool)false, (byte)0);
-								GI.StartCoroutine(GI.Hatch((bool)false));
+								TableBySpwn(false, (byte)0);
+								GI.StartCoroutine(GI.Hatch(false));
 								GI.StartCoroutine(GI.Bying());
-								StartCoroutine(RollDna((bool)false));
+								StartCoroutine(RollDna(false));
 								if (ishelp)
 								{
-									ishelp = (bool)false;
+									ishelp = false;
 									ResetArrow();
 								}
 							}
 							else
 							{
-								audio.PlayOneShot(GJSnd[(int)2]);
+								audio.PlayOneShot(GJSnd[2]);
 							}
 						}
-						GUI.DrawTexture(new Rect((float)Screen.width * 0.5f - 75, btpos.y - 30, (float)150, (float)60), (Texture)accinfo.makedTx[(int)6], ScaleMode.StretchToFill, (bool)true, (float)0);
+						GUI.DrawTexture(new Rect(Screen.width * 0.5f - 75, btpos.y - 30, 150, 60), accinfo.makedTx[6], ScaleMode.StretchToFill, true, 0);
 					}
 				}
 			}
 		}
-		if (ldwnd == (bool)false && isfly == (bool)false && isstore == (bool)false)
+		if (!ldwnd && !isfly && !isstore)
 		{
-			if (GUI.Button(new Rect((float)5, (int)(Screen.height - 60), (float)150, (float)60), "") && shrdwnd.exwnd == (bool)false)
+			if (GUI.Button(new Rect(5, Screen.height - 60, 150, 60), "") && !shrdwnd.exwnd)
 			{
 				audio.PlayOneShot(shrdwnd.ClkSnd);
-				LevelFadeOut((int)0);
+				LevelFadeOut(0);
 			}
-			GUI.DrawTexture(new Rect((float)5, (int)(Screen.height - 60), (float)150, (float)60), (Texture)accinfo.makedTx[(int)4], ScaleMode.StretchToFill, (bool)true, (float)0);
-			if (ishelp == (bool)false && accinfo.ischange == (bool)false)
+			GUI.DrawTexture(new Rect(5, Screen.height - 60, 150, 60), accinfo.makedTx[4], ScaleMode.StretchToFill, true, 0);
+			if (!ishelp && !accinfo.ischange)
 			{
-				if (GUI.Button(new Rect((float)Screen.width * 0.5f - 75, (int)(Screen.height - 60), (float)150, (float)60), "") && shrdwnd.exwnd == (bool)false)
+				if (GUI.Button(new Rect(Screen.width * 0.5f - 75, Screen.height - 60, 150, 60), "") && !shrdwnd.exwnd)
 				{
 					audio.PlayOneShot(shrdwnd.ClkSnd);
-					ldwnd = (bool)true;
+					ldwnd = true;
 					lvlnfo.LevelId = accinfo.lastlevel;
-					LevelFadeOut((int)1);
+					LevelFadeOut(1);
 				}
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.5f - 75, (int)(Screen.height - 60), (float)150, (float)60), (Texture)accinfo.makedTx[(int)5], ScaleMode.StretchToFill, (bool)true, (float)0);
+				GUI.DrawTexture(new Rect(Screen.width * 0.5f - 75, Screen.height - 60, 150, 60), accinfo.makedTx[5], ScaleMode.StretchToFill, true, 0);
 			}
-			if (ishelp == (bool)true && ishpbtrdy == (bool)true)
+			if (ishelp && ishpbtrdy)
 			{
-				if (GUI.Button(new Rect((float)Screen.width * 0.5f - 75, (float)Screen.height * 0.5f - 80, (float)150, (float)60), "") && shrdwnd.exwnd == (bool)false)
+				if (GUI.Button(new Rect(Screen.width * 0.5f - 75, Screen.height * 0.5f - 80, 150, 60), "") && !shrdwnd.exwnd)
 				{
 					audio.PlayOneShot(shrdwnd.ClkSnd);
-					ishpbtrdy = (bool)false;
+					ishpbtrdy = false;
 				}
-				GUI.DrawTexture(new Rect((float)Screen.width * 0.5f - 75, (float)Screen.height * 0.5f - 80, (float)150, (float)60), (Texture)accinfo.makedTx[(int)8], ScaleMode.StretchToFill, (bool)true, (float)0);
+				GUI.DrawTexture(new Rect(Screen.width * 0.5f - 75, Screen.height * 0.5f - 80, 150, 60), accinfo.makedTx[8], ScaleMode.StretchToFill, true, 0);
 			}
 		}
-		if (isReady == (bool)false)
+		if (!isReady)
 		{
 			GUI.color = mncolor;
-			GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), (Texture)backdrop, ScaleMode.StretchToFill, (bool)true, (float)0);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), backdrop, ScaleMode.StretchToFill, true, 0);
 		}
-		if (ldwnd == (bool)true)
+		if (ldwnd)
 		{
 			GUI.color = asyncclr;
-			GUI.DrawTexture(new Rect((int)(Screen.width / 2 - 128), (int)(Screen.height / 2 - 20), (float)256, (float)40), (Texture)ldtx2, ScaleMode.StretchToFill, (bool)true, (float)0);
+			GUI.DrawTexture(new Rect(Screen.width / 2 - 128, Screen.height / 2 - 20, 256, 40), ldtx2, ScaleMode.StretchToFill, true, 0);
 			GUI.color = new Color(1f, 1f, 1f, 1f);
-			GUI.DrawTexture(new Rect((int)(Screen.width / 2 - 128), (int)(Screen.height / 2 - 20), (float)256, (float)40), (Texture)ldtx, ScaleMode.StretchToFill, (bool)true, (float)0);
+			GUI.DrawTexture(new Rect(Screen.width / 2 - 128, Screen.height / 2 - 20, 256, 40), ldtx, ScaleMode.StretchToFill, true, 0);
 		}
 	}
 	
