@@ -136,7 +136,7 @@ public class MapScreen : MonoBehaviour
 		float hdt = 0;
 		Vector3 tmpvc;
 		aspect = Camera.main.aspect;
-		if (accinfo.tglfullscr == (bool)false)
+		if (!accinfo.tglfullscr)
 		{
 			tmpvc = dnaInd.transform.position;
 			tmpvc.x = Camera.main.transform.position.x - 114;
@@ -153,18 +153,18 @@ public class MapScreen : MonoBehaviour
 		}
 		while (true)
 		{
-			if (accinfo.tglfullscr == (bool)true && accinfo.curres.width == Screen.width)
+			if (accinfo.tglfullscr && accinfo.curres.width == Screen.width)
 			{
 				break;
 			}
-			if (accinfo.tglfullscr == (bool)false && Camera.main.pixelWidth == 800)
+			if (!accinfo.tglfullscr && Camera.main.pixelWidth == 800)
 			{
 				break;
 			}
 			yield return null;
 		}
 		btpos = Camera.main.WorldToScreenPoint(BtPos.position);
-		if (accinfo.tglfullscr == (bool)true)
+		if (accinfo.tglfullscr)
 		{
 			btpos.y = (float)accinfo.curres.height - btpos.y;
 		}
@@ -209,7 +209,7 @@ public class MapScreen : MonoBehaviour
 		}
 		FocusMoment(pins[(int)accinfo.lastlevel].position.x);
 		StartCoroutine(BlendPlanet());
-		if (accinfo.pass == (bool)true)
+		if (accinfo.pass)
 		{
 			StartCoroutine("RollTheCounter");
 		}
@@ -382,11 +382,11 @@ public class MapScreen : MonoBehaviour
 			StartCoroutine("ArrowHint", (int)0);
 			while (true)
 			{
-				if (!(ishpbtrdy == (bool)true))
+				if (!ishpbtrdy)
 				{
 					break;
 				}
-				if (isfly == (bool)true)
+				if (isfly)
 				{
 					GTableBytxt.guiText.enabled = false;
 					GTableBy2.renderer.enabled = (bool)false;
@@ -403,11 +403,11 @@ public class MapScreen : MonoBehaviour
 			StartCoroutine("ArrowHint", (int)1);
 			while (true)
 			{
-				if (!(ishpbtrdy == (bool)true))
+				if (!ishpbtrdy)
 				{
 					break;
 				}
-				if (isfly == (bool)true)
+				if (isfly)
 				{
 					break;
 				}
@@ -417,7 +417,7 @@ public class MapScreen : MonoBehaviour
 			ismessagehelp = (bool)false;
 			GTableBytxt.guiText.enabled = false;
 			GTableBy2.renderer.enabled = (bool)false;
-			if (isfly == (bool)false)
+			if (!isfly)
 			{
 				ShopTable.renderer.enabled = (bool)false;
 				ShopTableTxt.renderer.enabled = (bool)false;
@@ -591,27 +591,27 @@ public class MapScreen : MonoBehaviour
 	
 	public virtual void UpdateAwards()
 	{
-		if (accinfo.Acc1.RewardAv[(int)6] == (bool)false && accinfo.Acc1.LevelAv[(int)66] >= 2)
+		if (!accinfo.Acc1.RewardAv[6] && accinfo.Acc1.LevelAv[66] >= 2)
 		{
 			accinfo.Acc1.RewardAv[(int)6] = (bool)true;
 			ShowAward((byte)6);
 		}
-		if (accinfo.Acc1.RewardAv[(int)11] == (bool)false && accinfo.Acc1.LevelAv[(int)46] >= 2)
+		if (!accinfo.Acc1.RewardAv[11] && accinfo.Acc1.LevelAv[46] >= 2)
 		{
 			accinfo.Acc1.RewardAv[(int)11] = (bool)true;
 			ShowAward((byte)11);
 		}
-		if (accinfo.Acc1.RewardAv[(int)5] == (bool)false && accinfo.Acc1.LevelAv[(int)49] >= 2)
+		if (!accinfo.Acc1.RewardAv[5] && accinfo.Acc1.LevelAv[49] >= 2)
 		{
 			accinfo.Acc1.RewardAv[(int)5] = (bool)true;
 			ShowAward((byte)5);
 		}
-		if (accinfo.Acc1.RewardAv[(int)3] == (bool)false && accinfo.Acc1.LevelAv[(int)10] >= 2)
+		if (!accinfo.Acc1.RewardAv[3] && accinfo.Acc1.LevelAv[10] >= 2)
 		{
 			accinfo.Acc1.RewardAv[(int)3] = (bool)true;
 			ShowAward((byte)3);
 		}
-		if (accinfo.Acc1.RewardAv[(int)4] == (bool)false && accinfo.Acc1.LevelAv[(int)36] >= 2)
+		if (!accinfo.Acc1.RewardAv[4] && accinfo.Acc1.LevelAv[36] >= 2)
 		{
 			accinfo.Acc1.RewardAv[(int)4] = (bool)true;
 			ShowAward((byte)4);
@@ -940,7 +940,7 @@ public class MapScreen : MonoBehaviour
 	
 	public virtual IEnumerator BlendPlanet()
 	{
-		if (accinfo.ischange == (bool)true)
+		if (accinfo.ischange)
 		{
 			if ((accinfo.lastlevel - ((int)1)) == (int)0)
 			{
@@ -1208,7 +1208,7 @@ public class MapScreen : MonoBehaviour
 				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
 				yield return StartCoroutine(ChangeTx(planets[(int)11].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)50 && accinfo.deadlock == (bool)false)
+			else if ((accinfo.lastlevel - ((int)1)) == (int)50 && !accinfo.deadlock)
 			{
 				StartCoroutine(StartSalut(planets[(int)11]));
 				tempmat.mainTextureOffset = new Vector2(0.25f, (float)0);
@@ -1231,7 +1231,7 @@ public class MapScreen : MonoBehaviour
 				tempmat.mainTextureOffset = new Vector2(0.25f, (float)0);
 				yield return StartCoroutine(ChangeTx(islands[(int)1].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)54 && accinfo.deadlock == (bool)false)
+			else if ((accinfo.lastlevel - ((int)1)) == (int)54 && !accinfo.deadlock)
 			{
 				StartCoroutine(StartSalut(islands[(int)2]));
 				tempmat.mainTextureOffset = new Vector2(0.75f, 0.5f);
@@ -1270,7 +1270,7 @@ public class MapScreen : MonoBehaviour
 					break;
 				}
 			}
-			if (cflag == (bool)true)
+			if (cflag)
 			{
 				accinfo.Acc1.RewardAv[2] = (bool)true;
 				ShowAward((byte)2);
@@ -1374,7 +1374,7 @@ public class MapScreen : MonoBehaviour
 		for (int i = (int)0; i < tmp1.Length; ++i)
 		{
 			tmp1[i].renderer.enabled = (bool)true;
-			if (app == (bool)true)
+			if (app)
 			{
 				StartCoroutine(CloudsAppear(tmp1[i].renderer));
 			}
@@ -1411,7 +1411,7 @@ public class MapScreen : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		if (isfly == (bool)false && isstore == (bool)false && isfocus == (bool)false && ismessagehelp == (bool)false && shrdwnd.exwnd == (bool)false)
+		if (!isfly && !isstore && !isfocus && !ismessagehelp && !shrdwnd.exwnd)
 		{
 			Vector3 tmp = new Vector3();
 			Vector3 tmpvc;
@@ -1586,7 +1586,7 @@ public class MapScreen : MonoBehaviour
 				{
 					UnityRuntimeServices.Invoke(((AwdWndMg)TmpAward.GetComponent(typeof(AwdWndMg))), "Kill", new object[0], typeof(MonoBehaviour));
 				}
-				if (isgrouped == (bool)false)
+				if (!isgrouped)
 				{
 					tmpvc = clouds[(int)5].position;
 					tmpvc.z = transform.position.z;
@@ -1609,7 +1609,7 @@ public class MapScreen : MonoBehaviour
 				btpos.y = (float)Screen.height - btpos.y;
 				StartCoroutine("ShivaTalk");
 				UpdateGadjets();
-				if (ishelp == (bool)false)
+				if (!ishelp)
 				{
 					tmpvc = GJArrowRoll[(int)0].position;
 					tmpvc.x = transform.position.x - 65;
@@ -1628,7 +1628,7 @@ public class MapScreen : MonoBehaviour
 				}
 				yield break;
 			}
-			if (!(clouds[(int)5].position.z > transform.position.z) && isgrouped == (bool)false)
+			if (!(clouds[5].position.z > transform.position.z) && !isgrouped)
 			{
 				isgrouped = (bool)true;
 				jointpos = transform.position;
@@ -1640,7 +1640,7 @@ public class MapScreen : MonoBehaviour
 				clouds[(int)5].position = tmpvc;
 				clouds[(int)5].parent = transform;
 			}
-			else if (isgrouped == (bool)false)
+			else if (!isgrouped)
 			{
 				clouds[(int)5].position = ((clouds[(int)5].position) + (((dir * flyspeed) * (Time.deltaTime / 2))));
 				tmpvc = clouds[(int)5].position;
@@ -1680,7 +1680,7 @@ public class MapScreen : MonoBehaviour
 		dir.Normalize();
 		while (true)
 		{
-			if (isgrouped == (bool)true)
+			if (isgrouped)
 			{
 				if (!(transform.position.z > jointpos.z))
 				{
@@ -1688,7 +1688,7 @@ public class MapScreen : MonoBehaviour
 					clouds[(int)5].parent = null;
 				}
 			}
-			else if (isgrouped == (bool)false)
+			else if (!isgrouped)
 			{
 				clouds[(int)5].position = ((clouds[(int)5].position) + (((dir * flyspeed) * (Time.deltaTime / 2))));
 				tmpvc = clouds[(int)5].position;
@@ -1991,7 +1991,7 @@ public class MapScreen : MonoBehaviour
 			{
 				RuntimeServices.SetProperty(((GItem)tGadjet.GetComponent(typeof(GItem))), "ctrl", this);
 			}
-			if (accinfo.GadjetsAv[i] == (bool)true)
+			if (accinfo.GadjetsAv[i])
 			{
 				RuntimeServices.SetProperty(((GItem)tGadjet.GetComponent(typeof(GItem))), "isByed", (bool)true);
 			}
@@ -2032,7 +2032,7 @@ public class MapScreen : MonoBehaviour
 				{
 					while (true)
 					{
-						if (ischk == (bool)true)
+						if (ischk)
 						{
 							ischk = (bool)false;
 							break;
@@ -2046,7 +2046,7 @@ public class MapScreen : MonoBehaviour
 				}
 			}
 		}
-		if (ishelp == (bool)true)
+		if (ishelp)
 		{
 			StartCoroutine("ArrowHint", (int)2);
 		}
@@ -2074,7 +2074,7 @@ public class MapScreen : MonoBehaviour
 			return;
 		}
 		int i = 0;
-		if (isMinus == (bool)true)
+		if (isMinus)
 		{
 			for (i = (int)0; i < ItemArr.length; ++i)
 			{
@@ -2150,7 +2150,7 @@ public class MapScreen : MonoBehaviour
 					break;
 				}
 			}
-			if (isGtToV == (bool)true)
+			if (isGtToV)
 			{
 				for (int i = (int)0; i < ItemArr.length; ++i)
 				{
@@ -2161,7 +2161,7 @@ public class MapScreen : MonoBehaviour
 					}
 				}
 			}
-			else if (isLtToV == (bool)true)
+			else if (isLtToV)
 			{
 				for (int i = (int)0; i < ItemArr.length; ++i)
 				{
@@ -2190,7 +2190,7 @@ public class MapScreen : MonoBehaviour
 	public virtual void TableBySpwn(bool @is, byte id)
 	{
 		Color tmpclr;
-		if (@is == (bool)true)
+		if (@is)
 		{
 			isTblby = (bool)true;
 			GTableBytxt.guiText.enabled = true;
