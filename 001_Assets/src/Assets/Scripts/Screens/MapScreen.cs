@@ -1429,25 +1429,21 @@ public class MapScreen : MonoBehaviour
 				{
 					for (int i = (int)0; i < (int)clouds.Length; ++i)
 					{
-						float tmpr = rcloudpos[i];
 						tmpvc = clouds[i].position;
-						tmpvc.x = tmpr;
+						tmpvc.x = rcloudpos[i];
 						clouds[i].position = tmpvc;
 					}
 					tmpvc = transform.position;
 					tmpvc.x = rcornerpos;
 					transform.position = tmpvc;
-					float tmpf = rstarsx[(int)0];
 					tmpvc = starsst1.transform.position;
-					tmpvc.x = tmpf;
+					tmpvc.x = rstarsx[0];
 					starsst1.transform.position = tmpvc;
-					float tmpf1 = rstarsx[(int)1];
 					tmpvc = starsst2.transform.position;
-					tmpvc.x = tmpf1;
+					tmpvc.x = rstarsx[1];
 					starsst2.transform.position = tmpvc;
-					float tmpf2 = rstarsx[(int)2];
 					tmpvc = starsst3.transform.position;
-					tmpvc.x = tmpf2;
+					tmpvc.x = rstarsx[2];
 					starsst3.transform.position = tmpvc;
 				}
 			}
@@ -1464,25 +1460,21 @@ public class MapScreen : MonoBehaviour
 				{
 					for (int i = (int)0; i < (int)clouds.Length; ++i)
 					{
-						float tmpr = lcloudpos[i];
 						tmpvc = clouds[i].position;
-						tmpvc.x = tmpr;
+						tmpvc.x = lcloudpos[i];
 						clouds[i].position = tmpvc;
 					}
 					tmpvc = transform.position;
 					tmpvc.x = lcornerpos;
 					transform.position = tmpvc;
-					float tmpf = lstarsx;
 					tmpvc = starsst1.transform.position;
-					tmpvc.x = tmpf;
+					tmpvc.x = lstarsx;
 					starsst1.transform.position = tmpvc;
-					float tmpf1 = lstarsx;
 					tmpvc = starsst2.transform.position;
-					tmpvc.x = tmpf1;
+					tmpvc.x = lstarsx;
 					starsst2.transform.position = tmpvc;
-					float tmpf2 = lstarsx;
 					tmpvc = starsst3.transform.position;
-					tmpvc.x = tmpf2;
+					tmpvc.x = lstarsx;
 					starsst3.transform.position = tmpvc;
 				}
 			}
@@ -1756,22 +1748,18 @@ public class MapScreen : MonoBehaviour
 				transform.position = tmpvc;
 				for (i = (int)0; i < clouds.Length; ++i)
 				{
-					float tmpf = lcloudpos[i];
 					tmpvc = clouds[i].position;
-					tmpvc.x = tmpf;
+					tmpvc.x = lcloudpos[i];
 					clouds[i].position = tmpvc;
 				}
-				float tmpf1 = lstarsx;
 				tmpvc = starsst1.transform.position;
-				tmpvc.x = tmpf1;
+				tmpvc.x = lstarsx;
 				starsst1.transform.position = tmpvc;
-				float tmpf2 = lstarsx;
 				tmpvc = starsst2.transform.position;
-				tmpvc.x = tmpf2;
+				tmpvc.x = lstarsx;
 				starsst2.transform.position = tmpvc;
-				float tmpf3 = lstarsx;
 				tmpvc = starsst3.transform.position;
-				tmpvc.x = tmpf3;
+				tmpvc.x = lstarsx;
 				starsst3.transform.position = tmpvc;
 				isfocus = (bool)false;
 				yield break;
@@ -1783,22 +1771,18 @@ public class MapScreen : MonoBehaviour
 				transform.position = tmpvc;
 				for (i = (int)0; i < clouds.Length; ++i)
 				{
-					float tmpr = rcloudpos[i];
 					tmpvc = clouds[i].position;
-					tmpvc.x = tmpr;
+					tmpvc.x = rcloudpos[i];
 					clouds[i].position = tmpvc;
 				}
-				float tmpr1 = rstarsx[(int)0];
 				tmpvc = starsst1.transform.position;
-				tmpvc.x = tmpr1;
+				tmpvc.x = rstarsx[0];
 				starsst1.transform.position = tmpvc;
-				float tmpr2 = rstarsx[(int)1];
 				tmpvc = starsst2.transform.position;
-				tmpvc.x = tmpr2;
+				tmpvc.x = rstarsx[1];
 				starsst2.transform.position = tmpvc;
-				float tmpr3 = rstarsx[(int)2];
 				tmpvc = starsst3.transform.position;
-				tmpvc.x = tmpr3;
+				tmpvc.x = rstarsx[2];
 				starsst3.transform.position = tmpvc;
 				isfocus = (bool)false;
 				yield break;
@@ -1815,9 +1799,8 @@ public class MapScreen : MonoBehaviour
 			}
 			for (i = (int)0; i < clouds.Length; ++i)
 			{
-				float tmpf = clouds[i].position.x + ((((dir * spd) * Time.deltaTime) / 2));
 				tmpvc = clouds[i].position;
-				tmpvc.x = tmpf;
+				tmpvc.x = clouds[i].position.x + ((((dir * spd) * Time.deltaTime) / 2));
 				clouds[i].position = tmpvc;
 			}
 			dstnc = ((dir * spd)) * Time.deltaTime;
@@ -1872,54 +1855,44 @@ public class MapScreen : MonoBehaviour
 		Vector3 tmpvc;
 		if (xpos <= (float)0)
 		{
-			float tmpf = 0;
 			tmpvc = transform.position;
-			tmpvc.x = tmpf;
+			tmpvc.x = 0;
 			transform.position = tmpvc;
 			for (i = (int)0; i < clouds.Length; ++i)
 			{
-				float tmpr = lcloudpos[i];
 				tmpvc = clouds[i].position;
-				tmpvc.x = tmpr;
+				tmpvc.x = lcloudpos[i];
 				clouds[i].position = tmpvc;
 			}
-			float tmpr1 = lstarsx;
 			tmpvc = starsst1.transform.position;
-			tmpvc.x = tmpr1;
+			tmpvc.x = lstarsx;
 			starsst1.transform.position = tmpvc;
-			float tmpr2 = lstarsx;
 			tmpvc = starsst2.transform.position;
-			tmpvc.x = tmpr2;
+			tmpvc.x = lstarsx;
 			starsst2.transform.position = tmpvc;
-			float tmpr3 = lstarsx;
 			tmpvc = starsst3.transform.position;
-			tmpvc.x = tmpr3;
+			tmpvc.x = lstarsx;
 			starsst3.transform.position = tmpvc;
 		}
 		else if (xpos >= (int)382)
 		{
-			int tmpint = 382;
 			tmpvc = transform.position;
-			tmpvc.x = tmpint;
+			tmpvc.x = 382;
 			transform.position = tmpvc;
 			for (i = (int)0; i < clouds.Length; ++i)
 			{
-				float tmpr = rcloudpos[i];
 				tmpvc = clouds[i].position;
-				tmpvc.x = tmpr;
+				tmpvc.x = rcloudpos[i];
 				clouds[i].position = tmpvc;
 			}
-			float tmpf = rstarsx[(int)0];
 			tmpvc = starsst1.transform.position;
-			tmpvc.x = tmpf;
+			tmpvc.x = rstarsx[0];
 			starsst1.transform.position = tmpvc;
-			float tmpf1 = rstarsx[(int)1];
 			tmpvc = starsst2.transform.position;
-			tmpvc.x = tmpf1;
+			tmpvc.x = rstarsx[1];
 			starsst2.transform.position = tmpvc;
-			float tmpf2 = rstarsx[(int)2];
 			tmpvc = starsst3.transform.position;
-			tmpvc.x = tmpf2;
+			tmpvc.x = rstarsx[2];
 			starsst3.transform.position = tmpvc;
 		}
 		else if (xpos != transform.position.x)
@@ -1928,49 +1901,39 @@ public class MapScreen : MonoBehaviour
 			{
 				for (i = (int)0; i < clouds.Length; ++i)
 				{
-					float tmpr = lcloudpos[i];
 					tmpvc = clouds[i].position;
-					tmpvc.x = tmpr;
+					tmpvc.x = lcloudpos[i];
 					clouds[i].position = tmpvc;
-					float tmp = clouds[i].position.x + ((xpos - transform.position.x) * 0.5f);
 					tmpvc = clouds[i].position;
-					tmpvc.x = tmp;
+					tmpvc.x = clouds[i].position.x + ((xpos - transform.position.x) * 0.5f);
 					clouds[i].position = tmpvc;
 				}
-				float tmpr1 = lstarsx;
 				tmpvc = starsst1.transform.position;
-				tmpvc.x = tmpr1;
+				tmpvc.x = lstarsx;
 				starsst1.transform.position = tmpvc;
-				float tmpr2 = lstarsx;
 				tmpvc = starsst2.transform.position;
-				tmpvc.x = tmpr2;
+				tmpvc.x = lstarsx;
 				starsst2.transform.position = tmpvc;
-				float tmpr3 = lstarsx;
 				tmpvc = starsst3.transform.position;
-				tmpvc.x = tmpr3;
+				tmpvc.x = lstarsx;
 				starsst3.transform.position = tmpvc;
-				float tmpf = starsst1.transform.position.x + ((xpos - transform.position.x) * 0.9f);
 				tmpvc = starsst1.transform.position;
-				tmpvc.x = tmpf;
+				tmpvc.x = starsst1.transform.position.x + ((xpos - transform.position.x) * 0.9f);
 				starsst1.transform.position = tmpvc;
-				float tmpf1 = starsst2.transform.position.x + ((xpos - transform.position.x) * 0.8f);
 				tmpvc = starsst2.transform.position;
-				tmpvc.x = tmpf1;
+				tmpvc.x = starsst2.transform.position.x + ((xpos - transform.position.x) * 0.8f);
 				starsst2.transform.position = tmpvc;
-				float tmpf2 = starsst3.transform.position.x + ((xpos - transform.position.x) * 0.7f);
 				tmpvc = starsst3.transform.position;
-				tmpvc.x = tmpf2;
+				tmpvc.x = starsst3.transform.position.x + ((xpos - transform.position.x) * 0.7f);
 				starsst3.transform.position = tmpvc;
 				for (i = (int)0; i < csttns.Length; ++i)
 				{
-					float tmp = csttns[i].position.x + ((xpos - transform.position.x) / 1.5f);
 					tmpvc = csttns[i].position;
-					tmpvc.x = tmp;
+					tmpvc.x = csttns[i].position.x + ((xpos - transform.position.x) / 1.5f);
 					csttns[i].position = tmpvc;
 				}
-				float tmpf3 = xpos;
 				tmpvc = transform.position;
-				tmpvc.x = tmpf3;
+				tmpvc.x = xpos;
 				transform.position = tmpvc;
 			}
 		}
