@@ -1741,10 +1741,10 @@ public class MapScreen : MonoBehaviour
 		isfocus = (bool)true;
 		while (true)
 		{
-			if (transform.position.x <= (int)0 && dir == -1)
+			if (transform.position.x <= lcornerpos && dir == -1)
 			{
 				tmpvc = transform.position;
-				tmpvc.x = (int)0;
+				tmpvc.x = lcornerpos;
 				transform.position = tmpvc;
 				for (i = (int)0; i < clouds.Length; ++i)
 				{
@@ -1764,10 +1764,10 @@ public class MapScreen : MonoBehaviour
 				isfocus = (bool)false;
 				yield break;
 			}
-			if (transform.position.x >= 382 && dir == (float)1)
+			if (transform.position.x >= rcornerpos && dir == 1)
 			{
 				tmpvc = transform.position;
-				tmpvc.x = (int)382;
+				tmpvc.x = rcornerpos;
 				transform.position = tmpvc;
 				for (i = (int)0; i < clouds.Length; ++i)
 				{
@@ -1853,10 +1853,10 @@ public class MapScreen : MonoBehaviour
 	{
 		int i = 0;
 		Vector3 tmpvc;
-		if (xpos <= (float)0)
+		if (xpos <= lcornerpos)
 		{
 			tmpvc = transform.position;
-			tmpvc.x = 0;
+			tmpvc.x = lcornerpos;
 			transform.position = tmpvc;
 			for (i = (int)0; i < clouds.Length; ++i)
 			{
@@ -1874,10 +1874,10 @@ public class MapScreen : MonoBehaviour
 			tmpvc.x = lstarsx;
 			starsst3.transform.position = tmpvc;
 		}
-		else if (xpos >= (int)382)
+		else if (xpos >= rcornerpos)
 		{
 			tmpvc = transform.position;
-			tmpvc.x = 382;
+			tmpvc.x = rcornerpos;
 			transform.position = tmpvc;
 			for (i = (int)0; i < clouds.Length; ++i)
 			{
