@@ -1307,90 +1307,90 @@ public class MapScreen : MonoBehaviour
 	
 	public virtual void CloudsSetUp(int id, bool app)
 	{
-		Transform tmp = null;
-		Transform[] tmp1 = null;
-		float tmpy = 0;
-		bool tmpbl = false;
+		Transform planet = null;
+		Transform[] tfclds = null;
+		float rad = 0;
+		bool dir = false;
 		if (id == 0)
 		{
-			tmp1 = tformcld0;
-			tmp = planets[(int)0];
+			tfclds = tformcld0;
+			planet = planets[(int)0];
 		}
 		else if (id == 1)
 		{
-			tmp1 = tformcld1;
-			tmp = planets[(int)1];
+			tfclds = tformcld1;
+			planet = planets[(int)1];
 		}
 		else if (id == 2)
 		{
-			tmp1 = tformcld2;
-			tmp = planets[(int)2];
+			tfclds = tformcld2;
+			planet = planets[(int)2];
 		}
 		else if (id == 3)
 		{
-			tmp1 = tformcld3;
-			tmp = planets[(int)3];
+			tfclds = tformcld3;
+			planet = planets[(int)3];
 		}
 		else if (id == 4)
 		{
-			tmp1 = tformcld4;
-			tmp = planets[(int)4];
+			tfclds = tformcld4;
+			planet = planets[(int)4];
 		}
 		else if (id == 5)
 		{
-			tmp1 = tformcld5;
-			tmp = planets[(int)5];
+			tfclds = tformcld5;
+			planet = planets[(int)5];
 		}
 		else if (id == 6)
 		{
-			tmp1 = tformcld6;
-			tmp = planets[(int)6];
+			tfclds = tformcld6;
+			planet = planets[(int)6];
 		}
 		else if (id == 7)
 		{
-			tmp1 = tformcld7;
-			tmp = planets[(int)7];
+			tfclds = tformcld7;
+			planet = planets[(int)7];
 		}
 		else if (id == 8)
 		{
-			tmp1 = tformcld8;
-			tmp = planets[(int)8];
+			tfclds = tformcld8;
+			planet = planets[(int)8];
 		}
 		else if (id == 9)
 		{
-			tmp1 = tformcld9;
-			tmp = planets[(int)9];
+			tfclds = tformcld9;
+			planet = planets[(int)9];
 		}
 		else if (id == 10)
 		{
-			tmp1 = tformcld10;
-			tmp = planets[(int)10];
+			tfclds = tformcld10;
+			planet = planets[(int)10];
 		}
 		else if (id == 11)
 		{
-			tmp1 = tformcld11;
-			tmp = planets[(int)11];
+			tfclds = tformcld11;
+			planet = planets[(int)11];
 		}
-		for (int i = (int)0; i < tmp1.Length; ++i)
+		for (int i = (int)0; i < tfclds.Length; ++i)
 		{
-			tmp1[i].renderer.enabled = (bool)true;
+			tfclds[i].renderer.enabled = (bool)true;
 			if (app)
 			{
-				StartCoroutine(CloudsAppear(tmp1[i].renderer));
+				StartCoroutine(CloudsAppear(tfclds[i].renderer));
 			}
 			else
 			{
-				tmpy = Random.Range(0.5f, 1);
-				byte tmp2 = (byte)Random.Range(0, 2);
-				if (tmp2 == 0)
+				rad = Random.Range(0.5f, 1);
+				byte randdir = (byte)Random.Range(0, 2);
+				if (randdir == 0)
 				{
-					tmpbl = (bool)false;
+					dir = (bool)false;
 				}
 				else
 				{
-					tmpbl = (bool)true;
+					dir = (bool)true;
 				}
-				UnityRuntimeServices.Invoke(((TformClouds)tmp1[i].GetComponent(typeof(TformClouds))), "Circle", new object[]{Random.Range(0, 360), tmpy, ((0.015f) / (tmpy)), tmpbl, Random.Range(0.01f, 0.02f), tmp}, typeof(MonoBehaviour));
+				UnityRuntimeServices.Invoke(((TformClouds)tfclds[i].GetComponent(typeof(TformClouds))), "Circle", new object[]{Random.Range(0, 360), rad, ((0.015f) / (rad)), dir, Random.Range(0.01f, 0.02f), planet}, typeof(MonoBehaviour));
 			}
 		}
 	}
