@@ -27,9 +27,9 @@ public class Store : MonoBehaviour
     {
       Debug.Log("StartMenuGUI : GUI Skin object missing!");
     }
-    var temp1 = new GUIStyle();
-    temp1.normal.background = backdrop;
-    GUI.Label(new Rect(0, 0, Screen.width, Screen.height), string.Empty, temp1);
+    var backstyle = new GUIStyle();
+    backstyle.normal.background = backdrop;
+    GUI.Label(new Rect(0, 0, Screen.width, Screen.height), string.Empty, backstyle);
     if (GUI.Button(new Rect(Screen.width / 2 - 70, Screen.height - 100, 140, 30), "Map")) Application.LoadLevel("MapScreen");
     if (GUI.Button(new Rect(Screen.width / 6 - 100, Screen.height / 2, 100, 100), larr)) startoffset -= 220;
     if (GUI.Button(new Rect(Screen.width - 130, Screen.height / 2, 100, 100), rarr)) startoffset += 220;
