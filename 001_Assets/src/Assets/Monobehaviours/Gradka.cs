@@ -42,9 +42,8 @@ public class Gradka : MonoBehaviour
 		x = UnityEngine.Random.Range(0, 2);
 		if (x == 1)
 		{
-			var scaleZ = -transform.localScale.z;
 			var scale = transform.localScale;
-			scale.z = scaleZ;
+			scale.z = -transform.localScale.z;
 			transform.localScale = scale;
 		}
 	}
@@ -89,7 +88,7 @@ public class Gradka : MonoBehaviour
 	{
 		while (true)
 		{
-			if (!(bool) slot1 && !isfrutted)
+			if (!slot1 && !isfrutted)
 			{
 				isfrutted = true;
 				yield return new WaitForSeconds(10f);
@@ -295,15 +294,13 @@ public class Gradka : MonoBehaviour
 			{
 				if (!(GrIco.renderer.material.color.a < 1f))
 				{
-					var maxAlpha = 1f;
 					var maxColor = GrIco.renderer.material.color;
-					maxColor.a = maxAlpha;
+					maxColor.a = 1f;
 					GrIco.renderer.material.color = maxColor;
 					break;
 				}
-				var upAlpha = GrIco.renderer.material.color.a + Time.deltaTime;
 				var upColor = GrIco.renderer.material.color;
-				upColor.a = upAlpha;
+				upColor.a = GrIco.renderer.material.color.a + Time.deltaTime;
 				GrIco.renderer.material.color = upColor;
 				yield return null;
 			}
@@ -311,15 +308,13 @@ public class Gradka : MonoBehaviour
 			{
 				if (!(GrIco.renderer.material.color.a > 0.5f))
 				{
-					var minAlpha = 0.5f;
 					var minColor = GrIco.renderer.material.color;
-					minColor.a = minAlpha;
+					minColor.a = 0.5f;
 					GrIco.renderer.material.color = minColor;
 					break;
 				}
-				var downAlpha = GrIco.renderer.material.color.a - Time.deltaTime;
 				var downColor = GrIco.renderer.material.color;
-				downColor.a = downAlpha;
+				downColor.a = GrIco.renderer.material.color.a - Time.deltaTime;
 				GrIco.renderer.material.color = downColor;
 				yield return null;
 			}
@@ -400,13 +395,11 @@ public class Gradka : MonoBehaviour
 		screenPos = Camera.main.WorldToScreenPoint(transform.position);
 		screenPos.x = screenPos.x / Screen.width;
 		screenPos.y = screenPos.y / Screen.height;
-		var startX = screenPos.x;
 		var txtPosX = txt.position;
-		txtPosX.x = startX;
+		txtPosX.x = screenPos.x;
 		txt.position = txtPosX;
-		var startY = screenPos.y;
 		var txtPosY = txt.position;
-		txtPosY.y = startY;
+		txtPosY.y = screenPos.y;
 		txt.position = txtPosY;
 		var oldPosY = screenPos.y;
 		StartCoroutine("AppDis");
@@ -416,9 +409,8 @@ public class Gradka : MonoBehaviour
 			{
 				break;
 			}
-			var raisedY = txt.position.y + 0.09f * Time.deltaTime;
 			var raisedPos = txt.position;
-			raisedPos.y = raisedY;
+			raisedPos.y = txt.position.y + 0.09f * Time.deltaTime;
 			txt.position = raisedPos;
 			yield return null;
 		}
@@ -428,9 +420,8 @@ public class Gradka : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator AppDis()
 	{
-		var startAlpha = 0.5f;
 		var startColor = txt.guiText.material.color;
-		startColor.a = startAlpha;
+		startColor.a = 0.5f;
 		txt.guiText.material.color = startColor;
 		while (true)
 		{
@@ -438,9 +429,8 @@ public class Gradka : MonoBehaviour
 			{
 				break;
 			}
-			var fadeInAlpha = txt.guiText.material.color.a + 1.25f * Time.deltaTime;
 			var fadeInColor = txt.guiText.material.color;
-			fadeInColor.a = fadeInAlpha;
+			fadeInColor.a = txt.guiText.material.color.a + 1.25f * Time.deltaTime;
 			txt.guiText.material.color = fadeInColor;
 			yield return null;
 		}
@@ -450,9 +440,8 @@ public class Gradka : MonoBehaviour
 			{
 				yield break;
 			}
-			var fadeOutAlpha = txt.guiText.material.color.a - 1.25f * Time.deltaTime;
 			var fadeOutColor = txt.guiText.material.color;
-			fadeOutColor.a = fadeOutAlpha;
+			fadeOutColor.a = txt.guiText.material.color.a - 1.25f * Time.deltaTime;
 			txt.guiText.material.color = fadeOutColor;
 			yield return null;
 		}
@@ -464,9 +453,8 @@ public class Gradka : MonoBehaviour
 		coeff = UnityEngine.Random.Range(0f, 90f);
 		while (true)
 		{
-			var swimX = oldx + Mathf.Sin(Time.time * 2 + coeff) * 3.3f;
 			var icoPos = GrIco.position;
-			icoPos.x = swimX;
+			icoPos.x = oldx + Mathf.Sin(Time.time * 2 + coeff) * 3.3f;
 			GrIco.position = icoPos;
 			yield return null;
 		}
