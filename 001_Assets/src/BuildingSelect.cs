@@ -27,18 +27,14 @@ public IEnumerator HintTablePlace(bool @is){
 		if(ishint) while(true){ if(!ishint) break; yield return null; }
 		ishint = true;
 		StopCoroutine("Dissapear");	
-		float hintAlpha; hintAlpha = 0;
-		Color hintColor = level.HintTable.renderer.material.color; hintColor.a = hintAlpha; level.HintTable.renderer.material.color = hintColor;
+		Color hintColor = level.HintTable.renderer.material.color; hintColor.a = 0; level.HintTable.renderer.material.color = hintColor;
 		level.HintTable.renderer.enabled = true;
 		level.HintTable.position = new Vector3(level.HintTablePositions[id].x, ystep, level.HintTablePositions[id].y);
 		pos = Camera.main.WorldToScreenPoint(level.HintTable.position);
 		pos.x = pos.x/Screen.width; pos.y = pos.y/Screen.height;
-		float textAlpha; textAlpha = 0;
-		Color textColor = level.HintTableText.material.color; textColor.a = textAlpha; level.HintTableText.material.color = textColor;
-		float textX = pos.x;
-		Vector3 textPosX = level.HintTableText.transform.position; textPosX.x = textX; level.HintTableText.transform.position = textPosX;
-		float textY = pos.y;
-		Vector3 textPosY = level.HintTableText.transform.position; textPosY.y = textY; level.HintTableText.transform.position = textPosY;
+		Color textColor = level.HintTableText.material.color; textColor.a = 0; level.HintTableText.material.color = textColor;
+		Vector3 textPosX = level.HintTableText.transform.position; textPosX.x = pos.x; level.HintTableText.transform.position = textPosX;
+		Vector3 textPosY = level.HintTableText.transform.position; textPosY.y = pos.y; level.HintTableText.transform.position = textPosY;
 		level.HintTableText.enabled = true;
 		level.HintTableText.text = level.HintTabletxt[id];
 		StartCoroutine("Dissapear", true);
@@ -51,34 +47,26 @@ public IEnumerator Dissapear(bool @is){
 	if(@is){
 		while(true){
 			if(!(level.HintTable.renderer.material.color.a < 1.0f)){
-        		float hintAlpha; hintAlpha = 1.0f;
-				Color hintColor = level.HintTable.renderer.material.color; hintColor.a = hintAlpha; level.HintTable.renderer.material.color = hintColor;
-				float textAlpha; textAlpha = 1.0f;
-				Color textColor = level.HintTableText.material.color; textColor.a = textAlpha; level.HintTableText.material.color = textColor;
+				Color hintColor = level.HintTable.renderer.material.color; hintColor.a = 1.0f; level.HintTable.renderer.material.color = hintColor;
+				Color textColor = level.HintTableText.material.color; textColor.a = 1.0f; level.HintTableText.material.color = textColor;
 				break;
 			}
-		    float newHintAlpha = level.HintTable.renderer.material.color.a + Time.deltaTime * 10;
-		    Color newHintColor = level.HintTable.renderer.material.color; newHintColor.a = newHintAlpha; level.HintTable.renderer.material.color = newHintColor;
-		    float newTextAlpha = level.HintTableText.material.color.a + Time.deltaTime * 10;
-		    Color newTextColor = level.HintTableText.material.color; newTextColor.a = newTextAlpha; level.HintTableText.material.color = newTextColor;
+		    Color newHintColor = level.HintTable.renderer.material.color; newHintColor.a = level.HintTable.renderer.material.color.a + Time.deltaTime * 10; level.HintTable.renderer.material.color = newHintColor;
+		    Color newTextColor = level.HintTableText.material.color; newTextColor.a = level.HintTableText.material.color.a + Time.deltaTime * 10; level.HintTableText.material.color = newTextColor;
 		    yield return null; 
 		}
 	}else{
 		while(true){
 			if(!(level.HintTable.renderer.material.color.a > 0)){
-        		float hintAlpha; hintAlpha = 0;
-				Color hintColor = level.HintTable.renderer.material.color; hintColor.a = hintAlpha; level.HintTable.renderer.material.color = hintColor;
-				float textAlpha; textAlpha = 0;
-				Color textColor = level.HintTableText.material.color; textColor.a = textAlpha; level.HintTableText.material.color = textColor;
+				Color hintColor = level.HintTable.renderer.material.color; hintColor.a = 0; level.HintTable.renderer.material.color = hintColor;
+				Color textColor = level.HintTableText.material.color; textColor.a = 0; level.HintTableText.material.color = textColor;
 				level.HintTable.renderer.enabled = false;
 				level.HintTableText.enabled = false;
 				ishint = false;
 				break;
 			}
-		    float newHintAlpha = level.HintTable.renderer.material.color.a - Time.deltaTime * 10;
-		    Color newHintColor = level.HintTable.renderer.material.color; newHintColor.a = newHintAlpha; level.HintTable.renderer.material.color = newHintColor;
-		    float newTextAlpha = level.HintTableText.material.color.a - Time.deltaTime * 10;
-		    Color newTextColor = level.HintTableText.material.color; newTextColor.a = newTextAlpha; level.HintTableText.material.color = newTextColor;
+		    Color newHintColor = level.HintTable.renderer.material.color; newHintColor.a = level.HintTable.renderer.material.color.a - Time.deltaTime * 10; level.HintTable.renderer.material.color = newHintColor;
+		    Color newTextColor = level.HintTableText.material.color; newTextColor.a = level.HintTableText.material.color.a - Time.deltaTime * 10; level.HintTableText.material.color = newTextColor;
 		    yield return null; 
 		}
 	}
