@@ -109,16 +109,14 @@ public class Twirl : MonoBehaviour {
 		yield return new WaitForSeconds(del);
 		while (true) {
 			if (renderer.material.color.a > 0) {
-				float ax = renderer.material.color.a - Time.deltaTime * 0.8f;
 				Color color = renderer.material.color;
-				color.a = ax;
+				color.a = renderer.material.color.a - Time.deltaTime * 0.8f;
 				renderer.material.color = color;
 				yield return null;
 			}
 			else {
-				float ax = 0;
 				Color color = renderer.material.color;
-				color.a = ax;
+				color.a = 0;
 				renderer.material.color = color;
 				break;	
 			}
@@ -131,12 +129,12 @@ public class Twirl : MonoBehaviour {
 		txt.guiText.text = "-"+level.twirlprice;
 		pos=Camera.main.WorldToScreenPoint(transform.position);
 		pos.x/=Screen.width;pos.y/=Screen.height;
-		float aa=pos.x; Vector3 p1 = txt.position; p1.x = aa; txt.position = p1;
-		float ax=pos.y; Vector3 p2 = txt.position; p2.y = ax; txt.position = p2;
+		Vector3 txtPosX = txt.position; txtPosX.x = pos.x; txt.position = txtPosX;
+		Vector3 txtPosY = txt.position; txtPosY.y = pos.y; txt.position = txtPosY;
 		float oldposy = pos.y;
 		StartCoroutine("AppDis");
 		while ( txt.position.y < oldposy + 0.13f) {
-			float ay = txt.position.y + 0.09f*Time.deltaTime; Vector3 p3 = txt.position; p3.y = ay; txt.position = p3;
+			Vector3 raisedPos = txt.position; raisedPos.y = txt.position.y + 0.09f*Time.deltaTime; txt.position = raisedPos;
 			yield return null;
 		}
 		txt.guiText.enabled = false;
@@ -144,21 +142,18 @@ public class Twirl : MonoBehaviour {
 	}
 				
 	public virtual IEnumerator AppDis () {
-		float new_color = 0.5f;
 		Color color = txt.guiText.material.color;
-		color.a = new_color;
+		color.a = 0.5f;
 		txt.guiText.material.color = color;
 		while ( txt.guiText.material.color.a < 1.2f) {
-			float new_color1 = txt.guiText.material.color.a + 1.25f*Time.deltaTime;
 			Color color1 = txt.guiText.material.color;
-			color1.a = new_color1;
+			color1.a = txt.guiText.material.color.a + 1.25f*Time.deltaTime;
 			txt.guiText.material.color = color1;
 			yield return null;
 		}
 			while ( txt.guiText.material.color.a > 0) {
-				float new_color1 = txt.guiText.material.color.a - 1.25f*Time.deltaTime;
 				Color color1 = txt.guiText.material.color;
-				color1.a = new_color1;
+				color1.a = txt.guiText.material.color.a - 1.25f*Time.deltaTime;
 				txt.guiText.material.color = color1;
 				yield return null;
 			}
