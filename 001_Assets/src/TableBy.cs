@@ -61,23 +61,20 @@ public class TableBy : MonoBehaviour {
 	}
 		
 	public virtual IEnumerator Appear () {
-		float a = 0;
 		Color color = renderer.material.color;
-		color.a = a;
+		color.a = 0;
 		renderer.material.color = color;
 		renderer.enabled = true;
 		while (true) {
 			if (renderer.material.color.a < 1.0f) {
-				float ax = renderer.material.color.a + Time.deltaTime * 0.7f;
 				Color color1 = renderer.material.color;
-				color1.a = ax;
+				color1.a = renderer.material.color.a + Time.deltaTime * 0.7f;
 				renderer.material.color = color1;
 				yield return null;
 			}
 			else {
-				float ax = 1;
 				Color color1 = renderer.material.color;
-				color1.a = ax;
+				color1.a = 1;
 				renderer.material.color = color1;
 				break;
 			}
