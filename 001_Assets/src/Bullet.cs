@@ -24,10 +24,10 @@ public class Bullet : MonoBehaviour {
 		if ((Input.GetButtonDown("Fire1") && !level.isCtpld) && !isBlocked) {
 			isBlocked = true;
 			StopCoroutine("Swim");
-			float a = -93.8f; Vector3 p1 = transform.position; p1.x = a; transform.position = p1;
-			float e = 217.6f; Vector3 p =transform.position; p.z = e; transform.position = p;
+			Vector3 posX = transform.position; posX.x = -93.8f; transform.position = posX;
+			Vector3 posZ =transform.position; posZ.z = 217.6f; transform.position = posZ;
 			shd.enabled = false;
-			float i = level.catapult.shothight; Vector3 p3 = transform.position; p3.y = i; transform.position = p3;
+			Vector3 posY = transform.position; posY.y = level.catapult.shothight; transform.position = posY;
 			level.catapult.cargoobject = gameObject;
 			StartCoroutine(RetDel());
 			level.isCtpld = true;
@@ -71,7 +71,7 @@ public class Bullet : MonoBehaviour {
 		oldx = transform.position.x;
 		coeff = Random.Range(0, 90.0f);
 		while (true) {
-			float a = oldx + Mathf.Sin(Time.time + coeff)*1.3f; Vector3 p1 = transform.position; p1.x = a; transform.position = p1;
+			Vector3 position = transform.position; position.x = oldx + Mathf.Sin(Time.time + coeff)*1.3f; transform.position = position;
 			yield return null;
 		}
 	}
@@ -80,9 +80,8 @@ public class Bullet : MonoBehaviour {
 		renderer.material.color = new Color(1f, 1f, 1f, 0f);
 		while (true) {
 			if (renderer.material.color.a < 1.0f) {
-				float ax = renderer.material.color.a + Time.deltaTime * 1f;
 				Color color = renderer.material.color;
-				color.a = ax;
+				color.a = renderer.material.color.a + Time.deltaTime * 1f;
 				renderer.material.color = color;
 				yield return null;
 			} else yield break;
