@@ -27,8 +27,8 @@ public class Plant : MonoBehaviour {
 	    		renderer.material.color = new Color(1,1.0f-(i*0.004f),1.0f-(i*0.01f),1.0f-(i*0.002f));
 	    		
 	    		
-	    		float t=(transform.localScale.x-0.0001f); Vector3 s=transform.localScale; s.x=t; transform.localScale=s;
-	    		float t2=(transform.localScale.z-0.0001f); s=transform.localScale; s.z=t2; transform.localScale=s;
+	    		Vector3 s=transform.localScale; s.x=transform.localScale.x-0.0001f; transform.localScale=s;
+	    		s=transform.localScale; s.z=transform.localScale.z-0.0001f; transform.localScale=s;
 	    		
 	    		condition ++;
 	    		
@@ -47,8 +47,8 @@ public class Plant : MonoBehaviour {
 	    		renderer.material.color = renderer.material.color + new Color(0,0.004f,0.01f,0.002f);
 	    		
 	    		
-	    		float t=(transform.localScale.x+0.0001f); Vector3 s=transform.localScale; s.x=t; transform.localScale=s;
-	    		float t2=(transform.localScale.z+0.0001f); s=transform.localScale; s.z=t2; transform.localScale=s;
+	    		Vector3 s=transform.localScale; s.x=transform.localScale.x+0.0001f; transform.localScale=s;
+	    		s=transform.localScale; s.z=transform.localScale.z+0.0001f; transform.localScale=s;
 	    		
 	    		
 	    	}
