@@ -38,11 +38,11 @@ public class Grass : MonoBehaviour
 
 	public virtual void Awake()
 	{
-		if (!(bool)res)
+		if (!res)
 		{
 			res = (TerraPoolRes)UnityEngine.Object.FindObjectOfType(typeof(TerraPoolRes));
 		}
-		if (!(bool)level)
+		if (!level)
 		{
 			level = (LevelStatus)UnityEngine.Object.FindObjectOfType(typeof(LevelStatus));
 		}
@@ -70,25 +70,22 @@ public class Grass : MonoBehaviour
 		{
 		case 0:
 		{
-			float num = 0.65f;
 			Color color = renderer.material.color;
-			color.r = num;
+			color.r = 0.65f;
 			renderer.material.color = color;
 			break;
 		}
 		case 1:
 		{
-			float num = 0.4f;
 			Color color = renderer.material.color;
-			color.b = num;
+			color.b = 0.4f;
 			renderer.material.color = color;
 			break;
 		}
 		case 2:
 		{
-			float num = 0.89f;
 			Color color = renderer.material.color;
-			color.g = num;
+			color.g = 0.89f;
 			renderer.material.color = color;
 			break;
 		}
