@@ -41,12 +41,12 @@ public class Grass2 : MonoBehaviour
 	public virtual void Awake()
 	{
 		res = (TerraPoolRes)UnityEngine.Object.FindObjectOfType(typeof(TerraPoolRes));
-		if (!(bool)res)
+		if (!res)
 		{
 			print("No Link To TerraPoolRes");
 		}
 		level = (LevelStatus)UnityEngine.Object.FindObjectOfType(typeof(LevelStatus));
-		if (!(bool)level)
+		if (!level)
 		{
 			print("No Link To Level");
 		}
@@ -99,10 +99,10 @@ public class Grass2 : MonoBehaviour
 	public virtual IEnumerator SetGrass()
 	{
 		yield return new WaitForSeconds(0.2f);
-		Vector3 vector = transform.position;
-		vector.y += 1.5f;
-		vector.x += 15;
-		UnityEngine.Object.Instantiate(Grassprefab, vector, Grassprefab.transform.rotation);
+		Vector3 pos = transform.position;
+		pos.y += 1.5f;
+		pos.x += 15;
+		UnityEngine.Object.Instantiate(Grassprefab, pos, Grassprefab.transform.rotation);
 	}
 
 	public virtual void Main()
