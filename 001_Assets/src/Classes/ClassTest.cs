@@ -181,10 +181,10 @@ public class ClassTest : MonoBehaviour
 
     public virtual bool GetHit(GZButton bt)
     {
-        Vector2 vector = default(Vector2);
-        vector.x = Input.mousePosition.x;
-        vector.y = (float)Screen.height - Input.mousePosition.y;
-        if (!((vector.x <= bt.pos.x + bt.pos.width) ? ((!(vector.x < bt.pos.x)) ? ((vector.y <= bt.pos.y + bt.pos.height) ? ((vector.y < bt.pos.y) ? false : true) : false) : false) : false))
+        Vector2 mousepos = default(Vector2);
+        mousepos.x = Input.mousePosition.x;
+        mousepos.y = (float)Screen.height - Input.mousePosition.y;
+        if (!((mousepos.x <= bt.pos.x + bt.pos.width) ? ((!(mousepos.x < bt.pos.x)) ? ((mousepos.y <= bt.pos.y + bt.pos.height) ? ((mousepos.y < bt.pos.y) ? false : true) : false) : false) : false))
         {
             return false;
         }
@@ -194,11 +194,11 @@ public class ClassTest : MonoBehaviour
     public virtual bool isOver(GZButton bt)
     {
         bool result = true;
-        Vector2 vector = default(Vector2);
-        vector.x = Input.mousePosition.x - bt.pos.x;
-        vector.y = (float)Screen.height - Input.mousePosition.y - bt.pos.y;
-        int col = checked((byte)Mathf.Round((float)(int)(bt.mask.xsize - 1) / (bt.pos.width / vector.x)));
-        int row = checked((byte)Mathf.Round((float)(int)(bt.mask.ysize - 1) / (bt.pos.height / vector.y)));
+        Vector2 mousepos = default(Vector2);
+        mousepos.x = Input.mousePosition.x - bt.pos.x;
+        mousepos.y = (float)Screen.height - Input.mousePosition.y - bt.pos.y;
+        int col = checked((byte)Mathf.Round((float)(bt.mask.xsize - 1) / (bt.pos.width / mousepos.x)));
+        int row = checked((byte)Mathf.Round((float)(bt.mask.ysize - 1) / (bt.pos.height / mousepos.y)));
         if (!(bt.mask.BitMask[row][col] != result))
         {
             return true;
@@ -345,12 +345,12 @@ public class ClassTest : MonoBehaviour
 
     public virtual bool MouseMoved()
     {
-        Vector2 vector = default(Vector2);
-        vector.x = Input.mousePosition.x;
-        vector.y = (float)Screen.height - Input.mousePosition.y;
-        if (!(vector == lastpos))
+        Vector2 newpos = default(Vector2);
+        newpos.x = Input.mousePosition.x;
+        newpos.y = (float)Screen.height - Input.mousePosition.y;
+        if (!(newpos == lastpos))
         {
-            lastpos = vector;
+            lastpos = newpos;
             return true;
         }
         return false;
