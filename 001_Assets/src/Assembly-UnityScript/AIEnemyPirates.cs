@@ -177,7 +177,7 @@ public class AIEnemyPirates : MonoBehaviour
 			}
 			if (!isSteal && StealObject != null)
 			{
-				level.ResCount[RuntimeServices.UnboxInt32((object)UnityRuntimeServices.GetProperty(StealObject.GetComponent(typeof(ObjectStatus)), "ObjectID"))]--;
+				level.ResCount[RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(StealObject.GetComponent(typeof(ObjectStatus)), "ObjectID"))]--;
 				UnityEngine.Object.Destroy(StealObject);
 			}
 			renderer.enabled = false;
@@ -279,7 +279,7 @@ public class AIEnemyPirates : MonoBehaviour
 			}
 			if (Vector3.Distance(transform.position, Foodpos) < 10f || isover)
 			{
-				if ((bool)target)
+				if (target)
 				{
 					Feeding(target);
 					yield break;
@@ -332,7 +332,7 @@ public class AIEnemyPirates : MonoBehaviour
 			}
 			if (Vector3.Distance(transform.position, Foodpos) < 10f || isover)
 			{
-				if ((bool)target)
+				if (target)
 				{
 					StartCoroutine_Auto(Stealing(target));
 					yield break;
@@ -370,7 +370,7 @@ public class AIEnemyPirates : MonoBehaviour
 			go.transform.position = position2;
 			yield return null;
 		}
-		level.ResCount[RuntimeServices.UnboxInt32((object)UnityRuntimeServices.GetProperty(go.GetComponent(typeof(ObjectStatus)), "ObjectID"))]--;
+		level.ResCount[RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(go.GetComponent(typeof(ObjectStatus)), "ObjectID"))]--;
 		UnityEngine.Object.Destroy(go);
 		isSteal = true;
 		Starpoints++;
@@ -450,7 +450,7 @@ public class AIEnemyPirates : MonoBehaviour
 		}
 		if (!isSteal && StealObject != null)
 		{
-			level.ResCount[RuntimeServices.UnboxInt32((object)UnityRuntimeServices.GetProperty(StealObject.GetComponent(typeof(ObjectStatus)), "ObjectID"))]--;
+			level.ResCount[RuntimeServices.UnboxInt32(UnityRuntimeServices.GetProperty(StealObject.GetComponent(typeof(ObjectStatus)), "ObjectID"))]--;
 			UnityEngine.Object.Destroy(StealObject);
 		}
 		StartCoroutine_Auto(Flyaway());
