@@ -56,17 +56,17 @@ public class ResourceRes : MonoBehaviour
     public virtual IEnumerator MusikLoop()
     {
         byte idm = (byte)UnityEngine.Random.Range(0, 4);
-        this.audio.clip = this.Strack[(byte)idm];
+        this.audio.clip = this.Strack[idm];
         this.audio.Play();
         do
         {
-            yield return new WaitForSeconds(this.Strack[(byte)idm].length);
+            yield return new WaitForSeconds(this.Strack[idm].length);
             idm = (byte)(idm + 1);
             if (idm >= 4)
             {
                 idm = 0;
             }
-            this.audio.clip = this.Strack[(byte)idm];
+            this.audio.clip = this.Strack[idm];
             this.audio.Play();
         }
         while (true);
