@@ -119,28 +119,25 @@ public class TerraPlant:MonoBehaviour {
 		for(i=0;i<3;i++) {
 			clouds[i].renderer.enabled = true;
 			clouds[i].GetComponent<Clouds>().StartCoroutine("Blink");
-			var rnd = Random.Range(320+i*150,350+i*150);
-			var ww = clouds[i].position;
-			ww.z = rnd;
-			clouds[i].position = ww;
+			var pos = clouds[i].position;
+			pos.z = Random.Range(320+i*150,350+i*150);
+			clouds[i].position = pos;
 			clouds[i].GetComponent<Clouds>().StartCoroutine("FlyRight");
 		}
 		for(i=0;i<4;i++) {
 			cloudsm[i].renderer.enabled = true;
 			cloudsm[i].GetComponent<Clouds>().StartCoroutine("Blink");
-			var rrnd = Random.Range(280+i*150,300+i*150);
-			var ssw = cloudsm[i].position;
-			ssw.z = rrnd;
-			cloudsm[i].position = ssw;
+			var pos = cloudsm[i].position;
+			pos.z = Random.Range(280+i*150,300+i*150);
+			cloudsm[i].position = pos;
 			cloudsm[i].GetComponent<Clouds>().StartCoroutine("FlyRight");
 		}
 		for(i=0;i<4;i++) {
 			cloudss[i].renderer.enabled = true;
 			cloudss[i].GetComponent<Clouds>().StartCoroutine("Blink");
-			var rndd = Random.Range(250+i*150,280+i*150);
-			var w = cloudss[i].position;
-			w.z = rndd;
-			cloudss[i].position = w;
+			var pos = cloudss[i].position;
+			pos.z = Random.Range(250+i*150,280+i*150);
+			cloudss[i].position = pos;
 			cloudss[i].GetComponent<Clouds>().StartCoroutine("FlyRight");
 		}
 	}
