@@ -16,7 +16,7 @@ public class GUIWaterBy : MonoBehaviour
 	public virtual void Awake()
 	{
 		level = ((LevelStatus)FindObjectOfType(typeof(LevelStatus)));
-		if (!(bool)level)
+		if (!level)
 		{
 			print("XUI");
 		}
