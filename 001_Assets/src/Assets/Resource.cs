@@ -578,8 +578,7 @@ public class Resource : MonoBehaviour
                                             {                                                               
                                                 os.isBlocked = true; //блокируем объект
                                                 yield return new WaitForSeconds(0.2f);
-                                                int _hh = 1;
-                                                transform.position = new Vector3(transform.position.x, _hh, transform.position.z); //Изменяем высоту так как при добавлении скрипт SMelt перестаётся срабатывать объект может провалиться
+                                                transform.position = new Vector3(transform.position.x, 1, transform.position.z); //Изменяем высоту так как при добавлении скрипт SMelt перестаётся срабатывать объект может провалиться
                                                 gameObject.tag = "Resource";
                                                 StartCoroutine("TimedDeath2");
                                                 os.isBlocked = false; //разблокируем объект
