@@ -170,7 +170,7 @@ public class MapScreen : MonoBehaviour
 		}
 		else
 		{
-			btpos.y = (float)600 - btpos.y;
+			btpos.y = 600f - btpos.y;
 		}
 	}
 	
@@ -180,8 +180,8 @@ public class MapScreen : MonoBehaviour
 		StartCoroutine("AppearScene");
 		SetUpPins();
 		SetupPlanets();
-		RuntimeServices.SetProperty(((Pins)pins[(int)0].GetComponent(typeof(Pins))), "lastsel", accinfo.lastlevel);
-		UnityRuntimeServices.Invoke(((Pins)pins[(int)accinfo.lastlevel].GetComponent(typeof(Pins))), "Select", new object[]{(bool)true}, typeof(MonoBehaviour));
+		RuntimeServices.SetProperty(((Pins)pins[0].GetComponent(typeof(Pins))), "lastsel", accinfo.lastlevel);
+		UnityRuntimeServices.Invoke(((Pins)pins[(int)accinfo.lastlevel].GetComponent(typeof(Pins))), "Select", new object[]{true}, typeof(MonoBehaviour));
 		starsst1 = GameObject.FindWithTag("MpScrSt1");
 		starsst2 = GameObject.FindWithTag("MpScrSt2");
 		starsst3 = GameObject.FindWithTag("MpScrSt3");
@@ -189,23 +189,23 @@ public class MapScreen : MonoBehaviour
 		starssp1 = GameObject.FindWithTag("StScrSt1");
 		if (starssp != null)
 		{
-			UnityRuntimeServices.Invoke(((CombineChildren)starssp.GetComponent(typeof(CombineChildren))), "Visibility", new object[]{(bool)false}, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(((CombineChildren)starssp.GetComponent(typeof(CombineChildren))), "Visibility", new object[]{false}, typeof(MonoBehaviour));
 		}
 		if (starssp1 != null)
 		{
-			UnityRuntimeServices.Invoke(((CombineChildren)starssp1.GetComponent(typeof(CombineChildren))), "Visibility", new object[]{(bool)false}, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(((CombineChildren)starssp1.GetComponent(typeof(CombineChildren))), "Visibility", new object[]{false}, typeof(MonoBehaviour));
 		}
 		if (starsst1 != null)
 		{
-			UnityRuntimeServices.Invoke(((CombineChildren)starsst1.GetComponent(typeof(CombineChildren))), "Visibility", new object[]{(bool)true}, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(((CombineChildren)starsst1.GetComponent(typeof(CombineChildren))), "Visibility", new object[]{true}, typeof(MonoBehaviour));
 		}
 		if (starsst2 != null)
 		{
-			UnityRuntimeServices.Invoke(((CombineChildren)starsst2.GetComponent(typeof(CombineChildren))), "Visibility", new object[]{(bool)true}, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(((CombineChildren)starsst2.GetComponent(typeof(CombineChildren))), "Visibility", new object[]{true}, typeof(MonoBehaviour));
 		}
 		if (starsst3 != null)
 		{
-			UnityRuntimeServices.Invoke(((CombineChildren)starsst3.GetComponent(typeof(CombineChildren))), "Visibility", new object[]{(bool)true}, typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(((CombineChildren)starsst3.GetComponent(typeof(CombineChildren))), "Visibility", new object[]{true}, typeof(MonoBehaviour));
 		}
 		FocusMoment(pins[(int)accinfo.lastlevel].position.x);
 		StartCoroutine(BlendPlanet());
@@ -262,7 +262,7 @@ public class MapScreen : MonoBehaviour
 		vx.Normalize();
 		while (true)
 		{
-			if (!(Vector3.Distance(dst, tr.position) > (float)16))
+			if (!(Vector3.Distance(dst, tr.position) > 16f))
 			{
 				Destroy(tr.gameObject);
 				yield break;
@@ -275,9 +275,9 @@ public class MapScreen : MonoBehaviour
 	public virtual IEnumerator RollTheCounter()
 	{
 		int tmpBonus = 0;
-		StartCoroutine(RollDna((bool)true));
+		StartCoroutine(RollDna(true));
 		tmpBonus = (int)(accinfo.Bonus - accinfo.passcount);
-		accinfo.pass = (bool)false;
+		accinfo.pass = false;
 		while (true)
 		{
 			if (tmpBonus >= accinfo.Bonus)
@@ -285,7 +285,7 @@ public class MapScreen : MonoBehaviour
 				dnaInd.gtxt.guiText.text = (RuntimeServices.op_Addition("", accinfo.Bonus));
 				yield break;
 			}
-			tmpBonus = (int)((tmpBonus) + ((int)1));
+			tmpBonus = (int)((tmpBonus) + (1));
 			dnaInd.gtxt.guiText.text = (RuntimeServices.op_Addition("", tmpBonus));
 			yield return new WaitForSeconds(0.016f);
 		}
@@ -298,16 +298,16 @@ public class MapScreen : MonoBehaviour
 		audio.PlayOneShot(DnaStartSnd);
 		if (to)
 		{
-			stvc = pins[(int)((accinfo.lastlevel) - ((int)1))].position + ((new Vector3((float)0, (float)70, (float)0)));
+			stvc = pins[(int)((accinfo.lastlevel) - (1))].position + ((new Vector3(0f, 70f, 0f)));
 			RuntimeServices.SetProperty(((FlyingDNA)FlyDna.GetComponent(typeof(FlyingDNA))), "tmpObj", dnaInd.transform);
-			RuntimeServices.SetProperty(((FlyingDNA)FlyDna.GetComponent(typeof(FlyingDNA))), "spdtp", (int)0);
+			RuntimeServices.SetProperty(((FlyingDNA)FlyDna.GetComponent(typeof(FlyingDNA))), "spdtp", 0);
 			interval = 0.25f;
 		}
 		else
 		{
-			stvc = dnaInd.transform.position - ((new Vector3((float)0, (float)5, (float)0)));
-			RuntimeServices.SetProperty(((FlyingDNA)FlyDna.GetComponent(typeof(FlyingDNA))), "tmpObj", clouds[(int)5].transform);
-			RuntimeServices.SetProperty(((FlyingDNA)FlyDna.GetComponent(typeof(FlyingDNA))), "spdtp", (int)1);
+			stvc = dnaInd.transform.position - ((new Vector3(0f, 5f, 0f)));
+			RuntimeServices.SetProperty(((FlyingDNA)FlyDna.GetComponent(typeof(FlyingDNA))), "tmpObj", clouds[5].transform);
+			RuntimeServices.SetProperty(((FlyingDNA)FlyDna.GetComponent(typeof(FlyingDNA))), "spdtp", 1);
 			interval = 0.1f;
 		}
 		Instantiate(FlyDna, stvc, FlyDna.rotation);
@@ -325,10 +325,10 @@ public class MapScreen : MonoBehaviour
 	public virtual void ShowAward(byte ida)
 	{
 		RuntimeServices.SetProperty(((AwdWndMg)AwdWnd.GetComponent(typeof(AwdWndMg))), "id", ida);
-		AwdWnd.position = new Vector3(transform.position.x, (float)84, transform.position.z);
-		AwdWnd.localScale = new Vector3((float)(-150), (float)1, (float)(-75));
+		AwdWnd.position = new Vector3(transform.position.x, 84f, transform.position.z);
+		AwdWnd.localScale = new Vector3((float)(-150), 1f, (float)(-75));
 		Vector3 tmpvc = AwdWnd.eulerAngles;
-		tmpvc.y = ((float)0);
+		tmpvc.y = (0f);
 		AwdWnd.eulerAngles = tmpvc;
 		if (TmpAward != null)
 		{
@@ -343,7 +343,7 @@ public class MapScreen : MonoBehaviour
 	{
 		float randsz = 0;
 		byte zdir = 0;
-		for (int i = (int)0; i < (int)((1 * 30)); ++i)
+		for (int i = 0; i < (int)((1 * 30)); ++i)
 		{
 			if (null == tr)
 			{
@@ -367,8 +367,8 @@ public class MapScreen : MonoBehaviour
 	{
 		if (t == (byte)0)
 		{
-			ishelp = (bool)true;
-			ismessagehelp = (bool)true;
+			ishelp = true;
+			ismessagehelp = true;
 			Vector3 tmpvc = GTableBy2.position;
 			tmpvc.x = transform.position.x;
 			GTableBy2.position = tmpvc;
@@ -376,10 +376,10 @@ public class MapScreen : MonoBehaviour
 			tmpvc.z = transform.position.z + 35;
 			GTableBy2.position = tmpvc;
 			GTableBytxt.guiText.text = messages1[0];
-			GTableBy2.renderer.enabled = (bool)true;
+			GTableBy2.renderer.enabled = true;
 			GTableBytxt.guiText.enabled = true;
-			ishpbtrdy = (bool)true;
-			StartCoroutine("ArrowHint", (int)0);
+			ishpbtrdy = true;
+			StartCoroutine("ArrowHint", 0);
 			while (true)
 			{
 				if (!ishpbtrdy)
@@ -389,9 +389,9 @@ public class MapScreen : MonoBehaviour
 				if (isfly)
 				{
 					GTableBytxt.guiText.enabled = false;
-					GTableBy2.renderer.enabled = (bool)false;
-					ishpbtrdy = (bool)false;
-					ismessagehelp = (bool)false;
+					GTableBy2.renderer.enabled = false;
+					ishpbtrdy = false;
+					ismessagehelp = false;
 					ResetArrow();
 					yield break;
 				}
@@ -399,8 +399,8 @@ public class MapScreen : MonoBehaviour
 			}
 			ResetArrow();
 			GTableBytxt.guiText.text = messages1[1];
-			ishpbtrdy = (bool)true;
-			StartCoroutine("ArrowHint", (int)1);
+			ishpbtrdy = true;
+			StartCoroutine("ArrowHint", 1);
 			while (true)
 			{
 				if (!ishpbtrdy)
@@ -414,13 +414,13 @@ public class MapScreen : MonoBehaviour
 				yield return null;
 			}
 			ResetArrow();
-			ismessagehelp = (bool)false;
+			ismessagehelp = false;
 			GTableBytxt.guiText.enabled = false;
-			GTableBy2.renderer.enabled = (bool)false;
+			GTableBy2.renderer.enabled = false;
 			if (!isfly)
 			{
-				ShopTable.renderer.enabled = (bool)false;
-				ShopTableTxt.renderer.enabled = (bool)false;
+				ShopTable.renderer.enabled = false;
+				ShopTableTxt.renderer.enabled = false;
 				clouds[5].renderer.material.mainTexture = (Texture)RuntimeServices.Coerce(((MapShop)clouds[5].GetComponent(typeof(MapShop))).Tx[1], typeof(Texture));
 				StartCoroutine(FlyToShop());
 			}
@@ -435,7 +435,7 @@ public class MapScreen : MonoBehaviour
 		if (id == 0)
 		{
 			tmpvc = arrHint.eulerAngles;
-			tmpvc.y = ((int)0);
+			tmpvc.y = (0);
 			arrHint.eulerAngles = tmpvc;
 			tmpvc = arrHint.position;
 			tmpvc.x = dnaInd.transform.position.x + 10;
@@ -445,24 +445,24 @@ public class MapScreen : MonoBehaviour
 		else if (id == 1)
 		{
 			tmpvc = arrHint.eulerAngles;
-			tmpvc.y = ((int)100);
+			tmpvc.y = (100);
 			arrHint.eulerAngles = tmpvc;
 			tmpvc = arrHint.position;
-			tmpvc.x = (float)80;
-			tmpvc.z = (float)45;
+			tmpvc.x = 80f;
+			tmpvc.z = 45f;
 			arrHint.position = tmpvc;
 		}
 		else if (id == 2)
 		{
 			tmpvc = arrHint.eulerAngles;
-			tmpvc.y = ((int)0);
+			tmpvc.y = (0);
 			arrHint.eulerAngles = tmpvc;
 			tmpvc = arrHint.position;
 			tmpvc.x = transform.position.x + 7;
 			tmpvc.z = transform.position.z + 2;
 			arrHint.position = tmpvc;
 		}
-		arrHint.renderer.enabled = (bool)true;
+		arrHint.renderer.enabled = true;
 		tmpclr = arrHint.renderer.material.color;
 		tmpclr.a = 0.5f;
 		arrHint.renderer.material.color = tmpclr;
@@ -470,7 +470,7 @@ public class MapScreen : MonoBehaviour
 		{
 			if (!(i < 10))
 			{
-				i = (int)0;
+				i = 0;
 				while (true)
 				{
 					if (!(i < 10))
@@ -487,7 +487,7 @@ public class MapScreen : MonoBehaviour
 					(i)++;
 				}
 				yield return null;
-				i = (int)0;
+				i = 0;
 			}
 			tmpclr = arrHint.renderer.material.color;
 			tmpclr.a += 0.05f;
@@ -503,39 +503,39 @@ public class MapScreen : MonoBehaviour
 	public virtual void ResetArrow()
 	{
 		StopCoroutine("ArrowHint");
-		arrHint.renderer.enabled = (bool)false;
+		arrHint.renderer.enabled = false;
 		arrHint.renderer.material.color = new Color(1f, 1f, 1f, 1f);
 	}
 	
 	public virtual IEnumerator StartSalut(Transform tr)
 	{
-		LeavesSalut.position = tr.position + ((new Vector3((float)0, (float)5, (float)0)));
+		LeavesSalut.position = tr.position + ((new Vector3(0f, 5f, 0f)));
 		LeavesSalut.parent = tr;
-		LeavesSalut.particleEmitter.emit = (bool)true;
+		LeavesSalut.particleEmitter.emit = true;
 		yield return new WaitForSeconds(1f);
-		LeavesSalut.particleEmitter.emit = (bool)false;
+		LeavesSalut.particleEmitter.emit = false;
 	}
 	
 	public virtual IEnumerator AppearScene()
 	{
-		Time.timeScale = (float)1;
-		for (int i = (int)0; i < (int)((40 * 1)); ++i)
+		Time.timeScale = 1f;
+		for (int i = 0; i < (int)((40 * 1)); ++i)
 		{
 			mncolor.a -= 0.025f;
 			yield return new WaitForSeconds(0.01f);
 		}
-		isReady = (bool)true;
+		isReady = true;
 	}
 	
 	public virtual IEnumerator DissapearScene()
 	{
-		isReady = (bool)false;
-		for (int i = (int)0; i < (int)((40 * 1)); ++i)
+		isReady = false;
+		for (int i = 0; i < (int)((40 * 1)); ++i)
 		{
 			mncolor.a += 0.025f;
 			yield return new WaitForSeconds(0.01f);
 		}
-		Time.timeScale = (float)0;
+		Time.timeScale = 0f;
 	}
 	
 	public virtual IEnumerator BlinkLoading()
@@ -546,7 +546,7 @@ public class MapScreen : MonoBehaviour
 			{
 				if (!(asyncclr.a < 1f))
 				{
-					asyncclr.a = (float)1;
+					asyncclr.a = 1f;
 					break;
 				}
 				asyncclr.a += (Time.deltaTime * 2f);
@@ -556,7 +556,7 @@ public class MapScreen : MonoBehaviour
 			{
 				if (!(asyncclr.a > 0))
 				{
-					asyncclr.a = (int)0;
+					asyncclr.a = 0;
 					break;
 				}
 				asyncclr.a -= (Time.deltaTime * 2f);
@@ -577,7 +577,7 @@ public class MapScreen : MonoBehaviour
 		{
 			audio.PlayOneShot(shrdwnd.ClkSnd);
 			StartCoroutine(BlinkLoading());
-			isfly = (bool)true;
+			isfly = true;
 			if (lvlnfo.LevelId == 15 || lvlnfo.LevelId == 49 || lvlnfo.LevelId == 53 || lvlnfo.LevelId == 56 || lvlnfo.LevelId == 59 || lvlnfo.LevelId == 60)
 			{
 				Application.LoadLevelAsync("SorterMG");
@@ -593,27 +593,27 @@ public class MapScreen : MonoBehaviour
 	{
 		if (!accinfo.Acc1.RewardAv[6] && accinfo.Acc1.LevelAv[66] >= 2)
 		{
-			accinfo.Acc1.RewardAv[(int)6] = (bool)true;
+			accinfo.Acc1.RewardAv[6] = true;
 			ShowAward((byte)6);
 		}
 		if (!accinfo.Acc1.RewardAv[11] && accinfo.Acc1.LevelAv[46] >= 2)
 		{
-			accinfo.Acc1.RewardAv[(int)11] = (bool)true;
+			accinfo.Acc1.RewardAv[11] = true;
 			ShowAward((byte)11);
 		}
 		if (!accinfo.Acc1.RewardAv[5] && accinfo.Acc1.LevelAv[49] >= 2)
 		{
-			accinfo.Acc1.RewardAv[(int)5] = (bool)true;
+			accinfo.Acc1.RewardAv[5] = true;
 			ShowAward((byte)5);
 		}
 		if (!accinfo.Acc1.RewardAv[3] && accinfo.Acc1.LevelAv[10] >= 2)
 		{
-			accinfo.Acc1.RewardAv[(int)3] = (bool)true;
+			accinfo.Acc1.RewardAv[3] = true;
 			ShowAward((byte)3);
 		}
 		if (!accinfo.Acc1.RewardAv[4] && accinfo.Acc1.LevelAv[36] >= 2)
 		{
-			accinfo.Acc1.RewardAv[(int)4] = (bool)true;
+			accinfo.Acc1.RewardAv[4] = true;
 			ShowAward((byte)4);
 		}
 		accinfo.SaveAccount(accinfo.lastaccount, accinfo.accountsel);
@@ -621,320 +621,320 @@ public class MapScreen : MonoBehaviour
 	
 	public virtual void SetUpPins()
 	{
-		for (int i = (int)0; i < accinfo.Acc1.LevelAv.Length; ++i)
+		for (int i = 0; i < accinfo.Acc1.LevelAv.Length; ++i)
 		{
-			if (accinfo.Acc1.LevelAv[i] == (int)0)
+			if (accinfo.Acc1.LevelAv[i] == 0)
 			{
 				continue;
 			}
-			if (accinfo.Acc1.LevelAv[i] == (int)1)
+			if (accinfo.Acc1.LevelAv[i] == 1)
 			{
-				RuntimeServices.SetProperty(((Pins)pins[i].GetComponent(typeof(Pins))), "isenabled", (bool)true);
-				pins[i].renderer.material.mainTextureOffset = new Vector2(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(pins[i].GetComponent(typeof(Pins)), "avloff")), (float)0);
+				RuntimeServices.SetProperty(((Pins)pins[i].GetComponent(typeof(Pins))), "isenabled", true);
+				pins[i].renderer.material.mainTextureOffset = new Vector2(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(pins[i].GetComponent(typeof(Pins)), "avloff")), 0f);
 			}
-			else if (accinfo.Acc1.LevelAv[i] == (int)2)
+			else if (accinfo.Acc1.LevelAv[i] == 2)
 			{
-				RuntimeServices.SetProperty(((Pins)pins[i].GetComponent(typeof(Pins))), "isenabled", (bool)true);
-				pins[i].renderer.material.mainTextureOffset = new Vector2(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(pins[i].GetComponent(typeof(Pins)), "avloff")), (float)0);
+				RuntimeServices.SetProperty(((Pins)pins[i].GetComponent(typeof(Pins))), "isenabled", true);
+				pins[i].renderer.material.mainTextureOffset = new Vector2(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(pins[i].GetComponent(typeof(Pins)), "avloff")), 0f);
 			}
-			else if (accinfo.Acc1.LevelAv[i] == (int)3)
+			else if (accinfo.Acc1.LevelAv[i] == 3)
 			{
-				RuntimeServices.SetProperty(((Pins)pins[i].GetComponent(typeof(Pins))), "isenabled", (bool)true);
-				pins[i].renderer.material.mainTextureOffset = new Vector2(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(pins[i].GetComponent(typeof(Pins)), "slvoff")), (float)0);
+				RuntimeServices.SetProperty(((Pins)pins[i].GetComponent(typeof(Pins))), "isenabled", true);
+				pins[i].renderer.material.mainTextureOffset = new Vector2(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(pins[i].GetComponent(typeof(Pins)), "slvoff")), 0f);
 			}
-			else if (accinfo.Acc1.LevelAv[i] == (int)4)
+			else if (accinfo.Acc1.LevelAv[i] == 4)
 			{
-				RuntimeServices.SetProperty(((Pins)pins[i].GetComponent(typeof(Pins))), "isenabled", (bool)true);
-				pins[i].renderer.material.mainTextureOffset = new Vector2(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(pins[i].GetComponent(typeof(Pins)), "gldoff")), (float)0);
+				RuntimeServices.SetProperty(((Pins)pins[i].GetComponent(typeof(Pins))), "isenabled", true);
+				pins[i].renderer.material.mainTextureOffset = new Vector2(RuntimeServices.UnboxSingle(UnityRuntimeServices.GetProperty(pins[i].GetComponent(typeof(Pins)), "gldoff")), 0f);
 			}
 		}
 	}
 	
 	public virtual void SetupPlanets()
 	{
-		if (accinfo.Acc1.LevelAv[(int)13] >= 2 && accinfo.Acc1.LevelAv[(int)52] == 0)
+		if (accinfo.Acc1.LevelAv[13] >= 2 && accinfo.Acc1.LevelAv[52] == 0)
 		{
-			arrlvls[(int)0].SetUp();
+			arrlvls[0].SetUp();
 		}
-		if (accinfo.Acc1.LevelAv[(int)24] >= 2 && accinfo.Acc1.LevelAv[(int)56] == 0)
+		if (accinfo.Acc1.LevelAv[24] >= 2 && accinfo.Acc1.LevelAv[56] == 0)
 		{
-			arrlvls[(int)1].SetUp();
+			arrlvls[1].SetUp();
 		}
-		if (accinfo.Acc1.LevelAv[(int)37] >= 2 && accinfo.Acc1.LevelAv[(int)59] == 0)
+		if (accinfo.Acc1.LevelAv[37] >= 2 && accinfo.Acc1.LevelAv[59] == 0)
 		{
-			arrlvls[(int)2].SetUp();
+			arrlvls[2].SetUp();
 		}
-		if (accinfo.Acc1.LevelAv[(int)47] >= 2 && accinfo.Acc1.LevelAv[(int)63] == 0)
+		if (accinfo.Acc1.LevelAv[47] >= 2 && accinfo.Acc1.LevelAv[63] == 0)
 		{
-			arrlvls[(int)3].SetUp();
+			arrlvls[3].SetUp();
 		}
-		if (accinfo.Acc1.LevelAv[(int)18] >= 2)
+		if (accinfo.Acc1.LevelAv[18] >= 2)
 		{
-			awatars[(int)0].StartCoroutine(awatars[(int)0].SetUp());
+			awatars[0].StartCoroutine(awatars[0].SetUp());
 		}
-		if (accinfo.Acc1.LevelAv[(int)34] >= 2)
+		if (accinfo.Acc1.LevelAv[34] >= 2)
 		{
-			awatars[(int)1].StartCoroutine(awatars[(int)1].SetUp());
+			awatars[1].StartCoroutine(awatars[1].SetUp());
 		}
-		if (accinfo.Acc1.LevelAv[(int)42] >= 2)
+		if (accinfo.Acc1.LevelAv[42] >= 2)
 		{
-			awatars[(int)2].StartCoroutine(awatars[(int)2].SetUp());
+			awatars[2].StartCoroutine(awatars[2].SetUp());
 		}
-		if (accinfo.Acc1.LevelAv[(int)1] >= 2)
+		if (accinfo.Acc1.LevelAv[1] >= 2)
 		{
-			planets[(int)0].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
-			CloudsSetUp(0, (bool)false);
+			planets[0].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
+			CloudsSetUp(0, false);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)0] >= 2)
+		else if (accinfo.Acc1.LevelAv[0] >= 2)
 		{
-			planets[(int)0].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			planets[0].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
 		}
-		if (accinfo.Acc1.LevelAv[(int)5] >= 2)
+		if (accinfo.Acc1.LevelAv[5] >= 2)
 		{
-			planets[(int)1].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
-			CloudsSetUp(1, (bool)false);
+			planets[1].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
+			CloudsSetUp(1, false);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)4] >= 2)
+		else if (accinfo.Acc1.LevelAv[4] >= 2)
 		{
-			planets[(int)1].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			planets[1].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)3] >= 2)
+		else if (accinfo.Acc1.LevelAv[3] >= 2)
 		{
-			planets[(int)1].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
+			planets[1].renderer.material.mainTextureOffset = new Vector2(0, 0f);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)2] >= 2)
+		else if (accinfo.Acc1.LevelAv[2] >= 2)
 		{
-			planets[(int)1].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
-		}
-		else
-		{
-			return;
-		}
-		if (accinfo.Acc1.LevelAv[(int)9] >= 2)
-		{
-			planets[(int)2].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
-			CloudsSetUp(2, (bool)false);
-		}
-		else if (accinfo.Acc1.LevelAv[(int)8] >= 2)
-		{
-			planets[(int)2].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
-		}
-		else if (accinfo.Acc1.LevelAv[(int)7] >= 2)
-		{
-			planets[(int)2].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
-		}
-		else if (accinfo.Acc1.LevelAv[(int)6] >= 2)
-		{
-			planets[(int)2].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+			planets[1].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
 		}
 		else
 		{
 			return;
 		}
-		if (accinfo.Acc1.LevelAv[(int)12] >= 2)
+		if (accinfo.Acc1.LevelAv[9] >= 2)
 		{
-			planets[(int)3].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
-			CloudsSetUp(3, (bool)false);
+			planets[2].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
+			CloudsSetUp(2, false);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)11] >= 2)
+		else if (accinfo.Acc1.LevelAv[8] >= 2)
 		{
-			planets[(int)3].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
+			planets[2].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)10] >= 2)
+		else if (accinfo.Acc1.LevelAv[7] >= 2)
 		{
-			planets[(int)3].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+			planets[2].renderer.material.mainTextureOffset = new Vector2(0, 0f);
 		}
-		else
+		else if (accinfo.Acc1.LevelAv[6] >= 2)
 		{
-			return;
-		}
-		if (accinfo.Acc1.LevelAv[(int)52] >= 2)
-		{
-			islands[(int)0].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
-		}
-		if (accinfo.Acc1.LevelAv[(int)53] >= 2)
-		{
-			islands[(int)1].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
-		}
-		if (accinfo.Acc1.LevelAv[(int)54] >= 2)
-		{
-			islands[(int)2].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
-		}
-		if (accinfo.Acc1.LevelAv[(int)55] >= 2)
-		{
-			islands[(int)3].renderer.material.mainTextureOffset = new Vector2(0, 0.5f);
-		}
-		if (accinfo.Acc1.LevelAv[(int)16] >= 2)
-		{
-			planets[(int)4].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
-			CloudsSetUp(4, (bool)false);
-		}
-		else if (accinfo.Acc1.LevelAv[(int)15] >= 2)
-		{
-			planets[(int)4].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
-		}
-		else if (accinfo.Acc1.LevelAv[(int)14] >= 2)
-		{
-			planets[(int)4].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
-		}
-		else if (accinfo.Acc1.LevelAv[(int)13] >= 2)
-		{
-			planets[(int)4].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+			planets[2].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
 		}
 		else
 		{
 			return;
 		}
-		if (accinfo.Acc1.LevelAv[(int)25] >= 2)
+		if (accinfo.Acc1.LevelAv[12] >= 2)
 		{
-			planets[(int)5].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
-			CloudsSetUp(5, (bool)false);
+			planets[3].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
+			CloudsSetUp(3, false);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)24] >= 2)
+		else if (accinfo.Acc1.LevelAv[11] >= 2)
 		{
-			planets[(int)5].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			planets[3].renderer.material.mainTextureOffset = new Vector2(0, 0f);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)23] >= 2)
+		else if (accinfo.Acc1.LevelAv[10] >= 2)
 		{
-			planets[(int)5].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
-		}
-		else if (accinfo.Acc1.LevelAv[(int)22] >= 2)
-		{
-			planets[(int)5].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+			planets[3].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
 		}
 		else
 		{
 			return;
 		}
-		if (accinfo.Acc1.LevelAv[(int)29] >= 2)
+		if (accinfo.Acc1.LevelAv[52] >= 2)
 		{
-			planets[(int)6].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
-			CloudsSetUp(6, (bool)false);
+			islands[0].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)28] >= 2)
+		if (accinfo.Acc1.LevelAv[53] >= 2)
 		{
-			planets[(int)6].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			islands[1].renderer.material.mainTextureOffset = new Vector2(0, 0f);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)27] >= 2)
+		if (accinfo.Acc1.LevelAv[54] >= 2)
 		{
-			planets[(int)6].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
+			islands[2].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)26] >= 2)
+		if (accinfo.Acc1.LevelAv[55] >= 2)
 		{
-			planets[(int)6].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+			islands[3].renderer.material.mainTextureOffset = new Vector2(0, 0.5f);
 		}
-		else
+		if (accinfo.Acc1.LevelAv[16] >= 2)
 		{
-			return;
+			planets[4].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
+			CloudsSetUp(4, false);
 		}
-		if (accinfo.Acc1.LevelAv[(int)33] >= 2)
+		else if (accinfo.Acc1.LevelAv[15] >= 2)
 		{
-			planets[(int)7].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
-			CloudsSetUp(7, (bool)false);
+			planets[4].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)32] >= 2)
+		else if (accinfo.Acc1.LevelAv[14] >= 2)
 		{
-			planets[(int)7].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			planets[4].renderer.material.mainTextureOffset = new Vector2(0, 0f);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)31] >= 2)
+		else if (accinfo.Acc1.LevelAv[13] >= 2)
 		{
-			planets[(int)7].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
-		}
-		else if (accinfo.Acc1.LevelAv[(int)30] >= 2)
-		{
-			planets[(int)7].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+			planets[4].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
 		}
 		else
 		{
 			return;
 		}
-		if (accinfo.Acc1.LevelAv[(int)37] >= 2)
+		if (accinfo.Acc1.LevelAv[25] >= 2)
 		{
-			planets[(int)8].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
-			CloudsSetUp(8, (bool)false);
+			planets[5].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
+			CloudsSetUp(5, false);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)36] >= 2)
+		else if (accinfo.Acc1.LevelAv[24] >= 2)
 		{
-			planets[(int)8].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			planets[5].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)35] >= 2)
+		else if (accinfo.Acc1.LevelAv[23] >= 2)
 		{
-			planets[(int)8].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
+			planets[5].renderer.material.mainTextureOffset = new Vector2(0, 0f);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)34] >= 2)
+		else if (accinfo.Acc1.LevelAv[22] >= 2)
 		{
-			planets[(int)8].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
-		}
-		else
-		{
-			return;
-		}
-		if (accinfo.Acc1.LevelAv[(int)41] >= 2)
-		{
-			planets[(int)9].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
-			CloudsSetUp(9, (bool)false);
-		}
-		else if (accinfo.Acc1.LevelAv[(int)40] >= 2)
-		{
-			planets[(int)9].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
-		}
-		else if (accinfo.Acc1.LevelAv[(int)39] >= 2)
-		{
-			planets[(int)9].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
-		}
-		else if (accinfo.Acc1.LevelAv[(int)38] >= 2)
-		{
-			planets[(int)9].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+			planets[5].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
 		}
 		else
 		{
 			return;
 		}
-		if (accinfo.Acc1.LevelAv[(int)45] >= 2)
+		if (accinfo.Acc1.LevelAv[29] >= 2)
 		{
-			planets[(int)10].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
-			CloudsSetUp(10, (bool)false);
+			planets[6].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
+			CloudsSetUp(6, false);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)44] >= 2)
+		else if (accinfo.Acc1.LevelAv[28] >= 2)
 		{
-			planets[(int)10].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			planets[6].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)43] >= 2)
+		else if (accinfo.Acc1.LevelAv[27] >= 2)
 		{
-			planets[(int)10].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
+			planets[6].renderer.material.mainTextureOffset = new Vector2(0, 0f);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)42] >= 2)
+		else if (accinfo.Acc1.LevelAv[26] >= 2)
 		{
-			planets[(int)10].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+			planets[6].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
 		}
 		else
 		{
 			return;
 		}
-		if (accinfo.Acc1.LevelAv[(int)51] >= 2)
+		if (accinfo.Acc1.LevelAv[33] >= 2)
 		{
-			planets[(int)11].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
-			CloudsSetUp(11, (bool)false);
+			planets[7].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
+			CloudsSetUp(7, false);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)50] >= 2)
+		else if (accinfo.Acc1.LevelAv[32] >= 2)
 		{
-			planets[(int)11].renderer.material.mainTextureOffset = new Vector2(0.5f, (float)0);
+			planets[7].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)49] >= 2)
+		else if (accinfo.Acc1.LevelAv[31] >= 2)
 		{
-			planets[(int)11].renderer.material.mainTextureOffset = new Vector2(0.25f, (float)0);
+			planets[7].renderer.material.mainTextureOffset = new Vector2(0, 0f);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)48] >= 2)
+		else if (accinfo.Acc1.LevelAv[30] >= 2)
 		{
-			planets[(int)11].renderer.material.mainTextureOffset = new Vector2(0, (float)0);
+			planets[7].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
 		}
-		else if (accinfo.Acc1.LevelAv[(int)47] >= 2)
+		else
 		{
-			planets[(int)11].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+			return;
 		}
-		else if (accinfo.Acc1.LevelAv[(int)46] >= 2)
+		if (accinfo.Acc1.LevelAv[37] >= 2)
 		{
-			planets[(int)11].renderer.material.mainTextureOffset = new Vector2(0.25f, 0.5f);
+			planets[8].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
+			CloudsSetUp(8, false);
+		}
+		else if (accinfo.Acc1.LevelAv[36] >= 2)
+		{
+			planets[8].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
+		}
+		else if (accinfo.Acc1.LevelAv[35] >= 2)
+		{
+			planets[8].renderer.material.mainTextureOffset = new Vector2(0, 0f);
+		}
+		else if (accinfo.Acc1.LevelAv[34] >= 2)
+		{
+			planets[8].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+		}
+		else
+		{
+			return;
+		}
+		if (accinfo.Acc1.LevelAv[41] >= 2)
+		{
+			planets[9].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
+			CloudsSetUp(9, false);
+		}
+		else if (accinfo.Acc1.LevelAv[40] >= 2)
+		{
+			planets[9].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
+		}
+		else if (accinfo.Acc1.LevelAv[39] >= 2)
+		{
+			planets[9].renderer.material.mainTextureOffset = new Vector2(0, 0f);
+		}
+		else if (accinfo.Acc1.LevelAv[38] >= 2)
+		{
+			planets[9].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+		}
+		else
+		{
+			return;
+		}
+		if (accinfo.Acc1.LevelAv[45] >= 2)
+		{
+			planets[10].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
+			CloudsSetUp(10, false);
+		}
+		else if (accinfo.Acc1.LevelAv[44] >= 2)
+		{
+			planets[10].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
+		}
+		else if (accinfo.Acc1.LevelAv[43] >= 2)
+		{
+			planets[10].renderer.material.mainTextureOffset = new Vector2(0, 0f);
+		}
+		else if (accinfo.Acc1.LevelAv[42] >= 2)
+		{
+			planets[10].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+		}
+		else
+		{
+			return;
+		}
+		if (accinfo.Acc1.LevelAv[51] >= 2)
+		{
+			planets[11].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
+			CloudsSetUp(11, false);
+		}
+		else if (accinfo.Acc1.LevelAv[50] >= 2)
+		{
+			planets[11].renderer.material.mainTextureOffset = new Vector2(0.5f, 0f);
+		}
+		else if (accinfo.Acc1.LevelAv[49] >= 2)
+		{
+			planets[11].renderer.material.mainTextureOffset = new Vector2(0.25f, 0f);
+		}
+		else if (accinfo.Acc1.LevelAv[48] >= 2)
+		{
+			planets[11].renderer.material.mainTextureOffset = new Vector2(0, 0f);
+		}
+		else if (accinfo.Acc1.LevelAv[47] >= 2)
+		{
+			planets[11].renderer.material.mainTextureOffset = new Vector2(0.5f, 0.5f);
+		}
+		else if (accinfo.Acc1.LevelAv[46] >= 2)
+		{
+			planets[11].renderer.material.mainTextureOffset = new Vector2(0.25f, 0.5f);
 		}
 	}
 	
@@ -942,327 +942,327 @@ public class MapScreen : MonoBehaviour
 	{
 		if (accinfo.ischange)
 		{
-			if ((accinfo.lastlevel - ((int)1)) == (int)0)
+			if ((accinfo.lastlevel - (1)) == 0)
 			{
-				StartCoroutine(StartSalut(planets[(int)0]));
+				StartCoroutine(StartSalut(planets[0]));
 				StartCoroutine(SetHelp((byte)0));
-				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
-				yield return StartCoroutine(ChangeTx(planets[(int)0].renderer));
+				tempmat.mainTextureOffset = new Vector2(0f, 0f);
+				yield return StartCoroutine(ChangeTx(planets[0].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)1)
+			else if ((accinfo.lastlevel - (1)) == 1)
 			{
-				StartCoroutine(StartSalut(planets[(int)0]));
-				CloudsSetUp(0, (bool)true);
+				StartCoroutine(StartSalut(planets[0]));
+				CloudsSetUp(0, true);
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)2)
+			else if ((accinfo.lastlevel - (1)) == 2)
 			{
-				StartCoroutine(StartSalut(planets[(int)1]));
-				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)1].renderer));
+				StartCoroutine(StartSalut(planets[1]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[1].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)3)
+			else if ((accinfo.lastlevel - (1)) == 3)
 			{
-				StartCoroutine(StartSalut(planets[(int)1]));
+				StartCoroutine(StartSalut(planets[1]));
 				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)1].renderer));
+				yield return StartCoroutine(ChangeTx(planets[1].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)4)
+			else if ((accinfo.lastlevel - (1)) == 4)
 			{
-				StartCoroutine(StartSalut(planets[(int)1]));
-				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
-				yield return StartCoroutine(ChangeTx(planets[(int)1].renderer));
+				StartCoroutine(StartSalut(planets[1]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0f);
+				yield return StartCoroutine(ChangeTx(planets[1].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)5)
+			else if ((accinfo.lastlevel - (1)) == 5)
 			{
-				StartCoroutine(StartSalut(planets[(int)1]));
-				CloudsSetUp(1, (bool)true);
+				StartCoroutine(StartSalut(planets[1]));
+				CloudsSetUp(1, true);
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)6)
+			else if ((accinfo.lastlevel - (1)) == 6)
 			{
-				StartCoroutine(StartSalut(planets[(int)2]));
-				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)2].renderer));
+				StartCoroutine(StartSalut(planets[2]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[2].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)7)
+			else if ((accinfo.lastlevel - (1)) == 7)
 			{
-				StartCoroutine(StartSalut(planets[(int)2]));
+				StartCoroutine(StartSalut(planets[2]));
 				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)2].renderer));
+				yield return StartCoroutine(ChangeTx(planets[2].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)8)
+			else if ((accinfo.lastlevel - (1)) == 8)
 			{
-				StartCoroutine(StartSalut(planets[(int)2]));
-				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
-				yield return StartCoroutine(ChangeTx(planets[(int)2].renderer));
+				StartCoroutine(StartSalut(planets[2]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0f);
+				yield return StartCoroutine(ChangeTx(planets[2].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)9)
+			else if ((accinfo.lastlevel - (1)) == 9)
 			{
-				StartCoroutine(StartSalut(planets[(int)2]));
-				CloudsSetUp(2, (bool)true);
+				StartCoroutine(StartSalut(planets[2]));
+				CloudsSetUp(2, true);
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)10)
+			else if ((accinfo.lastlevel - (1)) == 10)
 			{
-				StartCoroutine(StartSalut(planets[(int)3]));
-				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)3].renderer));
+				StartCoroutine(StartSalut(planets[3]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[3].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)11)
+			else if ((accinfo.lastlevel - (1)) == 11)
 			{
-				StartCoroutine(StartSalut(planets[(int)3]));
+				StartCoroutine(StartSalut(planets[3]));
 				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)3].renderer));
+				yield return StartCoroutine(ChangeTx(planets[3].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)12)
+			else if ((accinfo.lastlevel - (1)) == 12)
 			{
-				StartCoroutine(StartSalut(planets[(int)3]));
-				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
-				yield return StartCoroutine(ChangeTx(planets[(int)3].renderer));
+				StartCoroutine(StartSalut(planets[3]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0f);
+				yield return StartCoroutine(ChangeTx(planets[3].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)13)
+			else if ((accinfo.lastlevel - (1)) == 13)
 			{
-				StartCoroutine(StartSalut(planets[(int)3]));
-				CloudsSetUp(3, (bool)true);
+				StartCoroutine(StartSalut(planets[3]));
+				CloudsSetUp(3, true);
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)13)
+			else if ((accinfo.lastlevel - (1)) == 13)
 			{
-				StartCoroutine(StartSalut(planets[(int)4]));
-				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)4].renderer));
+				StartCoroutine(StartSalut(planets[4]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[4].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)14)
+			else if ((accinfo.lastlevel - (1)) == 14)
 			{
-				StartCoroutine(StartSalut(planets[(int)4]));
+				StartCoroutine(StartSalut(planets[4]));
 				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)4].renderer));
+				yield return StartCoroutine(ChangeTx(planets[4].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)15)
+			else if ((accinfo.lastlevel - (1)) == 15)
 			{
-				StartCoroutine(StartSalut(planets[(int)4]));
-				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
-				yield return StartCoroutine(ChangeTx(planets[(int)4].renderer));
+				StartCoroutine(StartSalut(planets[4]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0f);
+				yield return StartCoroutine(ChangeTx(planets[4].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)16)
+			else if ((accinfo.lastlevel - (1)) == 16)
 			{
-				StartCoroutine(StartSalut(planets[(int)4]));
-				CloudsSetUp(4, (bool)true);
+				StartCoroutine(StartSalut(planets[4]));
+				CloudsSetUp(4, true);
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)22)
+			else if ((accinfo.lastlevel - (1)) == 22)
 			{
-				StartCoroutine(StartSalut(planets[(int)5]));
-				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)5].renderer));
+				StartCoroutine(StartSalut(planets[5]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[5].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)23)
+			else if ((accinfo.lastlevel - (1)) == 23)
 			{
-				StartCoroutine(StartSalut(planets[(int)5]));
+				StartCoroutine(StartSalut(planets[5]));
 				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)5].renderer));
+				yield return StartCoroutine(ChangeTx(planets[5].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)24)
+			else if ((accinfo.lastlevel - (1)) == 24)
 			{
-				StartCoroutine(StartSalut(planets[(int)5]));
-				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
-				yield return StartCoroutine(ChangeTx(planets[(int)5].renderer));
+				StartCoroutine(StartSalut(planets[5]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0f);
+				yield return StartCoroutine(ChangeTx(planets[5].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)25)
+			else if ((accinfo.lastlevel - (1)) == 25)
 			{
-				StartCoroutine(StartSalut(planets[(int)5]));
-				CloudsSetUp(5, (bool)true);
+				StartCoroutine(StartSalut(planets[5]));
+				CloudsSetUp(5, true);
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)26)
+			else if ((accinfo.lastlevel - (1)) == 26)
 			{
-				StartCoroutine(StartSalut(planets[(int)6]));
-				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)6].renderer));
+				StartCoroutine(StartSalut(planets[6]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[6].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)27)
+			else if ((accinfo.lastlevel - (1)) == 27)
 			{
-				StartCoroutine(StartSalut(planets[(int)6]));
+				StartCoroutine(StartSalut(planets[6]));
 				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)6].renderer));
+				yield return StartCoroutine(ChangeTx(planets[6].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)28)
+			else if ((accinfo.lastlevel - (1)) == 28)
 			{
-				StartCoroutine(StartSalut(planets[(int)6]));
-				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
-				yield return StartCoroutine(ChangeTx(planets[(int)6].renderer));
+				StartCoroutine(StartSalut(planets[6]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0f);
+				yield return StartCoroutine(ChangeTx(planets[6].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)29)
+			else if ((accinfo.lastlevel - (1)) == 29)
 			{
-				StartCoroutine(StartSalut(planets[(int)6]));
-				CloudsSetUp(6, (bool)true);
+				StartCoroutine(StartSalut(planets[6]));
+				CloudsSetUp(6, true);
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)30)
+			else if ((accinfo.lastlevel - (1)) == 30)
 			{
-				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
-				StartCoroutine(StartSalut(planets[(int)7]));
-				yield return StartCoroutine(ChangeTx(planets[(int)7].renderer));
+				tempmat.mainTextureOffset = new Vector2(0f, 0.5f);
+				StartCoroutine(StartSalut(planets[7]));
+				yield return StartCoroutine(ChangeTx(planets[7].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)31)
+			else if ((accinfo.lastlevel - (1)) == 31)
 			{
-				StartCoroutine(StartSalut(planets[(int)7]));
+				StartCoroutine(StartSalut(planets[7]));
 				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)7].renderer));
+				yield return StartCoroutine(ChangeTx(planets[7].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)32)
+			else if ((accinfo.lastlevel - (1)) == 32)
 			{
-				StartCoroutine(StartSalut(planets[(int)7]));
-				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
-				yield return StartCoroutine(ChangeTx(planets[(int)7].renderer));
+				StartCoroutine(StartSalut(planets[7]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0f);
+				yield return StartCoroutine(ChangeTx(planets[7].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)33)
+			else if ((accinfo.lastlevel - (1)) == 33)
 			{
-				StartCoroutine(StartSalut(planets[(int)7]));
-				CloudsSetUp(7, (bool)true);
+				StartCoroutine(StartSalut(planets[7]));
+				CloudsSetUp(7, true);
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)34)
+			else if ((accinfo.lastlevel - (1)) == 34)
 			{
-				StartCoroutine(StartSalut(planets[(int)8]));
-				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)8].renderer));
+				StartCoroutine(StartSalut(planets[8]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[8].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)35)
+			else if ((accinfo.lastlevel - (1)) == 35)
 			{
-				StartCoroutine(StartSalut(planets[(int)8]));
+				StartCoroutine(StartSalut(planets[8]));
 				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)8].renderer));
+				yield return StartCoroutine(ChangeTx(planets[8].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)36)
+			else if ((accinfo.lastlevel - (1)) == 36)
 			{
-				StartCoroutine(StartSalut(planets[(int)8]));
-				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
-				yield return StartCoroutine(ChangeTx(planets[(int)8].renderer));
+				StartCoroutine(StartSalut(planets[8]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0f);
+				yield return StartCoroutine(ChangeTx(planets[8].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)37)
+			else if ((accinfo.lastlevel - (1)) == 37)
 			{
-				StartCoroutine(StartSalut(planets[(int)8]));
-				CloudsSetUp(8, (bool)true);
+				StartCoroutine(StartSalut(planets[8]));
+				CloudsSetUp(8, true);
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)38)
+			else if ((accinfo.lastlevel - (1)) == 38)
 			{
-				StartCoroutine(StartSalut(planets[(int)9]));
-				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)9].renderer));
+				StartCoroutine(StartSalut(planets[9]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[9].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)39)
+			else if ((accinfo.lastlevel - (1)) == 39)
 			{
-				StartCoroutine(StartSalut(planets[(int)9]));
+				StartCoroutine(StartSalut(planets[9]));
 				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)9].renderer));
+				yield return StartCoroutine(ChangeTx(planets[9].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)40)
+			else if ((accinfo.lastlevel - (1)) == 40)
 			{
-				StartCoroutine(StartSalut(planets[(int)9]));
-				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
-				yield return StartCoroutine(ChangeTx(planets[(int)9].renderer));
+				StartCoroutine(StartSalut(planets[9]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0f);
+				yield return StartCoroutine(ChangeTx(planets[9].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)41)
+			else if ((accinfo.lastlevel - (1)) == 41)
 			{
-				StartCoroutine(StartSalut(planets[(int)9]));
-				CloudsSetUp(9, (bool)true);
+				StartCoroutine(StartSalut(planets[9]));
+				CloudsSetUp(9, true);
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)42)
+			else if ((accinfo.lastlevel - (1)) == 42)
 			{
-				StartCoroutine(StartSalut(planets[(int)10]));
-				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)10].renderer));
+				StartCoroutine(StartSalut(planets[10]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[10].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)43)
+			else if ((accinfo.lastlevel - (1)) == 43)
 			{
-				StartCoroutine(StartSalut(planets[(int)10]));
+				StartCoroutine(StartSalut(planets[10]));
 				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)10].renderer));
+				yield return StartCoroutine(ChangeTx(planets[10].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)44)
+			else if ((accinfo.lastlevel - (1)) == 44)
 			{
-				StartCoroutine(StartSalut(planets[(int)10]));
-				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
-				yield return StartCoroutine(ChangeTx(planets[(int)10].renderer));
+				StartCoroutine(StartSalut(planets[10]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0f);
+				yield return StartCoroutine(ChangeTx(planets[10].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)45)
+			else if ((accinfo.lastlevel - (1)) == 45)
 			{
-				StartCoroutine(StartSalut(planets[(int)10]));
-				CloudsSetUp(10, (bool)true);
+				StartCoroutine(StartSalut(planets[10]));
+				CloudsSetUp(10, true);
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)46)
+			else if ((accinfo.lastlevel - (1)) == 46)
 			{
-				StartCoroutine(StartSalut(planets[(int)11]));
-				tempmat.mainTextureOffset = new Vector2((float)0, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)11].renderer));
+				StartCoroutine(StartSalut(planets[11]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0.5f);
+				yield return StartCoroutine(ChangeTx(planets[11].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)47)
+			else if ((accinfo.lastlevel - (1)) == 47)
 			{
-				StartCoroutine(StartSalut(planets[(int)11]));
+				StartCoroutine(StartSalut(planets[11]));
 				tempmat.mainTextureOffset = new Vector2(0.25f, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)11].renderer));
+				yield return StartCoroutine(ChangeTx(planets[11].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)48)
+			else if ((accinfo.lastlevel - (1)) == 48)
 			{
-				StartCoroutine(StartSalut(planets[(int)11]));
+				StartCoroutine(StartSalut(planets[11]));
 				tempmat.mainTextureOffset = new Vector2(0.5f, 0.5f);
-				yield return StartCoroutine(ChangeTx(planets[(int)11].renderer));
+				yield return StartCoroutine(ChangeTx(planets[11].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)49)
+			else if ((accinfo.lastlevel - (1)) == 49)
 			{
-				StartCoroutine(StartSalut(planets[(int)11]));
-				tempmat.mainTextureOffset = new Vector2((float)0, (float)0);
-				yield return StartCoroutine(ChangeTx(planets[(int)11].renderer));
+				StartCoroutine(StartSalut(planets[11]));
+				tempmat.mainTextureOffset = new Vector2(0f, 0f);
+				yield return StartCoroutine(ChangeTx(planets[11].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)50 && !accinfo.deadlock)
+			else if ((accinfo.lastlevel - (1)) == 50 && !accinfo.deadlock)
 			{
-				StartCoroutine(StartSalut(planets[(int)11]));
-				tempmat.mainTextureOffset = new Vector2(0.25f, (float)0);
-				yield return StartCoroutine(ChangeTx(planets[(int)11].renderer));
+				StartCoroutine(StartSalut(planets[11]));
+				tempmat.mainTextureOffset = new Vector2(0.25f, 0f);
+				yield return StartCoroutine(ChangeTx(planets[11].renderer));
 			}
-			else if (accinfo.lastlevel == (int)51)
+			else if (accinfo.lastlevel == 51)
 			{
-				StartCoroutine(StartSalut(planets[(int)11]));
-				CloudsSetUp(11, (bool)true);
+				StartCoroutine(StartSalut(planets[11]));
+				CloudsSetUp(11, true);
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)52)
+			else if ((accinfo.lastlevel - (1)) == 52)
 			{
-				StartCoroutine(StartSalut(islands[(int)0]));
-				tempmat.mainTextureOffset = new Vector2(0.75f, (float)0);
-				yield return StartCoroutine(ChangeTx(islands[(int)0].renderer));
+				StartCoroutine(StartSalut(islands[0]));
+				tempmat.mainTextureOffset = new Vector2(0.75f, 0f);
+				yield return StartCoroutine(ChangeTx(islands[0].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)53)
+			else if ((accinfo.lastlevel - (1)) == 53)
 			{
-				StartCoroutine(StartSalut(islands[(int)1]));
-				tempmat.mainTextureOffset = new Vector2(0.25f, (float)0);
-				yield return StartCoroutine(ChangeTx(islands[(int)1].renderer));
+				StartCoroutine(StartSalut(islands[1]));
+				tempmat.mainTextureOffset = new Vector2(0.25f, 0f);
+				yield return StartCoroutine(ChangeTx(islands[1].renderer));
 			}
-			else if ((accinfo.lastlevel - ((int)1)) == (int)54 && !accinfo.deadlock)
+			else if ((accinfo.lastlevel - (1)) == 54 && !accinfo.deadlock)
 			{
-				StartCoroutine(StartSalut(islands[(int)2]));
+				StartCoroutine(StartSalut(islands[2]));
 				tempmat.mainTextureOffset = new Vector2(0.75f, 0.5f);
-				yield return StartCoroutine(ChangeTx(islands[(int)2].renderer));
+				yield return StartCoroutine(ChangeTx(islands[2].renderer));
 			}
-			else if (accinfo.lastlevel == (int)55)
+			else if (accinfo.lastlevel == 55)
 			{
-				StartCoroutine(StartSalut(islands[(int)3]));
+				StartCoroutine(StartSalut(islands[3]));
 				tempmat.mainTextureOffset = new Vector2(0.25f, 0.5f);
-				yield return StartCoroutine(ChangeTx(islands[(int)3].renderer));
+				yield return StartCoroutine(ChangeTx(islands[3].renderer));
 			}
 			if (accinfo.lastlevel == 19)
 			{
-				awatars[(int)0].StartCoroutine(awatars[(int)0].Appear());
+				awatars[0].StartCoroutine(awatars[0].Appear());
 			}
 			else if (accinfo.lastlevel == 35)
 			{
-				awatars[(int)1].StartCoroutine(awatars[(int)1].Appear());
+				awatars[1].StartCoroutine(awatars[1].Appear());
 			}
 			else if (accinfo.lastlevel == 43)
 			{
-				awatars[(int)2].StartCoroutine(awatars[(int)2].Appear());
+				awatars[2].StartCoroutine(awatars[2].Appear());
 			}
-			accinfo.deadlock = (bool)false;
+			accinfo.deadlock = false;
 			UpdateAwards();
-			accinfo.ischange = (bool)false;
+			accinfo.ischange = false;
 		}
 		bool cflag = true;
 		if (!accinfo.Acc1.RewardAv[2])
 		{
-			for (int i = (int)0; i < accinfo.Acc1.LevelAv.Length; ++i)
+			for (int i = 0; i < accinfo.Acc1.LevelAv.Length; ++i)
 			{
 				if (accinfo.Acc1.LevelAv[i] != 4)
 				{
@@ -1272,7 +1272,7 @@ public class MapScreen : MonoBehaviour
 			}
 			if (cflag)
 			{
-				accinfo.Acc1.RewardAv[2] = (bool)true;
+				accinfo.Acc1.RewardAv[2] = true;
 				ShowAward((byte)2);
 			}
 		}
@@ -1282,25 +1282,25 @@ public class MapScreen : MonoBehaviour
 	{
 		tempmat.mainTexture = (Texture)RuntimeServices.Coerce(Mr.material.mainTexture, typeof(Texture));
 		tempmat.mainTextureScale = Mr.material.mainTextureScale;
-		matstwo[(int)0] = tempmat;
-		matstwo[(int)1] = Mr.material;
+		matstwo[0] = tempmat;
+		matstwo[1] = Mr.material;
 		Mr.materials = matstwo;
-		Mr.materials[(int)0].renderQueue = (int)((Mr.materials[(int)1].renderQueue) + ((int)1));
-		Mr.materials[(int)1].renderQueue = (int)Mr.materials[(int)1].renderQueue;
-		Color tmpclr = Mr.materials[(int)1].color;
-		tmpclr.a = ((float)0);
-		Mr.materials[(int)1].color = tmpclr;
-		for (int i = (int)0; i < (int)(100); ++i)
+		Mr.materials[0].renderQueue = (int)((Mr.materials[1].renderQueue) + (1));
+		Mr.materials[1].renderQueue = (int)Mr.materials[1].renderQueue;
+		Color tmpclr = Mr.materials[1].color;
+		tmpclr.a = (0f);
+		Mr.materials[1].color = tmpclr;
+		for (int i = 0; i < (int)(100); ++i)
 		{
-			tmpclr = Mr.materials[(int)0].color;
+			tmpclr = Mr.materials[0].color;
 			tmpclr.a -= 0.01f;
-			Mr.materials[(int)0].color = tmpclr;
-			tmpclr = Mr.materials[(int)1].color;
+			Mr.materials[0].color = tmpclr;
+			tmpclr = Mr.materials[1].color;
 			tmpclr.a += 0.01f;
-			Mr.materials[(int)1].color = tmpclr;
+			Mr.materials[1].color = tmpclr;
 			yield return new WaitForSeconds(0.01f);
 		}
-		Material mat = new Material(Mr.materials[(int)1]);
+		Material mat = new Material(Mr.materials[1]);
 		Mr.materials = new Material[1];
 		Mr.material = mat;
 	}
@@ -1314,66 +1314,66 @@ public class MapScreen : MonoBehaviour
 		if (id == 0)
 		{
 			tfclds = tformcld0;
-			planet = planets[(int)0];
+			planet = planets[0];
 		}
 		else if (id == 1)
 		{
 			tfclds = tformcld1;
-			planet = planets[(int)1];
+			planet = planets[1];
 		}
 		else if (id == 2)
 		{
 			tfclds = tformcld2;
-			planet = planets[(int)2];
+			planet = planets[2];
 		}
 		else if (id == 3)
 		{
 			tfclds = tformcld3;
-			planet = planets[(int)3];
+			planet = planets[3];
 		}
 		else if (id == 4)
 		{
 			tfclds = tformcld4;
-			planet = planets[(int)4];
+			planet = planets[4];
 		}
 		else if (id == 5)
 		{
 			tfclds = tformcld5;
-			planet = planets[(int)5];
+			planet = planets[5];
 		}
 		else if (id == 6)
 		{
 			tfclds = tformcld6;
-			planet = planets[(int)6];
+			planet = planets[6];
 		}
 		else if (id == 7)
 		{
 			tfclds = tformcld7;
-			planet = planets[(int)7];
+			planet = planets[7];
 		}
 		else if (id == 8)
 		{
 			tfclds = tformcld8;
-			planet = planets[(int)8];
+			planet = planets[8];
 		}
 		else if (id == 9)
 		{
 			tfclds = tformcld9;
-			planet = planets[(int)9];
+			planet = planets[9];
 		}
 		else if (id == 10)
 		{
 			tfclds = tformcld10;
-			planet = planets[(int)10];
+			planet = planets[10];
 		}
 		else if (id == 11)
 		{
 			tfclds = tformcld11;
-			planet = planets[(int)11];
+			planet = planets[11];
 		}
-		for (int i = (int)0; i < tfclds.Length; ++i)
+		for (int i = 0; i < tfclds.Length; ++i)
 		{
-			tfclds[i].renderer.enabled = (bool)true;
+			tfclds[i].renderer.enabled = true;
 			if (app)
 			{
 				StartCoroutine(CloudsAppear(tfclds[i].renderer));
@@ -1384,11 +1384,11 @@ public class MapScreen : MonoBehaviour
 				byte randdir = (byte)Random.Range(0, 2);
 				if (randdir == 0)
 				{
-					dir = (bool)false;
+					dir = false;
 				}
 				else
 				{
-					dir = (bool)true;
+					dir = true;
 				}
 				UnityRuntimeServices.Invoke(((TformClouds)tfclds[i].GetComponent(typeof(TformClouds))), "Circle", new object[]{Random.Range(0, 360), rad, ((0.015f) / (rad)), dir, Random.Range(0.01f, 0.02f), planet}, typeof(MonoBehaviour));
 			}
@@ -1398,9 +1398,9 @@ public class MapScreen : MonoBehaviour
 	public virtual IEnumerator CloudsAppear(Renderer rd)
 	{
 		Color tmpclr = rd.material.color;
-		tmpclr.a = ((float)0);
+		tmpclr.a = (0f);
 		rd.material.color = tmpclr;
-		for (int i = (int)0; i < (int)(100); ++i)
+		for (int i = 0; i < (int)(100); ++i)
 		{
 			tmpclr = rd.material.color;
 			tmpclr.a += 0.01f;
@@ -1416,7 +1416,7 @@ public class MapScreen : MonoBehaviour
 			Vector3 tmp = new Vector3();
 			Vector3 tmpvc;
 			tmp = Input.mousePosition;
-			if (!(((tmp.x) + ((int)40)) < Screen.width))
+			if (!(((tmp.x) + (40)) < Screen.width))
 			{
 				if (!(transform.position.x >= rcornerpos))
 				{
@@ -1427,7 +1427,7 @@ public class MapScreen : MonoBehaviour
 				}
 				else
 				{
-					for (int i = (int)0; i < (int)clouds.Length; ++i)
+					for (int i = 0; i < (int)clouds.Length; ++i)
 					{
 						tmpvc = clouds[i].position;
 						tmpvc.x = rcloudpos[i];
@@ -1447,7 +1447,7 @@ public class MapScreen : MonoBehaviour
 					starsst3.transform.position = tmpvc;
 				}
 			}
-			else if (!(((tmp.x) - ((int)40)) > (int)0))
+			else if (!(((tmp.x) - (40)) > 0))
 			{
 				if (!(transform.position.x <= lcornerpos))
 				{
@@ -1458,7 +1458,7 @@ public class MapScreen : MonoBehaviour
 				}
 				else
 				{
-					for (int i = (int)0; i < (int)clouds.Length; ++i)
+					for (int i = 0; i < (int)clouds.Length; ++i)
 					{
 						tmpvc = clouds[i].position;
 						tmpvc.x = lcloudpos[i];
@@ -1487,13 +1487,13 @@ public class MapScreen : MonoBehaviour
 		Vector3 tmpvc;
 		if (side == 0)
 		{
-			for (i = (int)0; i < clouds.Length; ++i)
+			for (i = 0; i < clouds.Length; ++i)
 			{
 				tmpvc = clouds[i].position;
 				tmpvc.x = clouds[i].position.x + ((((scrollspeed * Time.deltaTime)) / (2)));
 				clouds[i].position = tmpvc;
 			}
-			for (i = (int)0; i < csttns.Length; ++i)
+			for (i = 0; i < csttns.Length; ++i)
 			{
 				tmpvc = csttns[i].position;
 				tmpvc.x = csttns[i].position.x + ((((scrollspeed * Time.deltaTime)) / 1.5f));
@@ -1511,13 +1511,13 @@ public class MapScreen : MonoBehaviour
 		}
 		else if (side == 1)
 		{
-			for (i = (int)0; i < clouds.Length; ++i)
+			for (i = 0; i < clouds.Length; ++i)
 			{
 				tmpvc = clouds[i].position;
 				tmpvc.x = clouds[i].position.x - ((((scrollspeed * Time.deltaTime)) / (2)));
 				clouds[i].position = tmpvc;
 			}
-			for (i = (int)0; i < csttns.Length; ++i)
+			for (i = 0; i < csttns.Length; ++i)
 			{
 				tmpvc = csttns[i].position;
 				tmpvc.x = csttns[i].position.x - ((((scrollspeed * Time.deltaTime)) / 1.5f));
@@ -1542,7 +1542,7 @@ public class MapScreen : MonoBehaviour
 			yield return new WaitForSeconds(Random.Range(6f, 9f));
 			if (Random.Range(0, 3) == 0)
 			{
-				audio.PlayOneShot(GJSnd[(int)3]);
+				audio.PlayOneShot(GJSnd[3]);
 			}
 			yield return null;
 		}
@@ -1552,7 +1552,7 @@ public class MapScreen : MonoBehaviour
 	{
 		Vector3 tmpvc;
 		Color tmpclr;
-		isfly = (bool)true;
+		isfly = true;
 		if (TmpAward != null)
 		{
 			UnityRuntimeServices.Invoke(((AwdWndMg)TmpAward.GetComponent(typeof(AwdWndMg))), "Kill", new object[0], typeof(MonoBehaviour));
@@ -1560,19 +1560,19 @@ public class MapScreen : MonoBehaviour
 		starsst1.transform.parent = transform;
 		starsst2.transform.parent = transform;
 		starsst3.transform.parent = transform;
-		for (int i = (int)0; i < (int)5; ++i)
+		for (int i = 0; i < 5; ++i)
 		{
 			cloudspos[i] = clouds[i].position;
 		}
 		startpos = transform.position;
-		startposshop = clouds[(int)5].position;
-		Vector3 dest = clouds[(int)5].position;
+		startposshop = clouds[5].position;
+		Vector3 dest = clouds[5].position;
 		dest.y = transform.position.y;
 		Vector3 dir = dest - transform.position;
 		dir.Normalize();
 		while (true)
 		{
-			if (!(clouds[(int)5].localScale.x < 170))
+			if (!(clouds[5].localScale.x < 170))
 			{
 				if (TmpAward != null)
 				{
@@ -1580,76 +1580,76 @@ public class MapScreen : MonoBehaviour
 				}
 				if (!isgrouped)
 				{
-					tmpvc = clouds[(int)5].position;
+					tmpvc = clouds[5].position;
 					tmpvc.z = transform.position.z;
-					clouds[(int)5].position = tmpvc;
-					tmpvc = clouds[(int)5].position;
+					clouds[5].position = tmpvc;
+					tmpvc = clouds[5].position;
 					tmpvc.x = transform.position.x;
-					clouds[(int)5].position = tmpvc;
+					clouds[5].position = tmpvc;
 				}
-				clouds[(int)5].localScale = new Vector3((float)170, (float)1, (float)170);
-				isfly = (bool)false;
-				isstore = (bool)true;
+				clouds[5].localScale = new Vector3(170f, 1f, 170f);
+				isfly = false;
+				isstore = true;
 				tmpclr = GTableBy.renderer.material.color;
-				tmpclr.a = ((float)0);
+				tmpclr.a = (0f);
 				GTableBy.renderer.material.color = tmpclr;
 				tmpclr = GTableBytxt.guiText.material.color;
-				tmpclr.a = ((float)0);
+				tmpclr.a = (0f);
 				GTableBytxt.guiText.material.color = tmpclr;
-				GTableBy.position = transform.position + ((new Vector3((float)0, (float)-50, (float)40)));
+				GTableBy.position = transform.position + ((new Vector3(0f, -50f, 40f)));
 				btpos = Camera.main.WorldToScreenPoint(BtPos.position);
 				btpos.y = (float)Screen.height - btpos.y;
 				StartCoroutine("ShivaTalk");
 				UpdateGadjets();
 				if (!ishelp)
 				{
-					tmpvc = GJArrowRoll[(int)0].position;
+					tmpvc = GJArrowRoll[0].position;
 					tmpvc.x = transform.position.x - 65;
-					GJArrowRoll[(int)0].position = tmpvc;
-					tmpvc = GJArrowRoll[(int)1].position;
+					GJArrowRoll[0].position = tmpvc;
+					tmpvc = GJArrowRoll[1].position;
 					tmpvc.x = transform.position.x + 65;
-					GJArrowRoll[(int)1].position = tmpvc;
-					tmpvc = GJArrowRoll[(int)0].position;
+					GJArrowRoll[1].position = tmpvc;
+					tmpvc = GJArrowRoll[0].position;
 					tmpvc.z = transform.position.z - 70;
-					GJArrowRoll[(int)0].position = tmpvc;
-					tmpvc = GJArrowRoll[(int)1].position;
+					GJArrowRoll[0].position = tmpvc;
+					tmpvc = GJArrowRoll[1].position;
 					tmpvc.z = transform.position.z - 70;
-					GJArrowRoll[(int)1].position = tmpvc;
-					GJArrowRoll[(int)0].renderer.enabled = (bool)true;
-					GJArrowRoll[(int)1].renderer.enabled = (bool)true;
+					GJArrowRoll[1].position = tmpvc;
+					GJArrowRoll[0].renderer.enabled = true;
+					GJArrowRoll[1].renderer.enabled = true;
 				}
 				yield break;
 			}
 			if (!(clouds[5].position.z > transform.position.z) && !isgrouped)
 			{
-				isgrouped = (bool)true;
+				isgrouped = true;
 				jointpos = transform.position;
-				tmpvc = clouds[(int)5].position;
+				tmpvc = clouds[5].position;
 				tmpvc.z = transform.position.z;
-				clouds[(int)5].position = tmpvc;
-				tmpvc = clouds[(int)5].position;
+				clouds[5].position = tmpvc;
+				tmpvc = clouds[5].position;
 				tmpvc.x = transform.position.x;
-				clouds[(int)5].position = tmpvc;
-				clouds[(int)5].parent = transform;
+				clouds[5].position = tmpvc;
+				clouds[5].parent = transform;
 			}
 			else if (!isgrouped)
 			{
-				clouds[(int)5].position = ((clouds[(int)5].position) + (((dir * flyspeed) * (Time.deltaTime / 2))));
-				tmpvc = clouds[(int)5].position;
-				tmpvc.y = (float)40;
-				clouds[(int)5].position = tmpvc;
+				clouds[5].position = ((clouds[5].position) + (((dir * flyspeed) * (Time.deltaTime / 2))));
+				tmpvc = clouds[5].position;
+				tmpvc.y = 40f;
+				clouds[5].position = tmpvc;
 			}
-			clouds[(int)5].localScale = clouds[(int)5].localScale + ((new Vector3((150 * Time.deltaTime), (float)0, (150 * Time.deltaTime))));
+			clouds[5].localScale = clouds[5].localScale + ((new Vector3((150 * Time.deltaTime), 0f, (150 * Time.deltaTime))));
 			transform.position = ((transform.position) + (((dir * flyspeed) * Time.deltaTime)));
-			clouds[(int)0].position = ((clouds[(int)0].position) + (((dir * flyspeed) * Time.deltaTime)));
-			tmpvc = clouds[(int)0].position;
-			tmpvc.y = (float)0;
-			clouds[(int)0].position = tmpvc;
-			for (int i = (int)1; i < (int)5; ++i)
+			clouds[0].position = ((clouds[0].position) + (((dir * flyspeed) * Time.deltaTime)));
+			tmpvc = clouds[0].position;
+			tmpvc.y = 0f;
+			clouds[0].position = tmpvc;
+			for (int i = 1; i < 5; ++i)
 			{
 				clouds[i].position = ((clouds[i].position) + (((((0.5f * dir) * flyspeed)) * Time.deltaTime)));
 				tmpvc = clouds[i].position;
-				tmpvc.y = (float)0;
+				tmpvc.y = 0f;
 				clouds[i].position = tmpvc;
 			}
 			yield return null;
@@ -1661,11 +1661,11 @@ public class MapScreen : MonoBehaviour
 		Vector3 tmpvc;
 		StopCoroutine("ShivaTalk");
 		HideGadjets();
-		GJArrowRoll[(int)0].renderer.enabled = (bool)false;
-		GJArrowRoll[(int)1].renderer.enabled = (bool)false;
-		GJRoll = (bool)false;
-		isstore = (bool)false;
-		isfly = (bool)true;
+		GJArrowRoll[0].renderer.enabled = false;
+		GJArrowRoll[1].renderer.enabled = false;
+		GJRoll = false;
+		isstore = false;
+		isfly = true;
 		Vector3 dest = startpos;
 		dest.y = transform.position.y;
 		Vector3 dir = dest - transform.position;
@@ -1676,25 +1676,25 @@ public class MapScreen : MonoBehaviour
 			{
 				if (!(transform.position.z > jointpos.z))
 				{
-					isgrouped = (bool)false;
-					clouds[(int)5].parent = null;
+					isgrouped = false;
+					clouds[5].parent = null;
 				}
 			}
 			else if (!isgrouped)
 			{
-				clouds[(int)5].position = ((clouds[(int)5].position) + (((dir * flyspeed) * (Time.deltaTime / 2))));
-				tmpvc = clouds[(int)5].position;
-				tmpvc.y = (float)40;
-				clouds[(int)5].position = tmpvc;
+				clouds[5].position = ((clouds[5].position) + (((dir * flyspeed) * (Time.deltaTime / 2))));
+				tmpvc = clouds[5].position;
+				tmpvc.y = 40f;
+				clouds[5].position = tmpvc;
 			}
-			if (!(clouds[(int)5].localScale.x > 50))
+			if (!(clouds[5].localScale.x > 50))
 			{
 				transform.position = startpos;
-				clouds[(int)5].position = startposshop;
-				clouds[(int)5].localScale = new Vector3((float)50, (float)1, (float)50);
+				clouds[5].position = startposshop;
+				clouds[5].localScale = new Vector3(50f, 1f, 50f);
 				clouds[5].renderer.material.mainTexture = (Texture)RuntimeServices.Coerce(((MapShop)clouds[5].GetComponent(typeof(MapShop))).Tx[0], typeof(Texture));
-				isfly = (bool)false;
-				for (int i = (int)0; i < (int)5; ++i)
+				isfly = false;
+				for (int i = 0; i < 5; ++i)
 				{
 					clouds[i].position = cloudspos[i];
 				}
@@ -1703,17 +1703,17 @@ public class MapScreen : MonoBehaviour
 				starsst3.transform.parent = null;
 				yield break;
 			}
-			clouds[(int)5].localScale = clouds[(int)5].localScale - ((new Vector3((150 * Time.deltaTime), (float)0, (150 * Time.deltaTime))));
+			clouds[5].localScale = clouds[5].localScale - ((new Vector3((150 * Time.deltaTime), 0f, (150 * Time.deltaTime))));
 			transform.position = ((transform.position) + (((dir * flyspeed) * Time.deltaTime)));
-			clouds[(int)0].position = ((clouds[(int)0].position) + (((dir * flyspeed) * Time.deltaTime)));
-			tmpvc = clouds[(int)0].position;
-			tmpvc.y = (float)0;
-			clouds[(int)0].position = tmpvc;
-			for (int i = (int)1; i < (int)5; ++i)
+			clouds[0].position = ((clouds[0].position) + (((dir * flyspeed) * Time.deltaTime)));
+			tmpvc = clouds[0].position;
+			tmpvc.y = 0f;
+			clouds[0].position = tmpvc;
+			for (int i = 1; i < 5; ++i)
 			{
 				clouds[i].position = ((clouds[i].position) + (((((0.5f * dir) * flyspeed)) * Time.deltaTime)));
 				tmpvc = clouds[i].position;
-				tmpvc.y = (float)0;
+				tmpvc.y = 0f;
 				clouds[i].position = tmpvc;
 			}
 			yield return null;
@@ -1728,7 +1728,7 @@ public class MapScreen : MonoBehaviour
 		Vector3 tmpvc;
 		if (xpos > transform.position.x)
 		{
-			dir = (float)1;
+			dir = 1f;
 		}
 		else if (xpos < transform.position.x)
 		{
@@ -1738,7 +1738,7 @@ public class MapScreen : MonoBehaviour
 		{
 			yield break;
 		}
-		isfocus = (bool)true;
+		isfocus = true;
 		while (true)
 		{
 			if (transform.position.x <= lcornerpos && dir == -1)
@@ -1746,7 +1746,7 @@ public class MapScreen : MonoBehaviour
 				tmpvc = transform.position;
 				tmpvc.x = lcornerpos;
 				transform.position = tmpvc;
-				for (i = (int)0; i < clouds.Length; ++i)
+				for (i = 0; i < clouds.Length; ++i)
 				{
 					tmpvc = clouds[i].position;
 					tmpvc.x = lcloudpos[i];
@@ -1761,7 +1761,7 @@ public class MapScreen : MonoBehaviour
 				tmpvc = starsst3.transform.position;
 				tmpvc.x = lstarsx;
 				starsst3.transform.position = tmpvc;
-				isfocus = (bool)false;
+				isfocus = false;
 				yield break;
 			}
 			if (transform.position.x >= rcornerpos && dir == 1)
@@ -1769,7 +1769,7 @@ public class MapScreen : MonoBehaviour
 				tmpvc = transform.position;
 				tmpvc.x = rcornerpos;
 				transform.position = tmpvc;
-				for (i = (int)0; i < clouds.Length; ++i)
+				for (i = 0; i < clouds.Length; ++i)
 				{
 					tmpvc = clouds[i].position;
 					tmpvc.x = rcloudpos[i];
@@ -1784,20 +1784,20 @@ public class MapScreen : MonoBehaviour
 				tmpvc = starsst3.transform.position;
 				tmpvc.x = rstarsx[2];
 				starsst3.transform.position = tmpvc;
-				isfocus = (bool)false;
+				isfocus = false;
 				yield break;
 			}
-			if (transform.position.x >= xpos && dir == (float)1)
+			if (transform.position.x >= xpos && dir == 1f)
 			{
-				isfocus = (bool)false;
+				isfocus = false;
 				yield break;
 			}
 			else if (transform.position.x <= xpos && dir == -1f)
 			{
-				isfocus = (bool)false;
+				isfocus = false;
 				yield break;
 			}
-			for (i = (int)0; i < clouds.Length; ++i)
+			for (i = 0; i < clouds.Length; ++i)
 			{
 				tmpvc = clouds[i].position;
 				tmpvc.x = clouds[i].position.x + ((((dir * spd) * Time.deltaTime) / 2));
@@ -1824,20 +1824,20 @@ public class MapScreen : MonoBehaviour
 	{
 		int i = 0;
 		Color tmpclr = GTableBy.renderer.material.color;
-		tmpclr.a = ((float)0);
+		tmpclr.a = (0f);
 		GTableBy.renderer.material.color = tmpclr;
 		tmpclr = GTableBytxt.guiText.material.color;
-		tmpclr.a = ((float)0);
+		tmpclr.a = (0f);
 		GTableBytxt.guiText.material.color = tmpclr;
 		GTableBytxt.guiText.enabled = true;
-		GTableBy.renderer.enabled = (bool)true;
-		isTblby = (bool)false;
-		if (ItemArr.length > (int)0)
+		GTableBy.renderer.enabled = true;
+		isTblby = false;
+		if (ItemArr.length > 0)
 		{
-			UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[(int)0], "GetComponent", new object[]{typeof(GItem)}), "ResToDef", new object[0], typeof(MonoBehaviour));
+			UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[0], "GetComponent", new object[]{typeof(GItem)}), "ResToDef", new object[0], typeof(MonoBehaviour));
 			Destroy(CSatel.gameObject);
 		}
-		for (i = (int)0; i < ItemArr.length; ++i)
+		for (i = 0; i < ItemArr.length; ++i)
 		{
 			Destroy(((UnityEngine.Object)RuntimeServices.Coerce(UnityRuntimeServices.GetProperty(ItemArr[i], "gameObject"), typeof(UnityEngine.Object))));
 		}
@@ -1858,7 +1858,7 @@ public class MapScreen : MonoBehaviour
 			tmpvc = transform.position;
 			tmpvc.x = lcornerpos;
 			transform.position = tmpvc;
-			for (i = (int)0; i < clouds.Length; ++i)
+			for (i = 0; i < clouds.Length; ++i)
 			{
 				tmpvc = clouds[i].position;
 				tmpvc.x = lcloudpos[i];
@@ -1879,7 +1879,7 @@ public class MapScreen : MonoBehaviour
 			tmpvc = transform.position;
 			tmpvc.x = rcornerpos;
 			transform.position = tmpvc;
-			for (i = (int)0; i < clouds.Length; ++i)
+			for (i = 0; i < clouds.Length; ++i)
 			{
 				tmpvc = clouds[i].position;
 				tmpvc.x = rcloudpos[i];
@@ -1899,7 +1899,7 @@ public class MapScreen : MonoBehaviour
 		{
 			if (xpos > transform.position.x)
 			{
-				for (i = (int)0; i < clouds.Length; ++i)
+				for (i = 0; i < clouds.Length; ++i)
 				{
 					tmpvc = clouds[i].position;
 					tmpvc.x = lcloudpos[i];
@@ -1926,7 +1926,7 @@ public class MapScreen : MonoBehaviour
 				tmpvc = starsst3.transform.position;
 				tmpvc.x = starsst3.transform.position.x + ((xpos - transform.position.x) * 0.7f);
 				starsst3.transform.position = tmpvc;
-				for (i = (int)0; i < csttns.Length; ++i)
+				for (i = 0; i < csttns.Length; ++i)
 				{
 					tmpvc = csttns[i].position;
 					tmpvc.x = csttns[i].position.x + ((xpos - transform.position.x) / 1.5f);
@@ -1941,14 +1941,14 @@ public class MapScreen : MonoBehaviour
 	
 	public virtual IEnumerator StartShow()
 	{
-		itemcount = (int)12;
+		itemcount = 12;
 		startcount = (int)itemcount;
-		CSatel = (Transform)Instantiate(TSatel, new Vector3(transform.position.x, (float)55, transform.position.z - 50), TSatel.rotation);
+		CSatel = (Transform)Instantiate(TSatel, new Vector3(transform.position.x, 55f, transform.position.z - 50), TSatel.rotation);
 		UnityRuntimeServices.Invoke(((SatelliteCril)CSatel.GetComponent(typeof(SatelliteCril))), "StartCrl", new object[0], typeof(MonoBehaviour));
-		audio.clip = GJSnd[(int)1];
-		audio.loop = (bool)true;
+		audio.clip = GJSnd[1];
+		audio.loop = true;
 		audio.Play();
-		for (int i = (int)0; i < itemcount; ++i)
+		for (int i = 0; i < itemcount; ++i)
 		{
 			if (i == 0)
 			{
@@ -1956,51 +1956,51 @@ public class MapScreen : MonoBehaviour
 			}
 			if (accinfo.GadjetsAv[i])
 			{
-				RuntimeServices.SetProperty(((GItem)tGadjet.GetComponent(typeof(GItem))), "isByed", (bool)true);
+				RuntimeServices.SetProperty(((GItem)tGadjet.GetComponent(typeof(GItem))), "isByed", true);
 			}
 			else
 			{
-				RuntimeServices.SetProperty(((GItem)tGadjet.GetComponent(typeof(GItem))), "isByed", (bool)false);
+				RuntimeServices.SetProperty(((GItem)tGadjet.GetComponent(typeof(GItem))), "isByed", false);
 			}
 			RuntimeServices.SetProperty(((GItem)tGadjet.GetComponent(typeof(GItem))), "id", i);
-			tmpItem = (Transform)Instantiate(tGadjet, new Vector3(transform.position.x, (float)55, transform.position.z - 16), tGadjet.rotation);
+			tmpItem = (Transform)Instantiate(tGadjet, new Vector3(transform.position.x, 55f, transform.position.z - 16), tGadjet.rotation);
 			ItemArr.Add(tmpItem);
-			RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", (int)(((int)((int)i + (int)1))));
-			UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "RdyNt", new object[]{(bool)true}, typeof(MonoBehaviour));
+			RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", (int)(((int)((int)i + 1))));
+			UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "RdyNt", new object[]{true}, typeof(MonoBehaviour));
 		}
-		if (ItemArr.length < (int)7)
+		if (ItemArr.length < 7)
 		{
-			float tmpf = ((int)(ItemArr.length - (int)1)) / (2);
-			RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[(int)0], "GetComponent", new object[]{typeof(GItem)}), "pos", (int)((int)4 - (int)Mathf.Floor(tmpf)));
-			for (int i = (int)1; i < ItemArr.length; ++i)
+			float tmpf = ((int)(ItemArr.length - 1)) / (2);
+			RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[0], "GetComponent", new object[]{typeof(GItem)}), "pos", (int)(4 - (int)Mathf.Floor(tmpf)));
+			for (int i = 1; i < ItemArr.length; ++i)
 			{
-				RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[((int)i - (int)1)], "GetComponent", new object[]{typeof(GItem)}), "pos"), 1));
+				RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[((int)i - 1)], "GetComponent", new object[]{typeof(GItem)}), "pos"), 1));
 			}
 		}
 		else
 		{
-			startcount = (int)7;
+			startcount = 7;
 		}
-		if (ItemArr.length > (int)0)
+		if (ItemArr.length > 0)
 		{
-			RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[(int)0], "GetComponent", new object[]{typeof(GItem)}), "length", ItemArr.length);
-			for (int i = (int)0; i < ItemArr.length; ++i)
+			RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[0], "GetComponent", new object[]{typeof(GItem)}), "length", ItemArr.length);
+			for (int i = 0; i < ItemArr.length; ++i)
 			{
-				if (i <= (int)6)
+				if (i <= 6)
 				{
-					UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "RdyNt", new object[]{(bool)false}, typeof(MonoBehaviour));
+					UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "RdyNt", new object[]{false}, typeof(MonoBehaviour));
 				}
-				UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "MoveToPos", new object[]{(bool)true}, typeof(MonoBehaviour));
-				if (startcount > (int)0)
+				UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "MoveToPos", new object[]{true}, typeof(MonoBehaviour));
+				if (startcount > 0)
 				{
 					while (true)
 					{
 						if (ischk)
 						{
-							ischk = (bool)false;
+							ischk = false;
 							break;
 						}
-						if (startcount <= (int)0)
+						if (startcount <= 0)
 						{
 							break;
 						}
@@ -2011,7 +2011,7 @@ public class MapScreen : MonoBehaviour
 		}
 		if (ishelp)
 		{
-			StartCoroutine("ArrowHint", (int)2);
+			StartCoroutine("ArrowHint", 2);
 		}
 	}
 	
@@ -2019,18 +2019,18 @@ public class MapScreen : MonoBehaviour
 	{
 		bool isMinus = false;
 		int tmpint = 0;
-		audio.clip = GJSnd[(int)1];
-		audio.loop = (bool)true;
+		audio.clip = GJSnd[1];
+		audio.loop = true;
 		audio.Play();
-		if (st > (int)4)
+		if (st > 4)
 		{
-			isMinus = (bool)true;
-			st = (byte)((st) - ((int)4));
+			isMinus = true;
+			st = (byte)((st) - (4));
 		}
-		else if (st < (int)4)
+		else if (st < 4)
 		{
-			st = (byte)((int)4 - (int)st);
-			isMinus = (bool)false;
+			st = (byte)(4 - (int)st);
+			isMinus = false;
 		}
 		else
 		{
@@ -2039,9 +2039,9 @@ public class MapScreen : MonoBehaviour
 		int i = 0;
 		if (isMinus)
 		{
-			for (i = (int)0; i < ItemArr.length; ++i)
+			for (i = 0; i < ItemArr.length; ++i)
 			{
-				RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "isActive", (bool)false);
+				RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "isActive", false);
 				if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), st), 1)))
 				{
 					RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", RuntimeServices.InvokeBinaryOperator("op_Subtraction", ItemArr.length, RuntimeServices.Invoke(typeof(Mathf), "Abs", new object[]{RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), st)})));
@@ -2050,14 +2050,14 @@ public class MapScreen : MonoBehaviour
 				{
 					RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), st));
 				}
-				UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "MoveToPos", new object[]{(bool)true}, typeof(MonoBehaviour));
+				UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "MoveToPos", new object[]{true}, typeof(MonoBehaviour));
 			}
 		}
 		else
 		{
-			for (i = (int)0; i < ItemArr.length; ++i)
+			for (i = 0; i < ItemArr.length; ++i)
 			{
-				RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "isActive", (bool)false);
+				RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "isActive", false);
 				if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), st), 7)) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 7)))
 				{
 					if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThanOrEqual", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), st), ItemArr.length)))
@@ -2089,7 +2089,7 @@ public class MapScreen : MonoBehaviour
 						RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), st));
 					}
 				}
-				UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "MoveToPos", new object[]{(bool)false}, typeof(MonoBehaviour));
+				UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "MoveToPos", new object[]{false}, typeof(MonoBehaviour));
 			}
 		}
 	}
@@ -2098,44 +2098,44 @@ public class MapScreen : MonoBehaviour
 	{
 		bool isGtToV = false;
 		bool isLtToV = false;
-		if (ItemArr.length > (int)0)
+		if (ItemArr.length > 0)
 		{
-			for (int i = (int)0; i < ItemArr.length; ++i)
+			for (int i = 0; i < ItemArr.length; ++i)
 			{
 				if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 3))
 				{
-					isLtToV = (bool)true;
+					isLtToV = true;
 					break;
 				}
 				if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 5))
 				{
-					isGtToV = (bool)true;
+					isGtToV = true;
 					break;
 				}
 			}
 			if (isGtToV)
 			{
-				for (int i = (int)0; i < ItemArr.length; ++i)
+				for (int i = 0; i < ItemArr.length; ++i)
 				{
 					if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 4)))
 					{
 						RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", RuntimeServices.InvokeBinaryOperator("op_Subtraction", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 1));
-						UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "MoveToPos", new object[]{(bool)true}, typeof(MonoBehaviour));
+						UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "MoveToPos", new object[]{true}, typeof(MonoBehaviour));
 					}
 				}
 			}
 			else if (isLtToV)
 			{
-				for (int i = (int)0; i < ItemArr.length; ++i)
+				for (int i = 0; i < ItemArr.length; ++i)
 				{
 					if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 0)) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 4)))
 					{
 						RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos", RuntimeServices.InvokeBinaryOperator("op_Addition", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 1));
-						UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "MoveToPos", new object[]{(bool)false}, typeof(MonoBehaviour));
+						UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "MoveToPos", new object[]{false}, typeof(MonoBehaviour));
 					}
-					else if (ItemArr.length > (int)7 && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 7)))
+					else if (ItemArr.length > 7 && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", UnityRuntimeServices.GetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "pos"), 7)))
 					{
-						UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "MoveToPos", new object[]{(bool)false}, typeof(MonoBehaviour));
+						UnityRuntimeServices.Invoke(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "MoveToPos", new object[]{false}, typeof(MonoBehaviour));
 					}
 				}
 			}
@@ -2143,7 +2143,7 @@ public class MapScreen : MonoBehaviour
 			{
 				return;
 			}
-			for (int i = (int)0; i < ItemArr.length; ++i)
+			for (int i = 0; i < ItemArr.length; ++i)
 			{
 				RuntimeServices.SetProperty(RuntimeServices.Invoke(ItemArr[i], "GetComponent", new object[]{typeof(GItem)}), "id", i);
 			}
@@ -2155,9 +2155,9 @@ public class MapScreen : MonoBehaviour
 		Color tmpclr;
 		if (@is)
 		{
-			isTblby = (bool)true;
+			isTblby = true;
 			GTableBytxt.guiText.enabled = true;
-			GTableBy.renderer.enabled = (bool)true;
+			GTableBy.renderer.enabled = true;
 			GTableBytxt.guiText.text = GHintTx[(int)id];
 			tmpclr = GTableBy.renderer.material.color;
 			tmpclr.a = 1;
@@ -2168,15 +2168,15 @@ public class MapScreen : MonoBehaviour
 		}
 		else
 		{
-			isTblby = (bool)false;
+			isTblby = false;
 			tmpclr = GTableBy.renderer.material.color;
-			tmpclr.a = ((float)0);
+			tmpclr.a = (0f);
 			GTableBy.renderer.material.color = tmpclr;
 			tmpclr = GTableBytxt.guiText.material.color;
-			tmpclr.a = ((float)0);
+			tmpclr.a = (0f);
 			GTableBytxt.guiText.material.color = tmpclr;
 			GTableBytxt.guiText.enabled = true;
-			GTableBy.renderer.enabled = (bool)true;
+			GTableBy.renderer.enabled = true;
 		}
 	}
 	
@@ -2190,10 +2190,10 @@ public class MapScreen : MonoBehaviour
 		{
 			delaytime = Random.Range(0.01f, 0.03f);
 			yield return new WaitForSeconds(delaytime);
-			starpos = new Vector3(transform.position.x + Random.Range(-130, 120), (int)0, transform.position.z + Random.Range(-80, 70));
+			starpos = new Vector3(transform.position.x + Random.Range(-130, 120), 0, transform.position.z + Random.Range(-80, 70));
 			StarClone = (GameObject)Instantiate(Star, starpos, Star.transform.rotation);
 			starscale = Random.Range(0.6f, 1.2f);
-			StarClone.transform.localScale = new Vector3(starscale, (float)1, starscale);
+			StarClone.transform.localScale = new Vector3(starscale, 1f, starscale);
 			idletime = Random.Range(1f, 2f);
 			StarClone.transform.parent = transform;
 			UnityRuntimeServices.Invoke(((StarFly)StarClone.GetComponent(typeof(StarFly))), "TimedDeath", new object[]{idletime}, typeof(MonoBehaviour));
