@@ -83,20 +83,20 @@ public class Twirl : MonoBehaviour {
 		int sty = Random.Range(-1, 5);
 		int stx = Random.Range(0, 5);
 		for (int i = sty; i > -1; i--) {
-			offsetY = (float)i/(float)5;
+			offsetY = (float)i/5f;
 			for (int j = stx; j < 5; j++) {
 				yield return new WaitForSeconds(0.03f);
-				offsetX = (float)j/(float)5;
+				offsetX = (float)j/5f;
 				renderer.material.mainTextureOffset = new Vector2(offsetX, offsetY);
 			}
 			stx = 0;
 		}
 		for (;;) {
 			for (int i = 4; i > -1; i--) {
-				offsetY = (float)i/(float)5;
+				offsetY = (float)i/5f;
 				for (int j = 0; j < 5; j++) {
 					yield return new WaitForSeconds(0.03f);
-					offsetX = (float)j/(float)5;
+					offsetX = (float)j/5f;
 					renderer.material.mainTextureOffset = new Vector2(offsetX, offsetY);
 				}
 			}

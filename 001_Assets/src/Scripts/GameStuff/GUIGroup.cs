@@ -889,24 +889,24 @@ public partial class GUIGroup : MonoBehaviour
                     isrecipes = false;
                 }
             }
-            GUI.DrawTexture(new Rect(aspectstep, Screen.height - 52, 150, 64), level.account.makedTx[36], ScaleMode.StretchToFill, true, (float)0);
+            GUI.DrawTexture(new Rect(aspectstep, Screen.height - 52, 150, 64), level.account.makedTx[36], ScaleMode.StretchToFill, true, 0f);
             if (isnenmney)
             {
                 GUI.color = mescols[2];
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 150, nemnyoff, 300, 64), level.account.makedTx[23], ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 150, nemnyoff, 300, 64), level.account.makedTx[23], ScaleMode.StretchToFill, true, 0f);
                 GUI.color = new Color(1f, 1f, 1f, 1f);
             }
             if (isstoremsg)
             {
                 GUI.color = mescols[1];
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 150, stroff, 300, 64), level.account.makedTx[25], ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 150, stroff, 300, 64), level.account.makedTx[25], ScaleMode.StretchToFill, true, 0f);
                 GUI.color = new Color(1f, 1f, 1f, 1f);
             }
             if (istfrmcmp)
             {
                 GUI.color = mescols[0];
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 150, tfrmoff, 300, 64), level.account.makedTx[24], ScaleMode.StretchToFill, true, (float)0);
-                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 215, tfrmoff, 64, 64), res.Resourcetx[27], ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 150, tfrmoff, 300, 64), level.account.makedTx[24], ScaleMode.StretchToFill, true, 0f);
+                GUI.DrawTexture(new Rect(Screen.width * 0.5f - 215, tfrmoff, 64, 64), res.Resourcetx[27], ScaleMode.StretchToFill, true, 0f);
                 GUI.color = new Color(1f, 1f, 1f, 1f);
             }
             GUI.skin = GzSkin;
@@ -919,7 +919,7 @@ public partial class GUIGroup : MonoBehaviour
             {
                 GUI.DrawTexture(new Rect(Screen.width / 2 - 189, 5, 64, 64), res.Resourcetx[27], ScaleMode.StretchToFill, true, 0);
             }
-            GUI.DrawTexture(new Rect(0 + aspectstep, 0, 252, 86), CreditsTx, ScaleMode.StretchToFill, true, (float)0);
+            GUI.DrawTexture(new Rect(0 + aspectstep, 0, 252, 86), CreditsTx, ScaleMode.StretchToFill, true, 0f);
             Zeichnungsnummer(new Rect(50 + aspectstep, 8, 200, 40), RuntimeServices.op_Addition(string.Empty, level.credits), new Vector2(16, 32), CreditsColor);
             GUI.DrawTexture(new Rect(67 + aspectstep, 7, 177, 39), Creditsglass, ScaleMode.StretchToFill, true, 0);
             if (istbeladen)
@@ -1090,11 +1090,11 @@ public partial class GUIGroup : MonoBehaviour
             GUI.skin.button = CreatBt;
             if (level.isCreatAvail)
             {
-                GUIUtility.ScaleAroundPivot(crtscale, new Vector2(Camera.main.pixelWidth - aspectstep, (float)0));
+                GUIUtility.ScaleAroundPivot(crtscale, new Vector2(Camera.main.pixelWidth - aspectstep, 0f));
                 int r = 1;
                 for (; r < 5; r++)
                 {
-                    GUI.DrawTexture(new Rect(Screen.width - 98 * r - aspectstep - 30, (float)4, 128, 128), CreatAvTx, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width - 98 * r - aspectstep - 30, 4f, 128, 128), CreatAvTx, ScaleMode.StretchToFill, true, 0f);
                 }
                 cols = 0;
                 rows = 4;
@@ -1116,7 +1116,7 @@ public partial class GUIGroup : MonoBehaviour
                             {
                                 audio.PlayOneShot(ClkSnd);
                                 randomx = Random.Range(-100, -105);
-                                CreatClone = (GameObject)Instantiate(level.CreatPrefab[0], new Vector3(randomx, (float)33, -100), (Quaternion)UnityRuntimeServices.GetProperty(level.CreatPrefab[0].GetComponent(typeof(Transform)), "rotation"));
+                                CreatClone = (GameObject)Instantiate(level.CreatPrefab[0], new Vector3(randomx, 33f, -100), (Quaternion)UnityRuntimeServices.GetProperty(level.CreatPrefab[0].GetComponent(typeof(Transform)), "rotation"));
                                 RuntimeServices.SetProperty(CreatClone.GetComponent(typeof(AI5)), "isStuned", true);
                                 level.convair.StartCoroutine_Auto(level.convair.ConvairMoveLeft(CreatClone));
                                 level.credits = level.credits - level.CreatPrice[0];
@@ -1138,7 +1138,7 @@ public partial class GUIGroup : MonoBehaviour
                         {
                             VorFrb = NotEnoughtMneyClr;
                         }
-                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.CreatPrice[0]), new Vector2((float)14, (float)28), VorFrb);
+                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.CreatPrice[0]), new Vector2(14f, 28f), VorFrb);
                     }
                     else if (level.CreatAvail[r] == 1)
                     {
@@ -1149,7 +1149,7 @@ public partial class GUIGroup : MonoBehaviour
                             {
                                 audio.PlayOneShot(ClkSnd);
                                 randomx = Random.Range(-100, -105);
-                                CreatClone = (GameObject)Instantiate(level.CreatPrefab[1], new Vector3(randomx, (float)33, -100), (Quaternion)UnityRuntimeServices.GetProperty(level.CreatPrefab[1].GetComponent(typeof(Transform)), "rotation"));
+                                CreatClone = (GameObject)Instantiate(level.CreatPrefab[1], new Vector3(randomx, 33f, -100), (Quaternion)UnityRuntimeServices.GetProperty(level.CreatPrefab[1].GetComponent(typeof(Transform)), "rotation"));
                                 RuntimeServices.SetProperty(CreatClone.GetComponent(typeof(AI5)), "isStuned", true);
                                 level.convair.StartCoroutine_Auto(level.convair.ConvairMoveLeft(CreatClone));
                                 level.credits = level.credits - level.CreatPrice[1];
@@ -1171,7 +1171,7 @@ public partial class GUIGroup : MonoBehaviour
                         {
                             VorFrb = NotEnoughtMneyClr;
                         }
-                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.CreatPrice[1]), new Vector2((float)14, (float)28), VorFrb);
+                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.CreatPrice[1]), new Vector2(14f, 28f), VorFrb);
                     }
                     else if (level.CreatAvail[r] == 20)
                     {
@@ -1183,7 +1183,7 @@ public partial class GUIGroup : MonoBehaviour
                                 audio.PlayOneShot(ClkSnd);
                                 randomx = Random.Range(-100, -105);
                                 {
-                                    object resClone = Instantiate(level.ResPrefab[20], new Vector3(randomx, (float)33, -100), level.ResPrefab[20].transform.rotation);
+                                    object resClone = Instantiate(level.ResPrefab[20], new Vector3(randomx, 33f, -100), level.ResPrefab[20].transform.rotation);
                                     RuntimeServices.SetProperty(resClone, "tag", "Null");
                                     RuntimeServices.SetProperty(RuntimeServices.Invoke(resClone, "GetComponent", new object[]{typeof(ObjectStatus)}), "isDrag", true);
                                     level.ResCount[50]++;
@@ -1209,7 +1209,7 @@ public partial class GUIGroup : MonoBehaviour
                         {
                             VorFrb = NotEnoughtMneyClr;
                         }
-                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.res1price), new Vector2((float)14, (float)28), VorFrb);
+                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.res1price), new Vector2(14f, 28f), VorFrb);
                     }
                     else if (level.CreatAvail[r] == 21)
                     {
@@ -1221,7 +1221,7 @@ public partial class GUIGroup : MonoBehaviour
                                 audio.PlayOneShot(ClkSnd);
                                 randomx = Random.Range(-100, -105);
                                 {
-                                    object resClone = Instantiate(level.ResPrefab[21], new Vector3(randomx, (float)33, -100), level.ResPrefab[21].transform.rotation);
+                                    object resClone = Instantiate(level.ResPrefab[21], new Vector3(randomx, 33f, -100), level.ResPrefab[21].transform.rotation);
                                     RuntimeServices.SetProperty(resClone, "tag", "Null");
                                     RuntimeServices.SetProperty(RuntimeServices.Invoke(resClone, "GetComponent", new object[]{typeof(ObjectStatus)}), "isDrag", true);
                                     level.ResCount[51]++;
@@ -1247,7 +1247,7 @@ public partial class GUIGroup : MonoBehaviour
                         {
                             VorFrb = NotEnoughtMneyClr;
                         }
-                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.res2price), new Vector2((float)14, (float)28), VorFrb);
+                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.res2price), new Vector2(14f, 28f), VorFrb);
                     }
                     else if (level.CreatAvail[r] == 10)
                     {
@@ -1258,7 +1258,7 @@ public partial class GUIGroup : MonoBehaviour
                             {
                                 audio.PlayOneShot(ClkSnd);
                                 randomx = Random.Range(-100, -105);
-                                CreatClone = (GameObject)Instantiate(level.CreatPrefab[10], new Vector3(randomx, (float)33, -100), (Quaternion)UnityRuntimeServices.GetProperty(level.CreatPrefab[10].GetComponent(typeof(Transform)), "rotation"));
+                                CreatClone = (GameObject)Instantiate(level.CreatPrefab[10], new Vector3(randomx, 33f, -100), (Quaternion)UnityRuntimeServices.GetProperty(level.CreatPrefab[10].GetComponent(typeof(Transform)), "rotation"));
                                 RuntimeServices.SetProperty(CreatClone.GetComponent(typeof(AI5)), "isStuned", true);
                                 level.convair.StartCoroutine_Auto(level.convair.ConvairMoveLeft(CreatClone));
                                 level.credits = level.credits - level.CreatPrice[10];
@@ -1280,7 +1280,7 @@ public partial class GUIGroup : MonoBehaviour
                         {
                             VorFrb = NotEnoughtMneyClr;
                         }
-                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.CreatPrice[10]), new Vector2((float)14, (float)28), VorFrb);
+                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.CreatPrice[10]), new Vector2(14f, 28f), VorFrb);
                     }
                     else if (level.CreatAvail[r] == 2)
                     {
@@ -1291,7 +1291,7 @@ public partial class GUIGroup : MonoBehaviour
                             {
                                 audio.PlayOneShot(ClkSnd);
                                 randomx = Random.Range(-100, -105);
-                                CreatClone = (GameObject)Instantiate(level.CreatPrefab[2], new Vector3(randomx, (float)33, -100), (Quaternion)UnityRuntimeServices.GetProperty(level.CreatPrefab[2].GetComponent(typeof(Transform)), "rotation"));
+                                CreatClone = (GameObject)Instantiate(level.CreatPrefab[2], new Vector3(randomx, 33f, -100), (Quaternion)UnityRuntimeServices.GetProperty(level.CreatPrefab[2].GetComponent(typeof(Transform)), "rotation"));
                                 RuntimeServices.SetProperty(CreatClone.GetComponent(typeof(AI5)), "isStuned", true);
                                 level.convair.StartCoroutine_Auto(level.convair.ConvairMoveLeft(CreatClone));
                                 level.credits = level.credits - level.CreatPrice[2];
@@ -1313,7 +1313,7 @@ public partial class GUIGroup : MonoBehaviour
                         {
                             VorFrb = NotEnoughtMneyClr;
                         }
-                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.CreatPrice[2]), new Vector2((float)14, (float)28), VorFrb);
+                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.CreatPrice[2]), new Vector2(14f, 28f), VorFrb);
                     }
                     else if (level.CreatAvail[r] == 3)
                     {
@@ -1324,7 +1324,7 @@ public partial class GUIGroup : MonoBehaviour
                             {
                                 audio.PlayOneShot(ClkSnd);
                                 randomx = Random.Range(-100, -105);
-                                CreatClone = (GameObject)Instantiate(level.CreatPrefab[3], new Vector3(randomx, (float)33, -100), (Quaternion)UnityRuntimeServices.GetProperty(level.CreatPrefab[3].GetComponent(typeof(Transform)), "rotation"));
+                                CreatClone = (GameObject)Instantiate(level.CreatPrefab[3], new Vector3(randomx, 33f, -100), (Quaternion)UnityRuntimeServices.GetProperty(level.CreatPrefab[3].GetComponent(typeof(Transform)), "rotation"));
                                 RuntimeServices.SetProperty(CreatClone.GetComponent(typeof(AI5)), "isStuned", true);
                                 level.convair.StartCoroutine_Auto(level.convair.ConvairMoveLeft(CreatClone));
                                 level.credits = level.credits - level.CreatPrice[3];
@@ -1346,7 +1346,7 @@ public partial class GUIGroup : MonoBehaviour
                         {
                             VorFrb = NotEnoughtMneyClr;
                         }
-                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.CreatPrice[3]), new Vector2((float)14, (float)28), VorFrb);
+                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.CreatPrice[3]), new Vector2(14f, 28f), VorFrb);
                     }
                     else if (level.CreatAvail[r] == 8)
                     {
@@ -1357,7 +1357,7 @@ public partial class GUIGroup : MonoBehaviour
                             {
                                 audio.PlayOneShot(ClkSnd);
                                 randomx = Random.Range(-100, -105);
-                                CreatClone = (GameObject)Instantiate(level.CreatPrefab[8], new Vector3(randomx, (float)33, -100), (Quaternion)UnityRuntimeServices.GetProperty(level.CreatPrefab[8].GetComponent(typeof(Transform)), "rotation"));
+                                CreatClone = (GameObject)Instantiate(level.CreatPrefab[8], new Vector3(randomx, 33f, -100), (Quaternion)UnityRuntimeServices.GetProperty(level.CreatPrefab[8].GetComponent(typeof(Transform)), "rotation"));
                                 RuntimeServices.SetProperty(CreatClone.GetComponent(typeof(AI5)), "isStuned", true);
                                 level.convair.StartCoroutine_Auto(level.convair.ConvairMoveLeft(CreatClone));
                                 level.credits = level.credits - level.CreatPrice[8];
@@ -1379,7 +1379,7 @@ public partial class GUIGroup : MonoBehaviour
                         {
                             VorFrb = NotEnoughtMneyClr;
                         }
-                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.CreatPrice[8]), new Vector2((float)14, (float)28), VorFrb);
+                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.CreatPrice[8]), new Vector2(14f, 28f), VorFrb);
                     }
                     else if (level.CreatAvail[r] == 11)
                     {
@@ -1390,7 +1390,7 @@ public partial class GUIGroup : MonoBehaviour
                             {
                                 audio.PlayOneShot(ClkSnd);
                                 randomx = Random.Range(-100, -105);
-                                CreatClone = (GameObject)Instantiate(level.CreatPrefab[11], new Vector3(randomx, (float)33, -100), (Quaternion)UnityRuntimeServices.GetProperty(level.CreatPrefab[11].GetComponent(typeof(Transform)), "rotation"));
+                                CreatClone = (GameObject)Instantiate(level.CreatPrefab[11], new Vector3(randomx, 33f, -100), (Quaternion)UnityRuntimeServices.GetProperty(level.CreatPrefab[11].GetComponent(typeof(Transform)), "rotation"));
                                 RuntimeServices.SetProperty(CreatClone.GetComponent(typeof(AI5)), "isStuned", true);
                                 level.convair.StartCoroutine_Auto(level.convair.ConvairMoveLeft(CreatClone));
                                 level.credits = level.credits - level.CreatPrice[11];
@@ -1412,7 +1412,7 @@ public partial class GUIGroup : MonoBehaviour
                         {
                             VorFrb = NotEnoughtMneyClr;
                         }
-                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.CreatPrice[11]), new Vector2((float)14, (float)28), VorFrb);
+                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.CreatPrice[11]), new Vector2(14f, 28f), VorFrb);
                     }
                     else if (level.CreatAvail[r] == 9)
                     {
@@ -1440,7 +1440,7 @@ public partial class GUIGroup : MonoBehaviour
                         {
                             VorFrb = NotEnoughtMneyClr;
                         }
-                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.CreatPrice[9]), new Vector2((float)14, (float)28), VorFrb);
+                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.CreatPrice[9]), new Vector2(14f, 28f), VorFrb);
                     }
                     else if (level.CreatAvail[r] >= 30 && level.CreatAvail[r] <= 45)
                     {
@@ -1456,7 +1456,7 @@ public partial class GUIGroup : MonoBehaviour
                                     level.credits = level.credits - level.ResPrice[id - 30];
                                     randomx = Random.Range(-100, -105);
                                     {
-                                        object resClone = Instantiate(level.ResPrefab[id - 30], new Vector3(randomx, (float)33, -100), level.ResPrefab[id - 30].transform.rotation);
+                                        object resClone = Instantiate(level.ResPrefab[id - 30], new Vector3(randomx, 33f, -100), level.ResPrefab[id - 30].transform.rotation);
                                         RuntimeServices.SetProperty(resClone, "tag", "Null");
                                         RuntimeServices.SetProperty(RuntimeServices.Invoke(resClone, "GetComponent", new object[]{typeof(ObjectStatus)}), "isDrag", true);
                                         BuyShot(Input.mousePosition);
@@ -1482,7 +1482,7 @@ public partial class GUIGroup : MonoBehaviour
                         {
                             VorFrb = NotEnoughtMneyClr;
                         }
-                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.ResPrice[((int)(id - 30))]), new Vector2((float)14, (float)28), VorFrb);
+                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.ResPrice[((int)(id - 30))]), new Vector2(14f, 28f), VorFrb);
                     }
                     else if (level.CreatAvail[r] >= 65 && level.CreatAvail[r] <= 68)
                     {
@@ -1498,7 +1498,7 @@ public partial class GUIGroup : MonoBehaviour
                                     level.credits = level.credits - level.EggsPrice[id - 65];
                                     randomx = Random.Range(-100, -105);
                                     {
-                                        object eggClone = Instantiate(level.EggsPrefab[id - 65], new Vector3((float)10, (float)40, (float)220), level.EggsPrefab[id - 65].transform.rotation);
+                                        object eggClone = Instantiate(level.EggsPrefab[id - 65], new Vector3(10f, 40f, 220f), level.EggsPrefab[id - 65].transform.rotation);
                                         RuntimeServices.SetProperty(eggClone, "tag", "Null");
                                         RuntimeServices.SetProperty(RuntimeServices.Invoke(eggClone, "GetComponent", new object[]{typeof(ObjectStatus)}), "isDrag", true);
                                         level.StartCoroutine_Auto(level.SalutesStart(3));
@@ -1524,11 +1524,11 @@ public partial class GUIGroup : MonoBehaviour
                         {
                             VorFrb = NotEnoughtMneyClr;
                         }
-                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.EggsPrice[((int)(id - 65))]), new Vector2((float)14, (float)28), VorFrb);
+                        Zeichnungsnummer(new Rect(Screen.width - 98 * cols - aspectstep - 30, (float)(rows + 19), 128, 128), RuntimeServices.op_Addition(string.Empty, level.EggsPrice[((int)(id - 65))]), new Vector2(14f, 28f), VorFrb);
                     }
                 }
                 GUI.color = new Color(1f, 1f, 1f, 1f);
-                GUIUtility.ScaleAroundPivot(new Vector2(1 / crtscale.x, 1 / crtscale.y), new Vector2(Camera.main.pixelWidth - aspectstep, (float)0));
+                GUIUtility.ScaleAroundPivot(new Vector2(1 / crtscale.x, 1 / crtscale.y), new Vector2(Camera.main.pixelWidth - aspectstep, 0f));
             }
             GUI.skin = BrefingSkin;
             if (isrecipes)
@@ -1601,15 +1601,15 @@ public partial class GUIGroup : MonoBehaviour
                 if (minutes < System.Convert.ToInt32(level.besttime[0]) || minutes == System.Convert.ToInt32(level.besttime[0]) && seconds < System.Convert.ToInt32(level.besttime[1]) && !chk)
                 {
                     chk = true;
-                    level.besttime[(int)0] = RuntimeServices.op_Addition(string.Empty, minutes);
-                    level.besttime[(int)1] = RuntimeServices.op_Addition(string.Empty, seconds);
-                    if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(level.besttime[(int)0], "length"), 1))
+                    level.besttime[0] = RuntimeServices.op_Addition(string.Empty, minutes);
+                    level.besttime[1] = RuntimeServices.op_Addition(string.Empty, seconds);
+                    if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(level.besttime[0], "length"), 1))
                     {
-                        level.besttime[(int)0] = RuntimeServices.InvokeBinaryOperator("op_Addition", "0", level.besttime[(int)0]);
+                        level.besttime[0] = RuntimeServices.InvokeBinaryOperator("op_Addition", "0", level.besttime[0]);
                     }
-                    if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(level.besttime[(int)1], "length"), 1))
+                    if (RuntimeServices.EqualityOperator(UnityRuntimeServices.GetProperty(level.besttime[1], "length"), 1))
                     {
-                        level.besttime[(int)1] = RuntimeServices.InvokeBinaryOperator("op_Addition", "0", level.besttime[(int)1]);
+                        level.besttime[1] = RuntimeServices.InvokeBinaryOperator("op_Addition", "0", level.besttime[1]);
                     }
                     level.account.HS.BstTime[(int)level.lvinfo.LevelId].times[0] = minutes;
                     level.account.HS.BstTime[(int)level.lvinfo.LevelId].times[1] = seconds;
@@ -1984,11 +1984,11 @@ public partial class GUIGroup : MonoBehaviour
                 GUI.DrawTexture(new Rect(tlkhposx, tlkhhpvpnt, 512, 256), TalkingHead, ScaleMode.StretchToFill, true, 0);
                 if (istlklips)
                 {
-                    GUI.DrawTexture(new Rect(tlkhposx + 96, tlkhhpvpnt + 124, 32, 16), TalkingHeadLips, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(tlkhposx + 96, tlkhhpvpnt + 124, 32, 16), TalkingHeadLips, ScaleMode.StretchToFill, true, 0f);
                 }
                 else
                 {
-                    GUI.DrawTexture(new Rect(tlkhposx + 96, tlkhhpvpnt + 124, 32, 16), TlkHLips[16], ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(tlkhposx + 96, tlkhhpvpnt + 124, 32, 16), TlkHLips[16], ScaleMode.StretchToFill, true, 0f);
                 }
                 textshdclrs[0] = GUI.skin.label.normal.textColor;
                 GUI.skin.label.normal.textColor = textshdclrs[1];
@@ -2133,7 +2133,7 @@ public partial class GUIGroup : MonoBehaviour
                         hpages = (byte)(hpages - 1);
                         tmpHelpTx = HelpTx[(int)hpages];
                     }
-                    GUI.DrawTexture(new Rect(Screen.width * 0.5f + 94, Screen.height * 0.5f + 234, 32, 32), HlpArrTxL, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width * 0.5f + 94, Screen.height * 0.5f + 234, 32, 32), HlpArrTxL, ScaleMode.StretchToFill, true, 0f);
                 }
                 if (hpages < HelpTx.Length - 1)
                 {
@@ -2143,14 +2143,14 @@ public partial class GUIGroup : MonoBehaviour
                         hpages = (byte)(hpages + 1);
                         tmpHelpTx = HelpTx[(int)hpages];
                     }
-                    GUI.DrawTexture(new Rect(Screen.width * 0.5f + 344, Screen.height * 0.5f + 234, 32, 32), HlpArrTxR, ScaleMode.StretchToFill, true, (float)0);
+                    GUI.DrawTexture(new Rect(Screen.width * 0.5f + 344, Screen.height * 0.5f + 234, 32, 32), HlpArrTxR, ScaleMode.StretchToFill, true, 0f);
                 }
             }
             GUI.skin.button = BrefingSkin.customStyles[0];
             if (!isReady)
             {
                 GUI.color = mncolor;
-                GUI.DrawTexture(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height), backdrop, ScaleMode.StretchToFill, true, (float)0);
+                GUI.DrawTexture(new Rect(0f, 0f, (float)Screen.width, (float)Screen.height), backdrop, ScaleMode.StretchToFill, true, 0f);
             }
         }
     }
@@ -2160,7 +2160,7 @@ public partial class GUIGroup : MonoBehaviour
         Color tmpclr = GUI.color;
         GUI.color = color;
         for (int i = 0; i < text.Length; i++)
-            GUI.DrawTexture(new Rect(area.x + i * glyph.x, area.y, glyph.x, glyph.y), level.account.dgtstx["0123456789:/%+$".IndexOf(text[i])], ScaleMode.StretchToFill, true, (float)0);
+            GUI.DrawTexture(new Rect(area.x + i * glyph.x, area.y, glyph.x, glyph.y), level.account.dgtstx["0123456789:/%+$".IndexOf(text[i])], ScaleMode.StretchToFill, true, 0f);
         GUI.color = tmpclr;
     }
 }
