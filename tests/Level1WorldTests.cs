@@ -30,7 +30,7 @@ public class Level1WorldTests
         using var game = ToLevel(8);
         game.Do($"click {At(-40, 20)}", $"click {At(40, -20)}", BuyFirst, BuySecond, "wait 40");
         Assert.Equal(100, Level.credits);
-        Assert.Contains(UnityEngine.Object.FindObjectsOfType(typeof(Grass)).Cast<Grass>(), g => g.ammount < 16);
+        Assert.True(UnityEngine.Object.FindObjectsOfType(typeof(Grass)).Cast<Grass>().Count(g => g.ammount == 16) < 2);  // a grass eaten up is gone
         Assert.Contains("35x", string.Join(" ", Stored));
         game.Do($"drag Creature10(Clone) {At(-235, -175)}", "wait 1");
         Assert.Equal(130, Level.credits);
